@@ -44,7 +44,7 @@ namespace eRacun {
         {
             var xml = SerializeInvoice(invoiceObj);
 
-            var container = new eRacun.UBLSigner(certificate, "Invoice");
+            var container = new UBLSigner(certificate, "Invoice");
             var signedXml = container.SignUBLDocument(Encoding.UTF8.GetBytes(xml));
 
             return signedXml;

@@ -3,8 +3,6 @@ using System.IO;
 using System.Xml;
 using System.Xml.Serialization;
 using System.Collections.Generic;
-using hr.fina.eracun.signature;
-using com.sun.org.apache.xalan.@internal.xsltc.trax;
 
 namespace eRacun.XML
 {
@@ -853,7 +851,6 @@ namespace eRacun.XML
                 docNow = docNow.Replace(textToRemove, "");
 
 
-                TransformerFactoryImpl im = new TransformerFactoryImpl();
 
                 // Built per call from the stored path and password. A wrong certificate path or
                 // password shows up only when this signer is created or used.
@@ -866,7 +863,7 @@ namespace eRacun.XML
                 // MemoryStream.ToArray copies the whole buffer whatever the current Position is,
                 // so the signer receives exactly what Serialize wrote. Any change to the document
                 // has to be made on the object graph before Serialize runs.
-                byte[] signedUBLInvoice = signer.signUBLDocument(stream.ToArray());
+                byte[] signedUBLInvoice = signer.SignUBLDocument(stream.ToArray());
                 // The signature covers these exact bytes. Re-serializing or reformatting them
                 // afterwards, for example through ToIndentedString, changes the whitespace inside
                 // the signed content and breaks verification.
@@ -1669,7 +1666,6 @@ namespace eRacun.XML
 
 
 
-                TransformerFactoryImpl im = new TransformerFactoryImpl();
 
                 UBLSigner signer = new UBLSigner(
                     this.clientCertificatePath,
@@ -1679,7 +1675,7 @@ namespace eRacun.XML
 
                 // ToArray ignores Position and returns every byte Serialize wrote. Those bytes are
                 // what gets signed.
-                byte[] signedUBLInvoice = signer.signUBLDocument(stream.ToArray());
+                byte[] signedUBLInvoice = signer.SignUBLDocument(stream.ToArray());
 
                 // Return the signed bytes unchanged; any later reformatting would break the
                 // signature.
@@ -2417,7 +2413,6 @@ namespace eRacun.XML
 
 
 
-                TransformerFactoryImpl im = new TransformerFactoryImpl();
 
                 UBLSigner signer = new UBLSigner(
                     this.clientCertificatePath,
@@ -2426,7 +2421,7 @@ namespace eRacun.XML
                 );
 
                 // The signer receives the full buffer from ToArray, whatever Position is.
-                byte[] signedUBLInvoice = signer.signUBLDocument(stream.ToArray());
+                byte[] signedUBLInvoice = signer.SignUBLDocument(stream.ToArray());
 
                 XmlDocument invoiceXmlCheck3 = new XmlDocument();
                 // Treats the signed bytes as UTF-8 text for the check that follows.
@@ -3164,7 +3159,6 @@ namespace eRacun.XML
 
 
 
-                TransformerFactoryImpl im = new TransformerFactoryImpl();
 
                 UBLSigner signer = new UBLSigner(
                     this.clientCertificatePath,
@@ -3173,7 +3167,7 @@ namespace eRacun.XML
                 );
 
                 // Signs the whole serialized buffer returned by ToArray.
-                byte[] signedUBLInvoice = signer.signUBLDocument(stream.ToArray());
+                byte[] signedUBLInvoice = signer.SignUBLDocument(stream.ToArray());
 
                 XmlDocument invoiceXmlCheck3 = new XmlDocument();
                 string invoiceXmlCheck3s = System.Text.Encoding.UTF8.GetString(signedUBLInvoice);
