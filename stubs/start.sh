@@ -5,6 +5,18 @@ set -e
 here="$(cd "$(dirname "$0")" && pwd)"
 "$here/SqlServer/start-db.sh"
 port="${STUB_SERVERS_PORT:-8090}"
+
+# A demo fiscalisation certificate (made here, never committed): the program's FISKAL_CERT_PATH setting points at it,
+# and the CIS stand-in keeps a copy of its key, as the authority that issued it, to check the ZKI.
+data="${STUB_SERVERS_DATA:-${TMPDIR:-/tmp}/almenix-servers}"
+cert=/tmp/AlmeNix/certifikat/demo.p12
+if [ ! -f "$cert" ] || [ ! -f "$data/cis/kljucevi/demo.pem" ]; then
+  mkdir -p /tmp/AlmeNix/certifikat "$data/cis/kljucevi"
+  openssl req -x509 -newkey rsa:2048 -nodes -keyout "$data/cis/kljucevi/demo.pem" -out /tmp/AlmeNix/certifikat/demo.pem \
+    -days 365 -subj "/CN=AlmeNix demo/O=Demo d.o.o./C=HR" 2>/dev/null
+  openssl pkcs12 -export -inkey "$data/cis/kljucevi/demo.pem" -in /tmp/AlmeNix/certifikat/demo.pem -out "$cert" -passout pass:demo \
+    -keypbe PBE-SHA1-3DES -certpbe PBE-SHA1-3DES -macalg sha1
+fi
 if ! (exec 3<>/dev/tcp/127.0.0.1/$port) 2>/dev/null; then
   dotnet build -nologo -v q "$here/Servers/Servers.csproj" >/dev/null
   nohup dotnet "$here/Servers/bin/Debug/net10.0/Servers.dll" > "${TMPDIR:-/tmp}/almenix-servers.log" 2>&1 &
