@@ -87,7 +87,11 @@ CREATE TABLE [CJENIK_MATERIJALA_NABAVNE_CIJENE_NA_DATUM] (
 )
 GO
 CREATE TABLE [CJENIK_RADOVA] (
-    [SYNC_WITH_SERVER] BIT DEFAULT 0
+    [SYNC_WITH_SERVER] BIT DEFAULT 0,
+    [ID] INT,
+    [RAD_ID] INT,
+    [DATUM] DATETIME,
+    [CIJENA] FLOAT DEFAULT 0
 )
 GO
 CREATE TABLE [DOBAVLJACI] (
@@ -126,7 +130,8 @@ CREATE TABLE [DUGOVI] (
 GO
 CREATE TABLE [DUGOVI_POSTAVKE] (
     [ID] INT NOT NULL PRIMARY KEY,
-    [SYNC_WITH_SERVER] BIT DEFAULT 0
+    [SYNC_WITH_SERVER] BIT DEFAULT 0,
+    [DUG_ID] INT
 )
 GO
 CREATE TABLE [EMAIL_HISTORY] (
@@ -409,7 +414,12 @@ CREATE TABLE [KEUB_PROIZVODNJA] (
 GO
 CREATE TABLE [KNJIGA_POPISA] (
     [ID] FLOAT NOT NULL PRIMARY KEY,
-    [SYNC_WITH_SERVER] BIT DEFAULT 0
+    [SYNC_WITH_SERVER] BIT DEFAULT 0,
+    [REDNI_BROJ] INT,
+    [DATUM] DATETIME,
+    [OPIS] NVARCHAR(255),
+    [ZADUZENJE] FLOAT DEFAULT 0,
+    [RAZDUZENJE] FLOAT DEFAULT 0
 )
 GO
 CREATE TABLE [KOMISIJA_ODJAVA] (
@@ -563,7 +573,8 @@ CREATE TABLE [NORMATIVI] (
     [KEUB_PROIZVODNJA_ID] INT DEFAULT -1,
     [AKTIVNI] BIT DEFAULT 1,
     [OPCIJE_KAO_DODACI] BIT DEFAULT 0,
-    [KPD_SIFRA] VARCHAR(10) DEFAULT ''
+    [KPD_SIFRA] VARCHAR(10) DEFAULT '',
+    [CIJENA] FLOAT DEFAULT 0
 )
 GO
 CREATE TABLE [NORMATIVI_DODACI] (
@@ -628,7 +639,9 @@ CREATE TABLE [PONUDA] (
     [FISKALIZIRAN] BIT DEFAULT 0,
     [DATUM_FISK] DATETIME,
     [FISKALIZACIJA_POTREBNA] BIT DEFAULT 0,
-    [E_RACUN_LAST_STATUS] NVARCHAR(50) DEFAULT ''
+    [E_RACUN_LAST_STATUS] NVARCHAR(50) DEFAULT '',
+    [TECAJ] FLOAT DEFAULT 0,
+    [VALUTA] NVARCHAR(10)
 )
 GO
 CREATE TABLE [PONUDA_POSTAVKA_MATERIJALI] (
@@ -924,14 +937,19 @@ CREATE TABLE [RACUN] (
     [NACIN_PLACANJA_NAPOJNICE] VARCHAR(10) DEFAULT '',
     [NAPOJNICA_ODGOVOR] VARCHAR(10) DEFAULT '',
     [ONDR_NAPOJNICE] BIT DEFAULT 0,
-    [DATUM_VRIJEME_FISK_NAPOJNICE] DATETIME
+    [DATUM_VRIJEME_FISK_NAPOJNICE] DATETIME,
+    [ROKOVI] NVARCHAR(250),
+    [TECAJ] FLOAT DEFAULT 0,
+    [VALUTA] NVARCHAR(10),
+    [POSLOVNI_PROCES] NVARCHAR(10)
 )
 GO
 CREATE TABLE [RACUNI_STORNIRANI] (
     [RACUN_ID] INT,
     [ZAPOSLENI_ID] INT,
     [DATUM_VRIJEME] DATETIME,
-    [SYNC_WITH_SERVER] BIT DEFAULT 0
+    [SYNC_WITH_SERVER] BIT DEFAULT 0,
+    [STORNO_RACUN_ID] INT
 )
 GO
 CREATE TABLE [RACUN_E_RACUN] (
@@ -1538,4 +1556,28 @@ INSERT INTO [E_INVOICE_STATUS_ENUM] ([value], [name]) VALUES (6, N'Odbijen (doku
 INSERT INTO [E_INVOICE_STATUS_ENUM] ([value], [name]) VALUES (7, N'Plaćen u potpunosti (dokument je u potpunosti plaćen)');
 INSERT INTO [E_INVOICE_STATUS_ENUM] ([value], [name]) VALUES (8, N'Parcijalno plaćen(dokument je djelomično plaćen)');
 INSERT INTO [E_INVOICE_STATUS_ENUM] ([value], [name]) VALUES (9, N'Neuspješna isporuka (neuspješno slanje dokumenta prema informatičkom posredniku primatelja)');
+GO
+-- The product classification (KPD) sections, as eRacunB2G.KpdSqlInsert.kpdString writes them.
+INSERT INTO [KPD_SIFRARNIK] ([SIFRA], [NAZIV_HR], [NAZIV_EN], [BROJ_RAZINE], [SIFRA_POTPUNA]) VALUES ('A', N'Proizvodi poljoprivrede, šumarstva i ribarstva', N'Products of agriculture, forestry and fishing', 1, 'A');
+INSERT INTO [KPD_SIFRARNIK] ([SIFRA], [NAZIV_HR], [NAZIV_EN], [BROJ_RAZINE], [SIFRA_POTPUNA]) VALUES ('B', N'Rudarstvo i vađenje', N'Mining and quarrying', 1, 'B');
+INSERT INTO [KPD_SIFRARNIK] ([SIFRA], [NAZIV_HR], [NAZIV_EN], [BROJ_RAZINE], [SIFRA_POTPUNA]) VALUES ('C', N'Proizvodi prerađivačke industrije', N'Manufactured products', 1, 'C');
+INSERT INTO [KPD_SIFRARNIK] ([SIFRA], [NAZIV_HR], [NAZIV_EN], [BROJ_RAZINE], [SIFRA_POTPUNA]) VALUES ('D', N'Električna energija, plin, para i klimatizacija', N'Electricity, gas, steam and air conditioning', 1, 'D');
+INSERT INTO [KPD_SIFRARNIK] ([SIFRA], [NAZIV_HR], [NAZIV_EN], [BROJ_RAZINE], [SIFRA_POTPUNA]) VALUES ('E', N'Opskrba vodom; uklanjanje otpadnih voda, gospodarenje otpadom te usluge sanacije okoliša', N'Water supply; sewerage, waste management and remediation services', 1, 'E');
+INSERT INTO [KPD_SIFRARNIK] ([SIFRA], [NAZIV_HR], [NAZIV_EN], [BROJ_RAZINE], [SIFRA_POTPUNA]) VALUES ('F', N'Zgrade i radovi građenja', N'Constructions and construction works', 1, 'F');
+INSERT INTO [KPD_SIFRARNIK] ([SIFRA], [NAZIV_HR], [NAZIV_EN], [BROJ_RAZINE], [SIFRA_POTPUNA]) VALUES ('G', N'Usluge trgovine na veliko i na malo', N'Wholesale and retail trade services', 1, 'G');
+INSERT INTO [KPD_SIFRARNIK] ([SIFRA], [NAZIV_HR], [NAZIV_EN], [BROJ_RAZINE], [SIFRA_POTPUNA]) VALUES ('H', N'Usluge prijevoza i skladištenja', N'Transportation and storage services', 1, 'H');
+INSERT INTO [KPD_SIFRARNIK] ([SIFRA], [NAZIV_HR], [NAZIV_EN], [BROJ_RAZINE], [SIFRA_POTPUNA]) VALUES ('I', N'Usluge smještaja te pripreme i usluživanja hrane', N'Accommodation and food services', 1, 'I');
+INSERT INTO [KPD_SIFRARNIK] ([SIFRA], [NAZIV_HR], [NAZIV_EN], [BROJ_RAZINE], [SIFRA_POTPUNA]) VALUES ('J', N'Usluge izdavanja, emitiranja te proizvodnje i distribucije sadržaja', N'Publishing, broadcasting, and content production and distribution services', 1, 'J');
+INSERT INTO [KPD_SIFRARNIK] ([SIFRA], [NAZIV_HR], [NAZIV_EN], [BROJ_RAZINE], [SIFRA_POTPUNA]) VALUES ('K', N'Telekomunikacijske, računalne i informacijske usluge', N'Telecommunication, computer programming, consulting, computing infrastructure and other information services', 1, 'K');
+INSERT INTO [KPD_SIFRARNIK] ([SIFRA], [NAZIV_HR], [NAZIV_EN], [BROJ_RAZINE], [SIFRA_POTPUNA]) VALUES ('L', N'Financijske usluge i usluge osiguranja', N'Financial and insurance services', 1, 'L');
+INSERT INTO [KPD_SIFRARNIK] ([SIFRA], [NAZIV_HR], [NAZIV_EN], [BROJ_RAZINE], [SIFRA_POTPUNA]) VALUES ('M', N'Usluge u vezi s nekretninama', N'Real estate services', 1, 'M');
+INSERT INTO [KPD_SIFRARNIK] ([SIFRA], [NAZIV_HR], [NAZIV_EN], [BROJ_RAZINE], [SIFRA_POTPUNA]) VALUES ('N', N'Stručne, znanstvene i tehničke usluge', N'Professional, scientific and technical services', 1, 'N');
+INSERT INTO [KPD_SIFRARNIK] ([SIFRA], [NAZIV_HR], [NAZIV_EN], [BROJ_RAZINE], [SIFRA_POTPUNA]) VALUES ('O', N'Administrativne i pomoćne uslužne djelatnosti', N'Administrative and support services', 1, 'O');
+INSERT INTO [KPD_SIFRARNIK] ([SIFRA], [NAZIV_HR], [NAZIV_EN], [BROJ_RAZINE], [SIFRA_POTPUNA]) VALUES ('P', N'Usluge javne uprave i obrane; usluge obveznoga socijalnog osiguranja', N'Public administration and defence services; compulsory social security services', 1, 'P');
+INSERT INTO [KPD_SIFRARNIK] ([SIFRA], [NAZIV_HR], [NAZIV_EN], [BROJ_RAZINE], [SIFRA_POTPUNA]) VALUES ('Q', N'Usluge obrazovanja', N'Education services', 1, 'Q');
+INSERT INTO [KPD_SIFRARNIK] ([SIFRA], [NAZIV_HR], [NAZIV_EN], [BROJ_RAZINE], [SIFRA_POTPUNA]) VALUES ('R', N'Usluge zdravstvene zaštite i socijalne skrbi', N'Human health and social work services', 1, 'R');
+INSERT INTO [KPD_SIFRARNIK] ([SIFRA], [NAZIV_HR], [NAZIV_EN], [BROJ_RAZINE], [SIFRA_POTPUNA]) VALUES ('S', N'Usluge u području umjetnosti, sporta i rekreacije', N'Arts, sports and recreation services', 1, 'S');
+INSERT INTO [KPD_SIFRARNIK] ([SIFRA], [NAZIV_HR], [NAZIV_EN], [BROJ_RAZINE], [SIFRA_POTPUNA]) VALUES ('T', N'Ostale uslužne djelatnosti', N'Other services', 1, 'T');
+INSERT INTO [KPD_SIFRARNIK] ([SIFRA], [NAZIV_HR], [NAZIV_EN], [BROJ_RAZINE], [SIFRA_POTPUNA]) VALUES ('U', N'Usluge kućanstava kao poslodavaca', N'Services of households as employers', 1, 'U');
+INSERT INTO [KPD_SIFRARNIK] ([SIFRA], [NAZIV_HR], [NAZIV_EN], [BROJ_RAZINE], [SIFRA_POTPUNA]) VALUES ('V', N'Usluge izvanteritorijalnih organizacija i tijela', N'Services provided by extraterritorial organisations and bodies', 1, 'V');
 GO

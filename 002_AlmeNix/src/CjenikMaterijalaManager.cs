@@ -60,7 +60,7 @@ namespace AlmeNix
             DateTime naKraj = Konstante.vratiDatumKrajDana(naDatum);
             foreach (string idSastavljenogArtikla in listaIdovaSastavnica)
             {  //upisivanje cijene za sastavljene artikle
-                string[] sqlovi =  upisiNabavnuNaDatum(idSastavljenogArtikla, naDatum, spam.vratiNabavnuCijenuArtikla(idSastavljenogArtikla, naKraj, this,silentMode:true), returnCommand: true);
+                string[] sqlovi =  upisiNabavnuNaDatum(idSastavljenogArtikla, naDatum, spam.vratiNabavnuCijenuArtikla(idSastavljenogArtikla, naKraj, this,cijenaDoDatuma:true), returnCommand: true);
                 foreach (string upit in sqlovi)
                 {
                     if (!string.IsNullOrEmpty(upit))

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Configuration;
 using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
@@ -17,8 +16,7 @@ namespace AlmeNix
     {
         static readonly ILog logger = LogManager.GetLogger("AlmeNix");
 
-        /// <summary>The program's database, as Konstante.connString builds it.</summary>
-        static string zadanaVeza => ConfigurationManager.AppSettings["Baza2"] + ";Password=manager";
+        static string zadanaVeza => Konstante.connString;
 
         static void greska(string sql, Exception ex, bool prikaziPoruku)
         {
@@ -27,7 +25,7 @@ namespace AlmeNix
                 MessageBox.Show(ex.Message + Environment.NewLine + sql, "AlmeNix", MessageBoxButtons.OK, MessageBoxIcon.Warning);
         }
 
-        public static int ExecuteNonQuery(string connString, string sql, bool prikaziPoruku)
+        public static int ExecuteNonQuery(string connString, string sql, bool prikaziPoruku = true)
         {
             return ExecuteNonQuery(connString, new[] { sql }, prikaziPoruku);
         }
@@ -137,11 +135,11 @@ namespace AlmeNix
             return tablica.Rows.Count > 0 && tablica.Columns.Count > 0 ? tablica.Rows[0][0] : DBNull.Value;
         }
 
-        /// <summary>The first column of the first row; -1 when there is none.</summary>
+        /// <summary>The first column of the first row; int.MinValue when there is none.</summary>
         public static long SelectInt(string sql)
         {
             object vrijednost = prvaVrijednost(sql);
-            return vrijednost == DBNull.Value ? -1 : Convert.ToInt64(vrijednost);
+            return vrijednost == DBNull.Value ? int.MinValue : Convert.ToInt64(vrijednost);
         }
 
         /// <summary>The first column of the first row; 0 when there is none.</summary>

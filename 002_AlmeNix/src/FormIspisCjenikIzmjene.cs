@@ -1,4 +1,3 @@
-using AlmeNix.Documents.Print;
 using Microsoft.Reporting.WinForms;
 using System;
 using System.Windows.Forms;

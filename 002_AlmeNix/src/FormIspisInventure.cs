@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
-using AlmeNix.Inventura;
 using AlmeNix.ODS;
 using Microsoft.Reporting.WinForms;
 
@@ -50,7 +49,7 @@ namespace AlmeNix
         private void FormIspisZapisnikaOPromijeniCijene_Load(object sender, EventArgs e)
         {
             reportViewer1.LocalReport.EnableExternalImages = true;
-            Inventura.Inventura trenutnaInventura = inventuraM.vratiInventuru(inventuraId);
+            Inventura trenutnaInventura = inventuraM.vratiInventuru(inventuraId);
             DataTable tablicaSvihNabavnihGrupiranoPoPDV_u = inventuraM.vratiSumuNabavnihGrupiranoPoPDV_u(inventuraId);
             // This goes to the report as the string "True" or "False". It stays "False" when the
             // query returns null or no rows, and the VAT list then stays empty.

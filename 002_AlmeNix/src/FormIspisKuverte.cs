@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Data.SqlClient;
 using System.Drawing;
 using System.Drawing.Printing;
-using Fiskalizacija;
 using log4net;
 
 namespace AlmeNix

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Common.Komponente.Ostalo.Komponente;
 using Microsoft.Reporting.WinForms;
 
 namespace AlmeNix {

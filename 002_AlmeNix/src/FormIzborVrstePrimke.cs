@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Common.Komponente.Ostalo.Komponente;
 
 namespace AlmeNix {
     public partial class FormIzborVrstePrimke : FormParent {
@@ -21,9 +20,9 @@ namespace AlmeNix {
         /// first kind, whichever button has focus.
         /// </summary>
         private void FormIzborNacinaPlacanja_KeyDown ( object sender, KeyEventArgs e ) {
-            if ( Common.Konstante.ESCKeyDown ( e ) ) {
+            if ( Konstante.ESCKeyDown ( e ) ) {
                 this.DialogResult = DialogResult.No;
-            } else if ( Common.Konstante.enterKeyDown ( e ) ) {
+            } else if ( Konstante.enterKeyDown ( e ) ) {
                 this.skinButtonVrsta1_Click ( sender,e );
             }
         }

@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.Linq;
 using System.Windows.Forms;
-using AlmeNix.Ispisi_fakture;
+using Aktivacija;
 
 namespace AlmeNix
 {

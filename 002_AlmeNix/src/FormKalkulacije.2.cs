@@ -3,8 +3,6 @@ using Common;
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using AlmeNix.Decimalne_operacije;
-using AlmeNix.FiskalizacijaProdaja.EracunFiskalizacija;
 
 
 namespace AlmeNix

@@ -1,5 +1,4 @@
 using FiskalizacijaSI;
-using Helper;
 using AlmeNix.Properties;
 using Microsoft.Reporting.WinForms;
 using Newtonsoft.Json.Linq;

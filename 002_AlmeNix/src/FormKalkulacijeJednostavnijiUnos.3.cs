@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Data.SqlClient;
-using AlmeNix.Helpers;
 using Microsoft.Reporting.WinForms;
 using Common;
 using static AlmeNix.Narudzbe;

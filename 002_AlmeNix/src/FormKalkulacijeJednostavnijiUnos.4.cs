@@ -9,7 +9,6 @@ using System.Data.SqlClient;
 using System.Data.OleDb;
 using System.Xml.Serialization;
 using System.IO;
-using Utils;
 
 
 

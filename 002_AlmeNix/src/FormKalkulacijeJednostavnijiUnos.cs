@@ -4,15 +4,9 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.Reflection;
 using System.Windows.Forms;
-using AlmeNix.Ispis;
-using AlmeNixSqlProvider;
 using log4net;
-using AlmeNix.Intrastat;
-using AlmeNix.Intrastat.Model;
 using AlmeNix.Pretporez;
-using AlmeNix.FiskalizacijaSI;
 using AlmeNix.Properties;
-using DataGridViewAutoFilter;
 using System.Linq;
 
 namespace AlmeNix

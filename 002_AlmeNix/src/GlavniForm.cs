@@ -9,6 +9,7 @@ using System.Windows.Forms;
 
 using System.Resources;
 using System.Diagnostics;
+using Aktivacija;
 
 namespace AlmeNix
 {

@@ -1,7 +1,5 @@
-using DAL;
 using Aktivacija;
 using Common;
-using eRacunCommon;
 using System;
 using System.Collections.Generic;
 using System.Security.Cryptography;
@@ -9,7 +7,6 @@ using System.Windows.Forms;
 using ZXing;
 using ZXing.PDF417.Internal;
 using PrinterClassDll;
-using Ispisi.AlmeNixDataSetTableAdapters;
 using eRacun;
 using ZXing.Aztec.Internal;
 using ZXing.QrCode.Internal;

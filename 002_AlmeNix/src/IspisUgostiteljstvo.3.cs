@@ -7,7 +7,7 @@ namespace AlmeNix
 {
     public partial class IspisUgostiteljstvo
     {
-        public void ispisRacunaObicnihNSlovaUretku(ODS.Racun racun, ODS.RacunPostavkaMaterijal[] postavke, ODS.RacunPostavkaRad[] postavkeRadova, string imePrezime, bool kopija = false, List<ODS.NacinPlacanjaRacuna> listaNacinaPlacanja = null, string vrstaDokumenta = "", bool zavrsiIspisNaKrajuRacuna = true, int brojZnakova = 42)
+        public void ispisRacunaObicnihNSlovaUretku(Racun racun, RacunPostavkaMaterijal[] postavke, RacunPostavkaRad[] postavkeRadova, string imePrezime, bool kopija = false, List<ODS.NacinPlacanjaRacuna> listaNacinaPlacanja = null, string vrstaDokumenta = "", bool zavrsiIspisNaKrajuRacuna = true, int brojZnakova = 42)
         {
             // The brojZnakova argument is always overwritten with the configured printer line
             // width, so the default of 42 and any value a caller passes have no effect.
@@ -732,7 +732,7 @@ namespace AlmeNix
         /// material, service or norm is loaded lazily and stored on the item. A tax group ID of -1
         /// means no group.
         /// </summary>
-        private void ispisNapomeneKodStavkeRacuna(ODS.RacunPostavkaMaterijal stavkaMat, ODS.RacunPostavkaRad stavkaRad, ODS.RacunUgostPostavkaNormativ stavkaNormativ, int brojZnakova = 41)
+        private void ispisNapomeneKodStavkeRacuna(RacunPostavkaMaterijal stavkaMat, RacunPostavkaRad stavkaRad, RacunUgostPostavkaNormativ stavkaNormativ, int brojZnakova = 41)
         {
             if (stavkaMat != null)
             {

@@ -19,7 +19,7 @@ using System.Web.Script.Serialization;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using Common;
-using DTO;
+using Aktivacija;
 using eRacun;
 using FiskalizacijaHR;
 using FiskalizacijaSI;
@@ -1700,6 +1700,7 @@ namespace AlmeNix
         public static string BazeUMrezi = ConfigurationManager.AppSettings["BazeUMrezi"];
         public static string connString = bazaAbsPath + ";Password=manager";
         public static int BROJ_DECIMALA = 2;
+        public const int BROJ_DECIMALA_NEMA_ZAOKRUZIVANJA = -1;
         public static int BROJ_DECIMALA_KOLICINA = 4;
         public static string VALUTA = "KN";
         public static string VALUTA_EUR = "€";

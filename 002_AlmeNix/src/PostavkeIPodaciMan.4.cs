@@ -1,11 +1,3 @@
-using EventMapping;
-using Fiskalizacija.Pojmovi;
-using Fiskalizacija.Sokovnik.ODC;
-using AlmeNix.Podaci;
-using AlmeNix.Podaci.BazaPodataka;
-using AlmeNix.Podaci.Izvjesca;
-using AlmeNix.Sinkronizacija;
-using AlmeNix.Start;
 using System;
 using System.Data;
 using System.Data.SqlClient;

@@ -1,5 +1,3 @@
-using AlmeNix.Izbornik;
-using AlmeNix.Stampa;
 using log4net;
 using System;
 using System.Collections.Generic;
@@ -8,10 +6,6 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using FiskalizacijaHR.Elementi;
-using FiskalizacijaHR.Helper;
-using FiskalizacijaSI.Interface;
-using FiskalizacijaSI.Stavke;
 using System.Web.Util;
 using System.Xml.Linq;
 using System.Security.Cryptography.X509Certificates;

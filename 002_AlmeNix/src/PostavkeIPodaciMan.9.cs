@@ -7,14 +7,9 @@ using System.ServiceModel;
 using System.ServiceModel.Channels;
 
 using System.Xml.Serialization;
-using AlmeNix.Support;
 using AlmeNix.Properties;
-using AlmeNix.Ostalo;
 using FiskalizacijaSI;
-using AlmeNix.Placa;
 
-using AlmeNix.Podaci;
-using FiskalizacijaHR.Tax;
 using System.Management;
 
 using log4net;

@@ -1,4 +1,3 @@
-using solviFen;
 
 namespace AlmeNix
 {

@@ -10,13 +10,13 @@ namespace AlmeNix
         public DataTable VratiSkladista(string orderby = "IME")
         {
             string command = "select ID, IME, AKTIVNI from " + tableName + " order by " + orderby;
-            return solviFen.DataManager.ExecuteQuery(Konstante.connString, command, tableName);
+            return DataManager.ExecuteQuery(Konstante.connString, command, tableName);
         }
 
         public string[] VratiAktivnaSkladistaID(string orderby = "IME")
         {
             string command = "select ID from " + tableName + " WHERE AKTIVNI = 1";
-            DataTable dt = solviFen.DataManager.ExecuteQuery(Konstante.connString, command, tableName);
+            DataTable dt = DataManager.ExecuteQuery(Konstante.connString, command, tableName);
             // IDs are read as int and returned as strings; a NULL or non-integer ID would throw
             // here.
             string[] aktivnaSkladista = dt.AsEnumerable().Select(s => s.Field<int>("ID").ToString()).ToArray();
@@ -32,7 +32,7 @@ namespace AlmeNix
         public DataTable VratiSkladiste(int id)
         {
             string command = "select * from " + tableName + " where ID = " + id.ToString();
-            return solviFen.DataManager.ExecuteQuery(Konstante.connString, command, tableName);
+            return DataManager.ExecuteQuery(Konstante.connString, command, tableName);
         }
 
         public string VratiNazivSkladista(int id)
@@ -42,7 +42,7 @@ namespace AlmeNix
             {
                 // Rows[0] throws when no warehouse has this ID, so a missing row, like any query
                 // failure, yields the fixed text below instead of an exception.
-                return solviFen.DataManager.ExecuteQuery(Konstante.connString, command, tableName).Rows[0][0].ToString();
+                return DataManager.ExecuteQuery(Konstante.connString, command, tableName).Rows[0][0].ToString();
             }
             catch
             {
@@ -69,7 +69,7 @@ namespace AlmeNix
                 "'" + (skladiste.Ime ?? "").Replace("'", "''") + "', " + 
                 Konstante.vratiBoolNoZaBazu(skladiste.Aktivni) + ")";
 
-            solviFen.DataManager.ExecuteNonQuery(Konstante.connString, command, true);
+            DataManager.ExecuteNonQuery(Konstante.connString, command, true);
             // Refreshed only after the write so the company's active list reflects the new row.
             PodaciOTvrtci.AktivnaSkladista = new SkladisteManager().VratiAktivnaSkladistaID("IME");
         }
@@ -83,14 +83,14 @@ namespace AlmeNix
                 "AKTIVNI = " + Konstante.vratiBoolNoZaBazu(skladiste.Aktivni) + " " +
                 "where ID = " + stariId;
 
-            solviFen.DataManager.ExecuteNonQuery(Konstante.connString, command, true);
+            DataManager.ExecuteNonQuery(Konstante.connString, command, true);
             PodaciOTvrtci.AktivnaSkladista = new SkladisteManager().VratiAktivnaSkladistaID("IME");
         }
 
         public void izbrisiSkladiste(int id)
         {
             string command = "delete from " + tableName + " where ID = " + id.ToString();
-            solviFen.DataManager.ExecuteNonQuery(Konstante.connString, command, true);
+            DataManager.ExecuteNonQuery(Konstante.connString, command, true);
             // Refreshing after the delete drops the removed warehouse from the company's active
             // list.
             PodaciOTvrtci.AktivnaSkladista = new SkladisteManager().VratiAktivnaSkladistaID("IME");

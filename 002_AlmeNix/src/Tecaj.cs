@@ -6,7 +6,7 @@ namespace AlmeNix
 {
     class Tecaj
     {
-        private string url = "http://hnb.hr/tecajn/f{0}.dat";
+        private string url = System.Configuration.ConfigurationManager.AppSettings["HNB_URL"];
 
         /// <summary>
         /// Returns the euro rate for the given date as raw text from the daily list, or "" on

@@ -3,17 +3,15 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data;
 using System.Windows.Forms;
-using Basit.BasitLib;
 using AlmeNix;
 using System.Xml.Serialization;
 using System.Data.SqlClient;
-using eRacun.XMLKlase;
 using eRacun;
 using System.Net.Http;
 using log4net;
 using Newtonsoft.Json;
 using System.ServiceModel;
-using AlmeNix.eRacunEposlovanjeHr;
+using AlmeNix.eRacunMer;
 namespace AlmeNix
 {
     public class eRacunDataManager

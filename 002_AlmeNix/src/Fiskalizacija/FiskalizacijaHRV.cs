@@ -10,6 +10,7 @@ using System.Xml;
 
 namespace AlmeNix.Fiskalizacija
 {
+    using Utils = FiskalizacijaHR.Utils;
     public class FiskalizacijaHRV
     {
         public static string fiskalMessage = " Fiskalizacija nije uspjela!";
@@ -144,8 +145,8 @@ namespace AlmeNix.Fiskalizacija
                     // up as a natural person by StrankaID.
                     if (ru.R1_2 && ru.datum >= Common.Constants.od2026)
                     {
-                        StrankaDAO strankaDao = new StrankaManager();
-                        StrankaFizicka strankaFizicka = strankaDao.vratiFizicku(ru.StrankaID);
+                        StrankaManager strankaDao = new StrankaManager();
+                        Stranka strankaFizicka = strankaDao.vratiFizicku(ru.StrankaID);
                         racun.OibPrimateljaRacuna = strankaFizicka.OIB;
                     }
 
@@ -571,8 +572,8 @@ namespace AlmeNix.Fiskalizacija
                     // od2026. The customer is read as a natural person.
                     if (ru.R1_2 && ru.datum >= Common.Constants.od2026)
                     {
-                        StrankaDAO strankaDao = new StrankaManager();
-                        StrankaFizicka strankaFizicka = strankaDao.vratiFizicku(ru.StrankaID);
+                        StrankaManager strankaDao = new StrankaManager();
+                        Stranka strankaFizicka = strankaDao.vratiFizicku(ru.StrankaID);
                         racun.OibPrimateljaRacuna = strankaFizicka.OIB;
                     }
                     try

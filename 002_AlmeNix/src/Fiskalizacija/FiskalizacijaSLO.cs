@@ -6,8 +6,6 @@ using System.Linq;
 using System.Windows.Forms;
 using AlmeNix.Properties;
 
-using Lanbenex.UserControls;
-using Lanbenex.Formulare;
 
 using System.IO;
 using System.Xml;

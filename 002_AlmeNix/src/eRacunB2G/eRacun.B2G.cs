@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using eRacun;
 using AlmeNix.Fiskalizacija;
 using Common;
-using Racun = Common.Racun;
+using Racun = AlmeNix.Racun;
 
 namespace AlmeNix.eRacunB2G
 {

@@ -1,7 +1,5 @@
 using eRacun;
 using AlmeNix.Fiskalizacija;
-using AlmeNix.Racun;
-using AlmeNix.Racun.IspisRacuna;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -17,7 +15,7 @@ namespace AlmeNix.eRacunB2G
         /// the XML is requested. Otherwise it returns whatever SpremiSamoXmlCreditNote returns.
         /// xmlOdobrenje stays null unless that last call sets it.
         /// </summary>
-        public bool PosaljiOdobrenje(long ponudaId, Form form, out string xmlOdobrenje, out Racun.Racun odobrenje, bool spremiXmlRacunUdatoteku = false, bool vratiSamoXmlRacun = false, bool ponovnoSlanje = false, string pathDoOriginalnogRacunaIzReportViewera = "", bool povratnuStaviKaoTrosakUdoc = true)
+        public bool PosaljiOdobrenje(long ponudaId, Form form, out string xmlOdobrenje, out Racun odobrenje, bool spremiXmlRacunUdatoteku = false, bool vratiSamoXmlRacun = false, bool ponovnoSlanje = false, string pathDoOriginalnogRacunaIzReportViewera = "", bool povratnuStaviKaoTrosakUdoc = true)
         {
             xmlOdobrenje = null;
             PonudaManager pm = new PonudaManager();
@@ -134,7 +132,7 @@ namespace AlmeNix.eRacunB2G
             napomenaZaMaterijale = napomenaZaMaterijale.Trim(Environment.NewLine.ToCharArray());
 
             double povratnaNaknada = 0;
-            Racun.IspisRacuna.Porezi porezi = IspisUgostiteljstvo.vratiPorezeObicniRacuni(odobrenje.datum, materijali, radovi, out povratnaNaknada);
+            Porezi porezi = IspisUgostiteljstvo.vratiPorezeObicniRacuni(odobrenje.datum, materijali, radovi, out povratnaNaknada);
             decimal ukupnoPorezi = 0;
             List<Porez> porUListiPorezi = porezi.vratiPorezeUListiSortiranePoPoreznojStopi(out ukupnoPorezi);
             // With no tax entries, the approval total is left as loaded.
@@ -782,7 +780,7 @@ namespace AlmeNix.eRacunB2G
                 // A motor-vehicle-tax work produces no credit-note line. Its amount is moved from
                 // LineExtensionAmount into ChargeTotalAmount, matching the document-level charge
                 // added earlier.
-                if (provjeriAkoJePosebniPorezNaMotornaVozila(rad.Opis, rad.rad.PoreznaGrupaObject))
+                if (provjeriAkoJePosebniPorezNaMotornaVozila(rad.rad.Opis, rad.rad.PoreznaGrupaObject))
                 {
                     // Only the totals are adjusted here. These amounts use CurrencyIdEur rather
                     // than the date-based currency.

@@ -5,7 +5,6 @@ namespace AlmeNix.eRacunB2G
 	using System.Windows.Forms;
 	using System.Xml;
 	using Common;
-	using eRacun;
 
 	public partial class eRacunB2G
 	{

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 namespace AlmeNix.eRacunB2G
 {
-    public class eRacunB2G
+    public partial class eRacunB2G
     {
         public const string VatId = "VAT";
 

@@ -12,10 +12,7 @@ namespace AlmeNix.eRacunB2G
     public partial class eRacunB2G
     {
         public const string CurrencyIdEur = "EUR";
-        public const string VatId = "VAT";
 
-        private eRacun.TaxSchemeType TaxSchemeStandardUSustavuPDVa;
-        private eRacun.TaxSchemeType TaxSchemeFRE_VanSustavaPDVa;
 
         /// <summary>
         /// This returns the month folder for sent attachments, e.g.

@@ -3,19 +3,13 @@ using System.Collections.Generic;
 using System.Linq;
 using eRacun;
 using AlmeNix.Fiskalizacija;
-using AlmeNix.ModelData;
-using AlmeNix.BazaPodataka;
 using System.Windows.Forms;
-using AlmeNix.Sustav;
 using System.Net.Security;
 using System.Security.Cryptography.X509Certificates;
 using System.ServiceModel.Security;
 using System.ServiceModel;
 using System.Xml.Schema;
-using AlmeNix.Print;
-using AlmeNix.PartnerSustavi;
 using log4net.Core;
-using AlmeNix.Licenca;
 
 namespace AlmeNix.eRacunB2G {
 	public partial class eRacunB2G {

@@ -6,6 +6,7 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Diagnostics;
 using System.Globalization;
 using System.IO;
@@ -123,7 +124,7 @@ namespace AlmeNix.eRacunMer
                 lblMessage.Text = "Lozinka je kopirana u međuspremnik (zalijepi/paste za korištenje), za korisničko ime koristite OIB tvrtke/obrta.";
                 SetTimerForToastMessage(f);
                 Clipboard.SetText(new SimpleAES().DecryptString(PodaciOTvrtci.eRacunEposlovanjePassword));
-                Process.Start("https://eracun.eposlovanje.hr/Client/Login");
+                Process.Start(ConfigurationManager.AppSettings["ePoslovanje_URL"] + "/Client/Login");
             }
             catch
             {
@@ -1164,9 +1165,9 @@ namespace AlmeNix.eRacunMer
             get
             {
                 if (Program.demo)
-                    return "https://demo.moj-eracun.hr";
+                    return ConfigurationManager.AppSettings["MojeRacun_URL"];
                 else
-                    return "https://www.moj-eracun.hr";
+                    return ConfigurationManager.AppSettings["MojeRacun_URL"];
             }
         }
 
