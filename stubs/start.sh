@@ -21,4 +21,5 @@ if ! (exec 3<>/dev/tcp/127.0.0.1/$port) 2>/dev/null; then
   dotnet build -nologo -v q "$here/Servers/Servers.csproj" >/dev/null
   nohup dotnet "$here/Servers/bin/Debug/net10.0/Servers.dll" > "${TMPDIR:-/tmp}/almenix-servers.log" 2>&1 &
   for i in $(seq 1 60); do (exec 3<>/dev/tcp/127.0.0.1/$port) 2>/dev/null && break; sleep 0.5; done
+  (exec 3<>/dev/tcp/127.0.0.1/$port) 2>/dev/null || { echo "the stand-in servers did not start; see ${TMPDIR:-/tmp}/almenix-servers.log" >&2; exit 1; }
 fi

@@ -5,6 +5,7 @@
 // the spooler as ANSI text, Windows-1250 on a Croatian or Slovenian Windows, so the file holds the
 // printer's bytes: text in the code page the caller prepared (Win32PrintClassCustom turns its text
 // into code page 852 bytes) and the ESC/POS command bytes as they are.
+using System;
 using System.Configuration;
 using System.IO;
 using System.Linq;
@@ -58,15 +59,14 @@ namespace RawPrinting
         public static string OpenCashDrawer(int[] codes) => Command(codes, 27, 112, 0, 25, 250); // ESC p 0: pulse on pin 2
 
         /// <summary>
-        /// The feed command once per line; without codes a line feed.
+        /// Feeds the given number of lines: the feed codes from the settings (ESC d) followed by the line count,
+        /// or without codes a line feed per line.
         /// </summary>
         public static string FeedPaper(int lines, int[] codes)
         {
-            string one = Command(codes, 10);
-            var sb = new StringBuilder();
-            for (int i = 0; i < lines; i++)
-                sb.Append(one);
-            return sb.ToString();
+            if (codes != null)
+                return Command(codes.Concat(new[] { lines }).ToArray());
+            return new string('\n', Math.Max(lines, 0));
         }
 
         // Decoded with the same code page SendStringToPrinter encodes with, so each code comes back

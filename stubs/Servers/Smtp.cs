@@ -27,7 +27,8 @@ namespace Servers
             folder = dataFolder;
             int port = int.Parse(Environment.GetEnvironmentVariable("STUB_SMTP_PORT") ?? "2525");
             var slusac = new TcpListener(IPAddress.Loopback, port);
-            slusac.Start();
+            try { slusac.Start(); }
+            catch (SocketException e) { Console.Error.WriteLine($"smtp: port {port}: {e.Message}"); return; }
             Task.Run(async () =>
             {
                 while (true)
