@@ -50,6 +50,8 @@ namespace AlmeNix
                         Height = height,
                         Width = width,
                         ErrorCorrection = errorCorrectionLevel,
+                        CharacterSet = "ISO-8859-2",
+                        DisableECI = true,
                         Compact = false,          
                         Margin = 1              
                     }

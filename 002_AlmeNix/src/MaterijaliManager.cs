@@ -10,7 +10,7 @@ namespace AlmeNix
     /// Čitanje materijala (artikala) iz tablice MATERIJALI kao objekata Materijal, s prodajnom
     /// cijenom iz CJENIK_MATERIJALA_AKTUALNI i nabavnom iz cjenika nabavnih cijena.
     /// </summary>
-    public class MaterijaliManager
+    public partial class MaterijaliManager
     {
         private const string tableName = "MATERIJALI";
 

@@ -8,7 +8,7 @@ namespace AlmeNix
     /// <summary>
     /// Čitanje poreznih grupa iz tablice POREZNE_GRUPE.
     /// </summary>
-    public class PoreznaGrupaManager
+    public partial class PoreznaGrupaManager
     {
         private const string tableName = "POREZNE_GRUPE";
         private const string stupci = "ID, IME, PDV, PNP, TRGOVACKA_ROBA, NEOPOREZIVO, NAPOMENA_NA_RACUNU";

@@ -57,7 +57,7 @@ namespace AlmeNix
                 if (PodaciOTvrtci.FISKAL_OZNAKA_SLJEDNOSTI_RACUNA != "P")
                 {
                     uvjet += " AND ONU = @onu";
-                    parametri.Add(new SqlParameter("@onu", Vrijednost.uLong(PodaciOTvrtci.FISKAL_OZNAKA_NAPLATNOG_UREDJAJA(veleprodaja, nacinPlacanja ?? ""))));
+                    parametri.Add(new SqlParameter("@onu", Vrijednost.uLong(PodaciOTvrtci.FISKAL_OZNAKA_NAPLATNOG_UREDJAJA(veleprodaja, nacinPlacanja ?? "", false, vrstaDokumenta))));
                 }
             }
             DataTable dt = DataManager.ExecuteQueryParam(Konstante.connString, "SELECT MAX(REDNI_BROJ) FROM " + tablica + uvjet, tablica, parametri);

@@ -8,7 +8,7 @@ namespace AlmeNix
     /// <summary>
     /// Usluge (radovi) iz tablice RADOVI, s cijenom iz cjenika radova CJENIK_RADOVA.
     /// </summary>
-    public class RadoviManager
+    public partial class RadoviManager
     {
         /// <summary>
         /// Usluga sa zadnjom cijenom iz cjenika (0 kad je nema), ili null kad usluge nema.

@@ -288,7 +288,7 @@ namespace AlmeNix
         }
         public bool oibJeVecUbazi(string OIB)
         {
-            return DataManager.SelectInt("SELECT * FROM FIZICKA WHERE OIB = " + Konstante.vratiStringZaBazu(OIB)) > 0;
+            return DataManager.SelectInt("SELECT COUNT(*) FROM FIZICKA WHERE OIB = " + Konstante.vratiStringZaBazu(OIB)) > 0;
         }
         public void unosStranke(Stranka fizicka, out string error)
         {

@@ -20,7 +20,7 @@ namespace AlmeNix
         {
             #region promet po nacinu placanja
             List<ODS.ODS_PrometPoNacinuPlacanjaMaliRacuni> prometPoNacinuPlacanja = new List<ODS.ODS_PrometPoNacinuPlacanjaMaliRacuni>();
-            DataTable dt = dnevniPrometManager.vratiPrometPoNacinuPlacanja(datumOd, datumDo, samoVirman, sveOsimVirmana, samoMP, samoVP);
+            DataTable dt = dnevniPrometManager.vratiPrometPoNacinuPlacanja(datumOd, datumDo, samoVirman, sveOsimVirmana, samoMP, samoVP, false);
             foreach (DataRow red in dt.Rows)
             {
                 ODS.ODS_PrometPoNacinuPlacanjaMaliRacuni prometPoNacinuPlacanjaODS = new ODS.ODS_PrometPoNacinuPlacanjaMaliRacuni();
@@ -80,7 +80,7 @@ namespace AlmeNix
             promet.DatumOd = Konstante.vratiDatumZaImeDatoteke(datumOd);
             promet.DatumDo = Konstante.vratiDatumZaImeDatoteke(datumDo);
             promet.naziv = PodaciOTvrtci.Pogon.Trim();
-            promet.ObracunaniPopustNaArtiklima = Konstante.vratiStringSDvijeDecimaleSTockama(new ZapisnikOPromjeniCijeneManager().VratiIznosPopustaNaDatum(datumOd, datumDo));
+            promet.ObracunaniPopustNaArtiklima = Konstante.vratiStringSDvijeDecimaleSTockama(new ZapisnikOPromjeniCijeneManager().VratiIznosPopustaNaDatum(datumOd, datumDo, samoVirman, sveOsimVirmana, samoMP, samoVP));
             // This passes false for samoMP and samoVP, unlike the other queries, so Ukupno is
             // filtered only by the two payment flags.
             promet.Ukupno = Konstante.vratiStringSDvijeDecimaleSTockama(dnevniPrometManager.vratiPrometSveukupno(datumOd, datumDo, samoVirman, sveOsimVirmana, false, false));

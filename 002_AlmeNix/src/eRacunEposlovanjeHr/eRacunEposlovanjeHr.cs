@@ -108,6 +108,18 @@ namespace AlmeNix.eRacunEposlovanjeHr
         }
 
         /// <summary>
+        /// Provjera veze sa servisom (GET, bez ključa); kod neuspjeha model nosi samo error.
+        /// </summary>
+        public async Task<PingModel> PingAsync()
+        {
+            var greska = new AnwswerModelNegative();
+            string odgovor = await posalji(HttpMethod.Get, "/api/v2/ping", null, false, greska).ConfigureAwait(false);
+            if (odgovor == null)
+                return new PingModel() { error = greska };
+            return jsSerializer.Deserialize<PingModel>(odgovor);
+        }
+
+        /// <summary>
         /// Tijelo uspješnog odgovora; kod neuspjeha null, a greska dobiva {Error, Details} servisa ili poruku iznimke.
         /// </summary>
         private async Task<string> posalji(HttpMethod metoda, string put, object tijelo, bool sKljucem, AnwswerModelNegative greska)
