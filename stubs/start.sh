@@ -23,3 +23,10 @@ if ! (exec 3<>/dev/tcp/127.0.0.1/$port) 2>/dev/null; then
   for i in $(seq 1 60); do (exec 3<>/dev/tcp/127.0.0.1/$port) 2>/dev/null && break; sleep 0.5; done
   (exec 3<>/dev/tcp/127.0.0.1/$port) 2>/dev/null || { echo "the stand-in servers did not start; see ${TMPDIR:-/tmp}/almenix-servers.log" >&2; exit 1; }
 fi
+
+# The document-exchange FTP server (stubs/Ftp, Debian's python3-pyftpdlib).
+ftpport="${STUB_FTP_PORT:-2121}"
+if ! (exec 3<>/dev/tcp/127.0.0.1/$ftpport) 2>/dev/null; then
+  nohup /usr/bin/python3 "$here/Ftp/ftp.py" > "${TMPDIR:-/tmp}/almenix-ftp.log" 2>&1 &
+  for i in $(seq 1 20); do (exec 3<>/dev/tcp/127.0.0.1/$ftpport) 2>/dev/null && break; sleep 0.5; done
+fi

@@ -58,7 +58,7 @@ namespace AlmeNix
             // 
             // buttonNoviDug
             // 
-            this.buttonNoviDug.Location = new System.Drawing.Point(560, 38);
+            this.buttonNoviDug.Location = new System.Drawing.Point(520, 38);
             this.buttonNoviDug.Name = "buttonNoviDug";
             this.buttonNoviDug.Size = new System.Drawing.Size(100, 26);
             this.buttonNoviDug.TabIndex = 1;
@@ -67,7 +67,7 @@ namespace AlmeNix
             // 
             // buttonBrisiDug
             // 
-            this.buttonBrisiDug.Location = new System.Drawing.Point(666, 38);
+            this.buttonBrisiDug.Location = new System.Drawing.Point(626, 38);
             this.buttonBrisiDug.Name = "buttonBrisiDug";
             this.buttonBrisiDug.Size = new System.Drawing.Size(100, 26);
             this.buttonBrisiDug.TabIndex = 2;
@@ -76,7 +76,7 @@ namespace AlmeNix
             // 
             // userControlButtonPrint1
             // 
-            this.userControlButtonPrint1.Location = new System.Drawing.Point(772, 38);
+            this.userControlButtonPrint1.Location = new System.Drawing.Point(732, 38);
             this.userControlButtonPrint1.Name = "userControlButtonPrint1";
             this.userControlButtonPrint1.Size = new System.Drawing.Size(116, 26);
             this.userControlButtonPrint1.TabIndex = 3;
@@ -104,7 +104,7 @@ namespace AlmeNix
             this.dataGridViewDugovi.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dataGridViewDugovi.Location = new System.Drawing.Point(12, 70);
             this.dataGridViewDugovi.Name = "dataGridViewDugovi";
-            this.dataGridViewDugovi.Size = new System.Drawing.Size(876, 280);
+            this.dataGridViewDugovi.Size = new System.Drawing.Size(836, 280);
             this.dataGridViewDugovi.TabIndex = 4;
             this.dataGridViewDugovi.SelectionChanged += new System.EventHandler(this.dataGridViewDugovi_SelectionChanged);
             // 
@@ -124,6 +124,7 @@ namespace AlmeNix
             this.ColumnDugDatum.Name = "ColumnDugDatum";
             this.ColumnDugDatum.ReadOnly = true;
             this.ColumnDugDatum.Width = 90;
+            this.ColumnDugDatum.DefaultCellStyle.Format = "d";
             // 
             // ColumnDugStranka
             // 
@@ -148,6 +149,8 @@ namespace AlmeNix
             this.ColumnDugIznos.Name = "ColumnDugIznos";
             this.ColumnDugIznos.ReadOnly = true;
             this.ColumnDugIznos.Width = 90;
+            this.ColumnDugIznos.DefaultCellStyle.Format = "N2";
+            this.ColumnDugIznos.DefaultCellStyle.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
             // 
             // ColumnDugUplaceno
             // 
@@ -156,6 +159,8 @@ namespace AlmeNix
             this.ColumnDugUplaceno.Name = "ColumnDugUplaceno";
             this.ColumnDugUplaceno.ReadOnly = true;
             this.ColumnDugUplaceno.Width = 90;
+            this.ColumnDugUplaceno.DefaultCellStyle.Format = "N2";
+            this.ColumnDugUplaceno.DefaultCellStyle.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
             // 
             // ColumnDugOstatak
             // 
@@ -164,6 +169,8 @@ namespace AlmeNix
             this.ColumnDugOstatak.Name = "ColumnDugOstatak";
             this.ColumnDugOstatak.ReadOnly = true;
             this.ColumnDugOstatak.Width = 90;
+            this.ColumnDugOstatak.DefaultCellStyle.Format = "N2";
+            this.ColumnDugOstatak.DefaultCellStyle.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
             // 
             // labelUplate
             // 
@@ -192,7 +199,7 @@ namespace AlmeNix
             this.dataGridViewUplate.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dataGridViewUplate.Location = new System.Drawing.Point(12, 384);
             this.dataGridViewUplate.Name = "dataGridViewUplate";
-            this.dataGridViewUplate.Size = new System.Drawing.Size(876, 170);
+            this.dataGridViewUplate.Size = new System.Drawing.Size(836, 170);
             this.dataGridViewUplate.TabIndex = 6;
             // 
             // ColumnUplataID
@@ -211,6 +218,7 @@ namespace AlmeNix
             this.ColumnUplataDatum.Name = "ColumnUplataDatum";
             this.ColumnUplataDatum.ReadOnly = true;
             this.ColumnUplataDatum.Width = 90;
+            this.ColumnUplataDatum.DefaultCellStyle.Format = "d";
             // 
             // ColumnUplataOpis
             // 
@@ -227,6 +235,8 @@ namespace AlmeNix
             this.ColumnUplataIznos.Name = "ColumnUplataIznos";
             this.ColumnUplataIznos.ReadOnly = true;
             this.ColumnUplataIznos.Width = 90;
+            this.ColumnUplataIznos.DefaultCellStyle.Format = "N2";
+            this.ColumnUplataIznos.DefaultCellStyle.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
             // 
             // labelDatumUplate
             // 
@@ -271,12 +281,12 @@ namespace AlmeNix
             // 
             this.textBoxOpisUplate.Location = new System.Drawing.Point(350, 566);
             this.textBoxOpisUplate.Name = "textBoxOpisUplate";
-            this.textBoxOpisUplate.Size = new System.Drawing.Size(250, 20);
+            this.textBoxOpisUplate.Size = new System.Drawing.Size(210, 20);
             this.textBoxOpisUplate.TabIndex = 12;
             // 
             // buttonDodajUplatu
             // 
-            this.buttonDodajUplatu.Location = new System.Drawing.Point(610, 563);
+            this.buttonDodajUplatu.Location = new System.Drawing.Point(570, 563);
             this.buttonDodajUplatu.Name = "buttonDodajUplatu";
             this.buttonDodajUplatu.Size = new System.Drawing.Size(130, 26);
             this.buttonDodajUplatu.TabIndex = 13;
@@ -285,7 +295,7 @@ namespace AlmeNix
             // 
             // buttonBrisiUplatu
             // 
-            this.buttonBrisiUplatu.Location = new System.Drawing.Point(746, 563);
+            this.buttonBrisiUplatu.Location = new System.Drawing.Point(706, 563);
             this.buttonBrisiUplatu.Name = "buttonBrisiUplatu";
             this.buttonBrisiUplatu.Size = new System.Drawing.Size(142, 26);
             this.buttonBrisiUplatu.TabIndex = 14;
@@ -296,7 +306,7 @@ namespace AlmeNix
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(900, 620);
+            this.ClientSize = new System.Drawing.Size(860, 620);
             this.Controls.Add(this.checkBoxSamoOtvoreni);
             this.Controls.Add(this.buttonNoviDug);
             this.Controls.Add(this.buttonBrisiDug);

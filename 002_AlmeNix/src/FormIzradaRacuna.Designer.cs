@@ -861,6 +861,8 @@ namespace AlmeNix
             this.ColumnCijenaPojedinacno.Name = "ColumnCijenaPojedinacno";
             this.ColumnCijenaPojedinacno.ReadOnly = true;
             this.ColumnCijenaPojedinacno.Width = 75;
+            this.ColumnCijenaPojedinacno.DefaultCellStyle.Format = "N2";
+            this.ColumnCijenaPojedinacno.DefaultCellStyle.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
             // 
             // ColumnKolicina
             // 
@@ -877,6 +879,8 @@ namespace AlmeNix
             this.ColumnCijenaUkupno.Name = "ColumnCijenaUkupno";
             this.ColumnCijenaUkupno.ReadOnly = true;
             this.ColumnCijenaUkupno.Width = 75;
+            this.ColumnCijenaUkupno.DefaultCellStyle.Format = "N2";
+            this.ColumnCijenaUkupno.DefaultCellStyle.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
             // 
             // CijenaSPDV
             // 
@@ -885,6 +889,8 @@ namespace AlmeNix
             this.CijenaSPDV.Name = "CijenaSPDV";
             this.CijenaSPDV.ReadOnly = true;
             this.CijenaSPDV.Width = 75;
+            this.CijenaSPDV.DefaultCellStyle.Format = "N2";
+            this.CijenaSPDV.DefaultCellStyle.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
             // 
             // Popust
             // 
@@ -901,6 +907,8 @@ namespace AlmeNix
             this.CijenaUkupno.Name = "CijenaUkupno";
             this.CijenaUkupno.ReadOnly = true;
             this.CijenaUkupno.Width = 80;
+            this.CijenaUkupno.DefaultCellStyle.Format = "N2";
+            this.CijenaUkupno.DefaultCellStyle.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
             // 
             // buttonUrediRacunPostavkuMaterijal
             // 
@@ -1178,6 +1186,8 @@ namespace AlmeNix
             this.cijenaPojedinacno.Name = "cijenaPojedinacno";
             this.cijenaPojedinacno.ReadOnly = true;
             this.cijenaPojedinacno.Width = 75;
+            this.cijenaPojedinacno.DefaultCellStyle.Format = "N2";
+            this.cijenaPojedinacno.DefaultCellStyle.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
             // 
             // kolicina
             // 
@@ -1194,6 +1204,8 @@ namespace AlmeNix
             this.cijena.Name = "cijena";
             this.cijena.ReadOnly = true;
             this.cijena.Width = 75;
+            this.cijena.DefaultCellStyle.Format = "N2";
+            this.cijena.DefaultCellStyle.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
             // 
             // cijenaSPdvOmRadovi
             // 
@@ -1202,6 +1214,8 @@ namespace AlmeNix
             this.cijenaSPdvOmRadovi.Name = "cijenaSPdvOmRadovi";
             this.cijenaSPdvOmRadovi.ReadOnly = true;
             this.cijenaSPdvOmRadovi.Width = 75;
+            this.cijenaSPdvOmRadovi.DefaultCellStyle.Format = "N2";
+            this.cijenaSPdvOmRadovi.DefaultCellStyle.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
             // 
             // popustRadovi
             // 
@@ -1218,6 +1232,8 @@ namespace AlmeNix
             this.ukupnoRadovi.Name = "ukupnoRadovi";
             this.ukupnoRadovi.ReadOnly = true;
             this.ukupnoRadovi.Width = 80;
+            this.ukupnoRadovi.DefaultCellStyle.Format = "N2";
+            this.ukupnoRadovi.DefaultCellStyle.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
             // 
             // buttonUrediRacunPostavkuRad
             // 

@@ -22,6 +22,7 @@ namespace AlmeNix
             InitializeComponent();
             Text = labelHeader.Text = naslov;
             reportViewer1.LocalReport.ReportEmbeddedResource = "AlmeNix.Ispisi." + izvjestaj + ".rdlc";
+            reportViewer1.LocalReport.DisplayName = naslov;
             panelDatumi.Visible = odabirDatuma;
             dateTimePickerOd.Value = datumOd.Date;
             dateTimePickerDo.Value = datumDo.Date;

@@ -61,6 +61,8 @@ namespace AlmeNix
                 DataTable dt = karticaArtiklaManager.vratiKarticuArtiklaUPeriodu(materijal.MaterijalID, od, doDatuma);
                 GridPomocnik.prikazi(dataGridViewKartica, dt, "DATUM=Datum", "ULAZ_ROBE=Ulaz robe", "POVRAT=Povrat", "IZDATNICA=Izdatnica",
                     "PRIJENOS=Prijenos", "PRODANO=Prodano", "STANJE=Stanje");
+                if (checkBoxSamoPromet.Checked)
+                    dt.DefaultView.RowFilter = "ISNULL(ULAZ_ROBE, 0) <> 0 OR ISNULL(POVRAT, 0) <> 0 OR ISNULL(IZDATNICA, 0) <> 0 OR ISNULL(PRIJENOS, 0) <> 0 OR ISNULL(PRODANO, 0) <> 0";
                 double stanje = dt.Rows.Count > 0 ? Vrijednost.uDouble(dt.Rows[dt.Rows.Count - 1]["STANJE"]) : 0;
                 labelStanje.Text = "Stanje po kartici: " + Konstante.vratiStringSDvijeDecimale(stanje, true)
                     + "     Prodano u " + doDatuma.Year + ".: " + Konstante.vratiStringSDvijeDecimale(karticaArtiklaManager.vratiProdajuUgodini(materijal.MaterijalID, doDatuma), true)
@@ -113,6 +115,7 @@ namespace AlmeNix
         private Button buttonIzaberi, buttonPrikazi, buttonUlaziPoDobavljacima, buttonSloziSve;
         private DateTimePicker dateTimePickerOd, dateTimePickerDo;
         private DataGridView dataGridViewKartica;
+        private CheckBox checkBoxSamoPromet;
 
         private void InitializeComponent()
         {
@@ -128,17 +131,18 @@ namespace AlmeNix
             this.dateTimePickerDo = new DateTimePicker { Name = "dateTimePickerDo", Format = DateTimePickerFormat.Short, Location = new Point(203, 74), Size = new Size(110, 20), TabIndex = 3 };
             this.buttonPrikazi = new Button { Name = "buttonPrikazi", Text = "PRIKAŽI", Location = new Point(330, 71), Size = new Size(100, 27), TabIndex = 4 };
             this.buttonPrikazi.Click += new EventHandler((s, e) => prikazi());
-            this.dataGridViewKartica = GridPomocnik.novi("dataGridViewKartica", 5);
+            this.checkBoxSamoPromet = new CheckBox { Name = "checkBoxSamoPromet", Text = "Samo dani s prometom", Checked = true, Location = new Point(450, 74), Size = new Size(180, 20), TabIndex = 5 };
+            this.dataGridViewKartica = GridPomocnik.novi("dataGridViewKartica", 6);
             this.dataGridViewKartica.Location = new Point(12, 106);
             this.dataGridViewKartica.Size = new Size(876, 400);
             this.labelStanje = new Label { Name = "labelStanje", Location = new Point(12, 515), Size = new Size(876, 20), Anchor = AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right, Font = new Font("Microsoft Sans Serif", 9F, FontStyle.Bold) };
-            this.buttonUlaziPoDobavljacima = new Button { Name = "buttonUlaziPoDobavljacima", Text = "ULAZI PO DOBAVLJAČIMA", Location = new Point(12, 542), Size = new Size(180, 40), TabIndex = 6, Anchor = AnchorStyles.Bottom | AnchorStyles.Left };
+            this.buttonUlaziPoDobavljacima = new Button { Name = "buttonUlaziPoDobavljacima", Text = "ULAZI PO DOBAVLJAČIMA", Location = new Point(12, 542), Size = new Size(180, 40), TabIndex = 7, Anchor = AnchorStyles.Bottom | AnchorStyles.Left };
             this.buttonUlaziPoDobavljacima.Click += new EventHandler(this.buttonUlaziPoDobavljacima_Click);
-            this.buttonSloziSve = new Button { Name = "buttonSloziSve", Text = "SLOŽI KARTICE SVIH ARTIKALA", Location = new Point(688, 542), Size = new Size(200, 40), TabIndex = 7, Anchor = AnchorStyles.Bottom | AnchorStyles.Right };
+            this.buttonSloziSve = new Button { Name = "buttonSloziSve", Text = "SLOŽI KARTICE SVIH ARTIKALA", Location = new Point(688, 542), Size = new Size(200, 40), TabIndex = 8, Anchor = AnchorStyles.Bottom | AnchorStyles.Right };
             this.buttonSloziSve.Click += new EventHandler(this.buttonSloziSve_Click);
             this.ClientSize = new Size(900, 595);
             this.Controls.AddRange(new Control[] { this.labelArtikl, this.textBoxSifra, this.buttonIzaberi, this.labelNaziv, this.labelOd, this.dateTimePickerOd,
-                this.labelDo, this.dateTimePickerDo, this.buttonPrikazi, this.dataGridViewKartica, this.labelStanje, this.buttonUlaziPoDobavljacima, this.buttonSloziSve });
+                this.labelDo, this.dateTimePickerDo, this.buttonPrikazi, this.checkBoxSamoPromet, this.dataGridViewKartica, this.labelStanje, this.buttonUlaziPoDobavljacima, this.buttonSloziSve });
             this.Name = "FormKarticaArt";
             this.Text = "KARTICA ARTIKLA";
             this.ResumeLayout(false);

@@ -38,14 +38,14 @@ namespace AlmeNix
             // 
             this.printPreviewControl1.Location = new System.Drawing.Point(0, 36);
             this.printPreviewControl1.Name = "printPreviewControl1";
-            this.printPreviewControl1.Size = new System.Drawing.Size(900, 600);
+            this.printPreviewControl1.Size = new System.Drawing.Size(860, 545);
             this.printPreviewControl1.TabIndex = 0;
             this.printPreviewControl1.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
             this.printPreviewControl1.Zoom = 1D;
             // 
             // userControlButtonPrint1
             // 
-            this.userControlButtonPrint1.Location = new System.Drawing.Point(12, 645);
+            this.userControlButtonPrint1.Location = new System.Drawing.Point(12, 588);
             this.userControlButtonPrint1.Name = "userControlButtonPrint1";
             this.userControlButtonPrint1.Size = new System.Drawing.Size(90, 45);
             this.userControlButtonPrint1.TabIndex = 1;
@@ -55,7 +55,7 @@ namespace AlmeNix
             // 
             // buttonPrethodna
             // 
-            this.buttonPrethodna.Location = new System.Drawing.Point(120, 645);
+            this.buttonPrethodna.Location = new System.Drawing.Point(120, 588);
             this.buttonPrethodna.Name = "buttonPrethodna";
             this.buttonPrethodna.Size = new System.Drawing.Size(90, 45);
             this.buttonPrethodna.TabIndex = 2;
@@ -65,7 +65,7 @@ namespace AlmeNix
             // 
             // buttonSljedeca
             // 
-            this.buttonSljedeca.Location = new System.Drawing.Point(215, 645);
+            this.buttonSljedeca.Location = new System.Drawing.Point(215, 588);
             this.buttonSljedeca.Name = "buttonSljedeca";
             this.buttonSljedeca.Size = new System.Drawing.Size(90, 45);
             this.buttonSljedeca.TabIndex = 3;
@@ -77,7 +77,7 @@ namespace AlmeNix
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(900, 700);
+            this.ClientSize = new System.Drawing.Size(860, 640);
             this.Controls.Add(this.printPreviewControl1);
             this.Controls.Add(this.userControlButtonPrint1);
             this.Controls.Add(this.buttonPrethodna);

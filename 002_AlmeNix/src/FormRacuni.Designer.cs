@@ -87,22 +87,22 @@ namespace AlmeNix
             // 
             this.textBoxTrazi.Location = new System.Drawing.Point(410, 42);
             this.textBoxTrazi.Name = "textBoxTrazi";
-            this.textBoxTrazi.Size = new System.Drawing.Size(250, 20);
+            this.textBoxTrazi.Size = new System.Drawing.Size(180, 20);
             this.textBoxTrazi.TabIndex = 5;
             this.textBoxTrazi.KeyDown += new System.Windows.Forms.KeyEventHandler(this.textBoxTrazi_KeyDown);
             // 
             // buttonTrazi
             // 
-            this.buttonTrazi.Location = new System.Drawing.Point(670, 40);
+            this.buttonTrazi.Location = new System.Drawing.Point(598, 40);
             this.buttonTrazi.Name = "buttonTrazi";
-            this.buttonTrazi.Size = new System.Drawing.Size(90, 24);
+            this.buttonTrazi.Size = new System.Drawing.Size(80, 24);
             this.buttonTrazi.TabIndex = 6;
             this.buttonTrazi.Text = "Traži";
             this.buttonTrazi.Click += new System.EventHandler(this.buttonTrazi_Click);
             // 
             // labelUkupno
             // 
-            this.labelUkupno.Location = new System.Drawing.Point(770, 45);
+            this.labelUkupno.Location = new System.Drawing.Point(690, 45);
             this.labelUkupno.Name = "labelUkupno";
             this.labelUkupno.AutoSize = true;
             this.labelUkupno.TabIndex = 7;
@@ -132,7 +132,7 @@ namespace AlmeNix
             this.dataGridViewRacuni.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dataGridViewRacuni.Location = new System.Drawing.Point(12, 72);
             this.dataGridViewRacuni.Name = "dataGridViewRacuni";
-            this.dataGridViewRacuni.Size = new System.Drawing.Size(976, 470);
+            this.dataGridViewRacuni.Size = new System.Drawing.Size(836, 470);
             this.dataGridViewRacuni.TabIndex = 8;
             this.dataGridViewRacuni.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
             this.dataGridViewRacuni.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridViewRacuni_CellDoubleClick);
@@ -161,6 +161,7 @@ namespace AlmeNix
             this.ColumnDatum.Name = "ColumnDatum";
             this.ColumnDatum.ReadOnly = true;
             this.ColumnDatum.Width = 120;
+            this.ColumnDatum.DefaultCellStyle.Format = "g";
             // 
             // ColumnStranka
             // 
@@ -177,6 +178,8 @@ namespace AlmeNix
             this.ColumnUkupno.Name = "ColumnUkupno";
             this.ColumnUkupno.ReadOnly = true;
             this.ColumnUkupno.Width = 90;
+            this.ColumnUkupno.DefaultCellStyle.Format = "N2";
+            this.ColumnUkupno.DefaultCellStyle.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
             // 
             // ColumnNacinPlacanja
             // 
@@ -200,7 +203,7 @@ namespace AlmeNix
             this.ColumnJIR.HeaderText = "JIR";
             this.ColumnJIR.Name = "ColumnJIR";
             this.ColumnJIR.ReadOnly = true;
-            this.ColumnJIR.Width = 150;
+            this.ColumnJIR.Width = 120;
             // 
             // ColumnEracun
             // 
@@ -208,13 +211,13 @@ namespace AlmeNix
             this.ColumnEracun.HeaderText = "e-Račun";
             this.ColumnEracun.Name = "ColumnEracun";
             this.ColumnEracun.ReadOnly = true;
-            this.ColumnEracun.Width = 150;
+            this.ColumnEracun.Width = 110;
             // 
             // buttonNovi
             // 
             this.buttonNovi.Location = new System.Drawing.Point(12, 552);
             this.buttonNovi.Name = "buttonNovi";
-            this.buttonNovi.Size = new System.Drawing.Size(110, 45);
+            this.buttonNovi.Size = new System.Drawing.Size(100, 45);
             this.buttonNovi.TabIndex = 9;
             this.buttonNovi.Text = "Novi račun";
             this.buttonNovi.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
@@ -222,9 +225,9 @@ namespace AlmeNix
             // 
             // buttonOtvori
             // 
-            this.buttonOtvori.Location = new System.Drawing.Point(128, 552);
+            this.buttonOtvori.Location = new System.Drawing.Point(118, 552);
             this.buttonOtvori.Name = "buttonOtvori";
-            this.buttonOtvori.Size = new System.Drawing.Size(110, 45);
+            this.buttonOtvori.Size = new System.Drawing.Size(100, 45);
             this.buttonOtvori.TabIndex = 10;
             this.buttonOtvori.Text = "Otvori";
             this.buttonOtvori.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
@@ -232,9 +235,9 @@ namespace AlmeNix
             // 
             // userControlButtonPrint1
             // 
-            this.userControlButtonPrint1.Location = new System.Drawing.Point(244, 552);
+            this.userControlButtonPrint1.Location = new System.Drawing.Point(224, 552);
             this.userControlButtonPrint1.Name = "userControlButtonPrint1";
-            this.userControlButtonPrint1.Size = new System.Drawing.Size(110, 45);
+            this.userControlButtonPrint1.Size = new System.Drawing.Size(100, 45);
             this.userControlButtonPrint1.TabIndex = 11;
             this.userControlButtonPrint1.buttonPrint.Text = "ISPIS A4";
             this.userControlButtonPrint1.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
@@ -242,7 +245,7 @@ namespace AlmeNix
             // 
             // buttonIspisPOS
             // 
-            this.buttonIspisPOS.Location = new System.Drawing.Point(360, 552);
+            this.buttonIspisPOS.Location = new System.Drawing.Point(330, 552);
             this.buttonIspisPOS.Name = "buttonIspisPOS";
             this.buttonIspisPOS.Size = new System.Drawing.Size(110, 45);
             this.buttonIspisPOS.TabIndex = 12;
@@ -252,9 +255,9 @@ namespace AlmeNix
             // 
             // buttonStorno
             // 
-            this.buttonStorno.Location = new System.Drawing.Point(476, 552);
+            this.buttonStorno.Location = new System.Drawing.Point(446, 552);
             this.buttonStorno.Name = "buttonStorno";
-            this.buttonStorno.Size = new System.Drawing.Size(110, 45);
+            this.buttonStorno.Size = new System.Drawing.Size(100, 45);
             this.buttonStorno.TabIndex = 13;
             this.buttonStorno.Text = "Storno";
             this.buttonStorno.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
@@ -262,9 +265,9 @@ namespace AlmeNix
             // 
             // buttonPosaljiEracun
             // 
-            this.buttonPosaljiEracun.Location = new System.Drawing.Point(592, 552);
+            this.buttonPosaljiEracun.Location = new System.Drawing.Point(552, 552);
             this.buttonPosaljiEracun.Name = "buttonPosaljiEracun";
-            this.buttonPosaljiEracun.Size = new System.Drawing.Size(130, 45);
+            this.buttonPosaljiEracun.Size = new System.Drawing.Size(120, 45);
             this.buttonPosaljiEracun.TabIndex = 14;
             this.buttonPosaljiEracun.Text = "Pošalji e-račun";
             this.buttonPosaljiEracun.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
@@ -274,7 +277,7 @@ namespace AlmeNix
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(1000, 610);
+            this.ClientSize = new System.Drawing.Size(860, 610);
             this.Controls.Add(this.labelOd);
             this.Controls.Add(this.dateTimePickerOd);
             this.Controls.Add(this.labelDo);

@@ -10,6 +10,7 @@ namespace AlmeNix
     public class XMLDocExchange
     {
         PrometManagerMaliRacuni dnevniPrometManager = new PrometManagerMaliRacuni();
+        static readonly string ftpURL = System.Configuration.ConfigurationManager.AppSettings["FTP_URL"];
 
         /// <summary>
         /// Builds one turnover XML for the range, with totals by payment method, staff and tax
@@ -107,7 +108,7 @@ namespace AlmeNix
                 // ne slat schemu
                 return true;
             }
-            return ftp.Upload(fillename, nazivDatoteke, true, @"ftp://files.example/", "upload@files.example", "FTP_PASSWORD_PLACEHOLDER");
+            return ftp.Upload(fillename, nazivDatoteke, true, ftpURL, "upload@files.example", "FTP_PASSWORD_PLACEHOLDER");
             #endregion
         }
 
@@ -131,7 +132,7 @@ namespace AlmeNix
                 //ne saljem prazno
                 return true;
             }
-            return ftp.Upload(fillename, nazivDatoteke, true, @"ftp://files.example/", "upload@files.example", "FTP_PASSWORD_PLACEHOLDER");
+            return ftp.Upload(fillename, nazivDatoteke, true, ftpURL, "upload@files.example", "FTP_PASSWORD_PLACEHOLDER");
         }
 
         public bool PosaljiStrankeUXML()
@@ -151,7 +152,7 @@ namespace AlmeNix
                 //ne saljem prazno
                 return true;
             }
-            return ftp.Upload(fillename, nazivDatoteke, true, @"ftp://files.example/", "upload@files.example", "FTP_PASSWORD_PLACEHOLDER");
+            return ftp.Upload(fillename, nazivDatoteke, true, ftpURL, "upload@files.example", "FTP_PASSWORD_PLACEHOLDER");
         }
 
         public bool PosaljiZapisnikeUXML(DateTime datumOd, DateTime datumDo)
@@ -172,7 +173,7 @@ namespace AlmeNix
                 //ne saljem prazno
                 return true;
             }
-            return ftp.Upload(fillename, nazivDatoteke, true, @"ftp://files.example/", "upload@files.example", "FTP_PASSWORD_PLACEHOLDER");
+            return ftp.Upload(fillename, nazivDatoteke, true, ftpURL, "upload@files.example", "FTP_PASSWORD_PLACEHOLDER");
         }
 
         public bool PosaljiVPRacuneUXML(DateTime datumOd, DateTime datumDo)
@@ -192,7 +193,7 @@ namespace AlmeNix
                 //ne saljem prazno
                 return true;
             }
-            return ftp.Upload(fillename, nazivDatoteke, true, @"ftp://files.example/", "upload@files.example", "FTP_PASSWORD_PLACEHOLDER");
+            return ftp.Upload(fillename, nazivDatoteke, true, ftpURL, "upload@files.example", "FTP_PASSWORD_PLACEHOLDER");
         }
 
         public bool PosaljiUlaznoIzlazneDokumenteUXML(DateTime datum)
@@ -214,7 +215,7 @@ namespace AlmeNix
                 //ne saljem prazno
                 return true;
             }
-            return ftp.Upload(fillename, nazivDatoteke, true, @"ftp://files.example/", "upload@files.example", "FTP_PASSWORD_PLACEHOLDER");
+            return ftp.Upload(fillename, nazivDatoteke, true, ftpURL, "upload@files.example", "FTP_PASSWORD_PLACEHOLDER");
         }
 
         public bool PosaljiUlaznoIzlazneDokumenteSaDetaljimaUXML(DateTime datum)
@@ -258,7 +259,7 @@ namespace AlmeNix
             Utils.FTPutils ftp = new Utils.FTPutils();
             // Unlike the other senders there is no empty check here, because the caller only
             // passes loaded documents.
-            return ftp.Upload(fillename, nazivDatoteke, true, @"ftp://files.example/", "upload@files.example", "FTP_PASSWORD_PLACEHOLDER");
+            return ftp.Upload(fillename, nazivDatoteke, true, ftpURL, "upload@files.example", "FTP_PASSWORD_PLACEHOLDER");
         }
 
         private string getFileName(string nazivPodvrsteDokumenta, DateTime datumOd, DateTime datumDo)
