@@ -49,6 +49,7 @@ namespace AlmeNix
             this.Controls.Add(this.panelGore);
             this.Name = "FormIspisURAPretporez";
             this.Controls.SetChildIndex(this.reportViewer1, 0);
+            this.Controls.SetChildIndex(this.panelGore, 1);
             this.Load += new System.EventHandler(this.FormIspisURAPretporez_Load);
             this.panelGore.ResumeLayout(false);
             this.ResumeLayout(false);

@@ -28,7 +28,8 @@ namespace AlmeNix
         private bool racunFiskaliziran = false;
         private bool eRacunPoslan = false;
         private bool naknadniUnosRacuna = false;
-        private bool prvoPrikazivanje = false;
+        /// <summary>The first choice of payment method after opening only records its index (no renumbering).</summary>
+        private bool prvoPrikazivanje = true;
         private bool formLoading = false;
         private bool preracunValuteMaterijalaUToku = false;
         private bool preracunValuteRadaUToku = false;

@@ -259,7 +259,7 @@ namespace AlmeNix
                 "INSERT INTO RACUNI_STORNIRANI (RACUN_ID, ZAPOSLENI_ID, DATUM_VRIJEME, STORNO_RACUN_ID, SYNC_WITH_SERVER) VALUES (@racun, @zaposleni, @datum, @storno, 0)",
                 "RACUNI_STORNIRANI", new List<SqlParameter> { new SqlParameter("@racun", racunId), new SqlParameter("@zaposleni", s.ZaposleniID),
                     new SqlParameter("@datum", sada), new SqlParameter("@storno", s.ID) });
-            if (PodaciOTvrtci.FISKALIZACIJA)
+            if (PodaciOTvrtci.FISKALIZACIJA && RacunManager.trebaFiskalizirati(s))
             {
                 RacunManager.pokusajFiskalizirati(forma, s, postavke, radovi);
                 rm.fiskalUpdateOdmah(s);

@@ -54,6 +54,7 @@ namespace AlmeNix
             this.labelHeader.Text = this.Text;
         }
 
+        private bool izlazIzPrograma = false;
         private void GlavniForm_Load(object sender, EventArgs e)
         {
             // The colour is an HTML-style string such as "#9FC0ED". It is applied to both side
@@ -117,7 +118,7 @@ namespace AlmeNix
                 FormPrijava frmPrijava = new FormPrijava();
                 if (frmPrijava.ShowDialog() != DialogResult.OK)
                 {
-                    Application.ExitThread();
+                    izlazIzPrograma = true;
                 }
                 new SmjeneManager().otvaranjePrveSmjene(DateTime.Now, "SMJENA");
             }
@@ -176,12 +177,12 @@ namespace AlmeNix
             // matches neither demo branch and falls through to the licence-date check.
             if (Program.demo && datumDanas > Program.datumDemoStatic)
             {
-                Application.ExitThread();
+                izlazIzPrograma = true;
             }
             else if (Program.demo && datumDanas < Program.datumDemoStatic) { }
             else if (datumDanas > datumIstekaLicence || datumDanas > datum2)
             {
-                Application.ExitThread();
+                izlazIzPrograma = true;
             }
 
             // The warning appears when expiry is less than seven days away, and also when it has
@@ -227,6 +228,8 @@ namespace AlmeNix
                     Konstante.porukaUpozorenjaVelika(poruka, true, false, "", false);
                 }
             }
+            // The program ends once Load has shown its warnings (a modal window would take the quit request).
+            if (izlazIzPrograma) Application.ExitThread();
         }
 
         private void timerPrijava_Elapsed(object sender, EventArgs e)
