@@ -167,6 +167,7 @@ namespace AlmeNix
         {
             racun.ID = racunId;
             racun.Ukupno = (decimal)ukupno;
+            zkiZaUkupno(racun);
             if (racun.Godina == 0)
                 racun.Godina = racun.datum.Year;
             string[] stupci = stupciRacuna.Split(',').Select(st => st.Trim()).ToArray();
@@ -181,6 +182,23 @@ namespace AlmeNix
                 naredbe.AddRange(NacinPlacanjaRacunaManager.vratiUnosNaredbe(racunId, racun.NacinPlacanja, ukupno, null));
             }
             return DataManager.ExecuteNonQuery(Konstante.connString, naredbe.ToArray(), true) > 0;
+        }
+
+        /// <summary>
+        /// A protective code (ZKI) already worked out for the invoice (FormIzradaRacuna.napraviRacun does
+        /// it before the total is known) is worked out again for the total it is stored with, so the
+        /// printed QR code and the fiscalisation carry a ZKI that matches the invoice. The code is
+        /// deterministic, so an unchanged invoice keeps the same ZKI.
+        /// </summary>
+        internal static void zkiZaUkupno(Racun racun)
+        {
+            if (string.IsNullOrEmpty(racun.ZKI) || !PodaciOTvrtci.FISKALIZACIJA || !PodaciOTvrtci.jezikHrvatski)
+                return;
+            string greska;
+            string zki = FiskalizacijaHR.Utils.ZKI.izracunajZKI(PodaciOTvrtci.FISKAL_OIB, racun.DatumIspisa, racun.redniBroj.ToString(), racun.oznakaPoslovnogProstora,
+                racun.oznakaNaplatnogUredjaja, Konstante.vratiStringSDvijeDecimaleSTockama(racun.Ukupno), PodaciOTvrtci.FISKAL_CERT_PATH, PodaciOTvrtci.FISKAL_CERT_PASS, out greska);
+            if (string.IsNullOrEmpty(greska) && !string.IsNullOrEmpty(zki))
+                racun.ZKI = zki;
         }
 
         /// <summary>Deletes the invoice with its lines, payments and links; its goods go back to the warehouse.</summary>
