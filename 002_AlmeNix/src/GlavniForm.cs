@@ -94,7 +94,7 @@ namespace AlmeNix
                         // "--" is mapped to '|' before splitting, so the name and value must not
                         // themselves contain "|" or "--".
                         string[] podaciBaze = bazeUMrezi[i].Replace("--", "|").Split('|');
-                        var cbi = new ComboboxItem();
+                        var cbi = new Konstante.ComboboxItem(podaciBaze[1], podaciBaze[0]);
                         cbi.Text = podaciBaze[0];
                         cbi.Value = podaciBaze[1];
                         comboBoxMrezniAdministrator.Items.Add(cbi);
@@ -1168,7 +1168,7 @@ namespace AlmeNix
                     // Recorded before the item is parsed, so a later refusal can return to this
                     // choice even if loading below throws.
                     comboBoxMrezniAdministratorSelectedIndex = comboBoxMrezniAdministrator.SelectedIndex;
-                    string value = ((ComboboxItem)comboBoxMrezniAdministrator.SelectedItem).Value.ToString();
+                    string value = ((Konstante.ComboboxItem)comboBoxMrezniAdministrator.SelectedItem).Value.ToString();
 
                     // Value has the form "<first>==<folder>". The "==" is turned into '|' and
                     // split, and the second part becomes the application folder. A value without
@@ -1864,17 +1864,6 @@ namespace AlmeNix
         /// ToString returns Text because the ComboBox displays an item through ToString. Value
         /// holds the string parsed when a database is selected.
         /// </summary>
-        private class ComboboxItem
-        {
-            public string Text { get; set; }
-            public object Value { get; set; }
-
-            public override string ToString()
-            {
-                return Text;
-            }
-        }
-
         /// <summary>
         /// A border appears only while the mouse is over the button, to show hover on a flat
         /// button.
