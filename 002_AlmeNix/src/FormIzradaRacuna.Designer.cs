@@ -1305,6 +1305,7 @@ namespace AlmeNix
             this.textBoxUkupnaVrijednostRacuna.Size = new System.Drawing.Size(120, 26);
             this.textBoxUkupnaVrijednostRacuna.TabIndex = 91;
             this.textBoxUkupnaVrijednostRacuna.ReadOnly = true;
+            this.textBoxUkupnaVrijednostRacuna.Text = "0,00";
             this.textBoxUkupnaVrijednostRacuna.BackColor = System.Drawing.Color.Lavender;
             this.textBoxUkupnaVrijednostRacuna.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Bold);
             this.textBoxUkupnaVrijednostRacuna.ForeColor = System.Drawing.Color.Red;

@@ -4,6 +4,10 @@ using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using AlmeNix;
+using Xunit;
+
+// WinForms under Mono is not safe to drive from several test threads at once: the tests run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace AlmeNix.Tests
 {
