@@ -283,6 +283,8 @@ namespace AlmeNix
             FormIzborDatumaUniverzalniOdDo f = new FormIzborDatumaUniverzalniOdDo(DateTime.Now.AddDays(-1), DateTime.Now.AddDays(-1), false);
             if(f.ShowDialog() == DialogResult.OK)
             {
+                // the files are written there before the upload; a fresh installation has no such folder yet
+                Directory.CreateDirectory(PodaciOTvrtci.appFolder + "\\doc-exchange");
                 string poruka = "";
                 form.Cursor = Cursors.WaitCursor;
                 DateTime tempD = f.datumOd;
