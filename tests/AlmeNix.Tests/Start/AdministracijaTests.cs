@@ -145,7 +145,7 @@ namespace AlmeNix.Tests
             };
             using (var admin = OtvoriAdmin())
                 Assert.Equal(new[] { "FormAdministrcijaPodaciOTvtrciPostavke", "FormPorukeUpozorenjaUpit", "FormPorukeUpozorenja" },
-                    Klik.Modalni(() => Klik.Klikni(admin, "buttonPostavke_Click"),
+                    Klik.Modalni(() => Prozori.Klik(admin, "buttonPostavke_Click"),
                         ("FormAdministrcijaPodaciOTvtrciPostavke", upisi), ("FormPorukeUpozorenjaUpit", f => Klik.Gumb(f, "buttonOK"))));
 
             // saved, re-read into PodaciOTvrtci (R-2: in the VAT system, VAT on collection)

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 
 namespace AlmeNix.Tests
@@ -22,11 +21,6 @@ namespace AlmeNix.Tests
             ["FormIzborVrsteRacunaEU"] = f => { Kontrola<RadioButton>(f, "radioButtonOstalo").Checked = true; Gumb(f, "buttonOK"); },
             ["FormStranka"] = f => Gumb(f, "buttonChoose"),
         };
-
-        public static object Pozovi(object o, string metoda, params object[] args) =>
-            o.GetType().GetMethod(metoda, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(o, args);
-
-        public static void Klikni(object o, string handler) => Pozovi(o, handler, null, EventArgs.Empty);
 
         public static T Kontrola<T>(Control c, string ime) where T : Control => (T)c.Controls.Find(ime, true)[0];
 
@@ -78,7 +72,7 @@ namespace AlmeNix.Tests
         public static List<string> Otvori(Form forma, string handler)
         {
             var prije = new HashSet<Form>(Vidljivi().Concat(forma.MdiChildren));
-            var otvoreni = Modalni(() => { Klikni(forma, handler); Application.DoEvents(); });
+            var otvoreni = Modalni(() => { Prozori.Klik(forma, handler); Application.DoEvents(); });
             foreach (Form f in Vidljivi().Concat(forma.MdiChildren)
                          .Where(f => !prije.Contains(f) && f != forma).Distinct().ToList())
             {

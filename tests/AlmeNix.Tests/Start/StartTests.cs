@@ -208,7 +208,7 @@ namespace AlmeNix.Tests
             {
                 string otvoreni;
                 try { otvoreni = string.Join(", ", Klik.Otvori(glavni, h)); }
-                catch (TargetInvocationException ex) { otvoreni = "!! " + ex.InnerException; }
+                catch (Exception ex) { otvoreni = "!! " + ex; }
                 if (otvoreni != prozori[h])
                     razlike.Add(h + ": " + otvoreni);
             }
