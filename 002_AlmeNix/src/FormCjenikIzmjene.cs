@@ -138,9 +138,9 @@ namespace AlmeNix
                     continue;
                 double staraMP = Konstante.zaokruzi(MaterijaliManager.saPdvom(cjenikManager.vratiCijenuBezPdva(m.MaterijalID), m.StupanjPDV));
                 double novaMP = Vrijednost.uDouble(r["CIJENA_PRODAJNA_NOVA_MP"]);
+                long cjenikId = cjenikManager.unosCijene(m.MaterijalID, DateTime.Now, Vrijednost.uDouble(r["CIJENA_PRODAJNA_NOVA_VP"]), out naredbe);
                 if (PodaciOTvrtci.vodiZapisnikeOPromjeniCijena && staraMP != novaMP)
-                    zapisnikManager.unosZapisnika(m, staraMP, novaMP, out naredbe);
-                cjenikManager.unosCijene(m.MaterijalID, DateTime.Now, Vrijednost.uDouble(r["CIJENA_PRODAJNA_NOVA_VP"]), out naredbe);
+                    zapisnikManager.unosZapisnika(m, staraMP, novaMP, out naredbe, cjenikId: cjenikId);
             }
             CjenikIzmjene ci = cjenikIzmjeneManager.vratiCjenikIzmjenu(id);
             ci.datumDo = DateTime.Now;

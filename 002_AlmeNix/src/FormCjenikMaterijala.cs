@@ -62,9 +62,9 @@ namespace AlmeNix
             if (novaSPDV == staraSPDV)
                 return;
             string[] naredbe;
+            long cjenikId = cjenikManager.unosCijene(m.MaterijalID, DateTime.Now, novaSPDV / (1 + m.StupanjPDV / 100), out naredbe);
             if (PodaciOTvrtci.vodiZapisnikeOPromjeniCijena && new StanjeSkladistaManager().vratiBrojStanjaSkladista(m.MaterijalID, PodaciOTvrtci.DEFAULT_SKLADISTE) != 0)
-                new ZapisnikOPromjeniCijeneManager().unosZapisnika(m, staraSPDV, novaSPDV, out naredbe);
-            cjenikManager.unosCijene(m.MaterijalID, DateTime.Now, novaSPDV / (1 + m.StupanjPDV / 100), out naredbe);
+                new ZapisnikOPromjeniCijeneManager().unosZapisnika(m, staraSPDV, novaSPDV, out naredbe, cjenikId: cjenikId);
             Konstante.porukaIzmjenaUspjesna();
             osvjezi();
         }

@@ -6,6 +6,7 @@ using System.IO;
 using System.Text;
 using System.Windows.Forms;
 using AlmeNix.eRacunMer;
+using eRacun.SendB2BOutgoingInvoicePKIWebService;
 using Smjer = eRacun.eRacun.Direction;
 
 namespace AlmeNix
@@ -13,7 +14,8 @@ namespace AlmeNix
     /// <summary>
     /// Pregled e-računa razdoblja u jednom smjeru (ili svih): dokumenti posrednika moj-eRačun/ePoslovanje iz
     /// E_INVOICE_DOCUMENTS, koje prozor pri otvaranju i na "Osvježi" preuzima s posrednika i upisuje sa statusima, te računi
-    /// poslani preko FINA-e (RACUN_E_RACUN, zadnji status u E_RACUN_LAST_STATUS računa). Redovi su obojeni po statusu.
+    /// poslani preko FINA-e (RACUN_E_RACUN, zadnji status u E_RACUN_LAST_STATUS računa) i ulazni računi koje FINA drži za
+    /// tvrtku. Redovi su obojeni po statusu.
     /// </summary>
     public partial class FormEracuniPregled : FormParent
     {
@@ -22,6 +24,8 @@ namespace AlmeNix
         private readonly DateTime datumDo;
         private readonly Smjer smjer;
         private readonly eRacunDataManager eRacunDM = new eRacunDataManager();
+        /// <summary>FINA's incoming (B2B) invoices of the period, as the last refresh fetched them.</summary>
+        private B2BIncomingInvoiceType[] finaUlazni = new B2BIncomingInvoiceType[0];
 
         public FormEracuniPregled(DateTime datumOd, DateTime datumDo, Smjer smjer)
         {
@@ -65,7 +69,9 @@ namespace AlmeNix
                 // Posrednik svakom dokumentu upisuje smjer upita, pa se "svi" pitaju po smjerovima.
                 foreach (Smjer s in smjer == Smjer.Any ? new[] { Smjer.Izlazno, Smjer.Ulazno } : new[] { smjer })
                 {
-                    foreach (QueryDocumentsModel d in eRacunMer.eRacunMer.eRacunMerSingelton.QueryDocumentsAsync(datumOd, datumDo, s).Result)
+                    foreach (QueryDocumentsModel d in (PodaciOTvrtci.eRacunSaljiRacunePutemEposlovanjeHr
+                        ? eRacunEposlovanjeHr.eRacunEposlovanjeHr.eRacunEposlovanjeSingelton.QueryDocumentsAsync(datumOd, datumDo, s)
+                        : eRacunMer.eRacunMer.eRacunMerSingelton.QueryDocumentsAsync(datumOd, datumDo, s)).Result)
                     {
                         if (d.error != null)
                         {
@@ -107,6 +113,14 @@ namespace AlmeNix
                         greske.AppendLine(posrednikFina + " " + broj + ": " + status.messageAckStatusText + " " + status.excMessage1);
                     }
                 }
+            }
+            finaUlazni = new B2BIncomingInvoiceType[0];
+            if (PodaciOTvrtci.eRacunSaljiRacunePutemFina && smjer != Smjer.Izlazno)
+            {
+                string greska;
+                finaUlazni = finaKlijent(true).DohvatiListuUlaznihRacuna(PodaciOTvrtci.FISKAL_OIB, null, datumOd, datumDo, out greska);
+                if (greska != "")
+                    greske.AppendLine(posrednikFina + ": " + greska);
             }
             return greske.ToString();
         }
@@ -188,6 +202,20 @@ namespace AlmeNix
                     red["racunId"] = r["RACUN_ID"].ToString();
                     t.Rows.Add(red);
                 }
+            }
+            foreach (B2BIncomingInvoiceType u in finaUlazni)
+            {
+                DataRow red = t.NewRow();
+                red["Smjer"] = "ulazni";
+                red["Posrednik"] = posrednikFina;
+                red["Broj"] = u.SupplierInvoiceID;
+                red["Vrsta"] = "Invoice";
+                red["Datum"] = u.InvoiceTimestamp;
+                red["Dobavljač"] = u.SupplierID;
+                red["Kupac"] = PodaciOTvrtci.Naziv;
+                red["Status"] = u.StatusCode;
+                red["racunId"] = "0";
+                t.Rows.Add(red);
             }
             return t;
         }

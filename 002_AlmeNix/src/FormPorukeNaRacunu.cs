@@ -22,9 +22,11 @@ namespace AlmeNix
             osvjezi();
         }
 
+        /// <summary>Shows the messages and brings the program's copy (PodaciOTvrtci.porukeNaRacunu) up to date for the next receipts.</summary>
         private void osvjezi()
         {
             dataGridViewPoruke.DataSource = DataManager.ExecuteQuery(Konstante.connString, "SELECT ID, PORUKA FROM PORUKE_NA_RACUNU ORDER BY ID", "PORUKE_NA_RACUNU");
+            new PostavkeIPodaciMan().procitajPorukeNaRacunu();
         }
 
         private long izabranaPoruka()

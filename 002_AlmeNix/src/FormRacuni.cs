@@ -281,9 +281,9 @@ namespace AlmeNix
 
         /// <summary>
         /// Sends the invoice as an e-invoice: a bank-transfer invoice to a legal entity that has not
-        /// been accepted already. It goes through moj-eRačun when the settings say so, otherwise through
-        /// FINA; both record the outcome in RACUN_E_RACUN (FINA's own client also tells the user how it
-        /// went). poruka holds why nothing was sent, or moj-eRačun's answer; it is also shown.
+        /// been accepted already. It goes through moj-eRačun or ePoslovanje when the settings say so,
+        /// otherwise through FINA; each records the outcome in RACUN_E_RACUN (FINA's own client also tells
+        /// the user how it went). poruka holds why nothing was sent, or the intermediary's answer; it is also shown.
         /// </summary>
         public static bool posaljiEracun(Form forma, RacunManager racunManager, long racunId, out string poruka)
         {
@@ -310,7 +310,8 @@ namespace AlmeNix
             }
             AlmeNix.eRacunB2G.eRacunB2G b2g = new AlmeNix.eRacunB2G.eRacunB2G();
             string xml;
-            if (!PodaciOTvrtci.eRacunSaljiRacunePutemMer)
+            bool ePoslovanje = PodaciOTvrtci.eRacunSaljiRacunePutemEposlovanjeHr;
+            if (!PodaciOTvrtci.eRacunSaljiRacunePutemMer && !ePoslovanje)
                 return b2g.PosaljiRacun(racunId, forma, out xml, out racun);
 
             if (!b2g.PosaljiRacun(racunId, forma, out xml, out racun, false, true) || string.IsNullOrEmpty(xml))
@@ -318,21 +319,31 @@ namespace AlmeNix
                 poruka = "e-Račun nije izrađen!";
                 return false;
             }
-            var odgovor = AlmeNix.eRacunMer.eRacunMer.eRacunMerSingelton.SendAsync(xml);
-            bool poslano = odgovor != null && odgovor.error == null && odgovor.ElectronicId != 0;
+            bool poslano;
             eRacun.eRacunStatus status = new eRacun.eRacunStatus();
+            if (ePoslovanje)
+            {
+                var odgovor = AlmeNix.eRacunEposlovanjeHr.eRacunEposlovanjeHr.eRacunEposlovanjeSingelton.SendAsync(xml).Result;
+                poslano = odgovor.error == null && odgovor.id != 0;
+                status.serviceMiddlemanName = "ePoslovanje";
+                status.messageId = odgovor.id.ToString();
+                status.errorMessage = poslano ? "" : odgovor.error?.Error + ": " + odgovor.error?.Details;
+            }
+            else
+            {
+                var odgovor = AlmeNix.eRacunMer.eRacunMer.eRacunMerSingelton.SendAsync(xml);
+                poslano = odgovor != null && odgovor.error == null && odgovor.ElectronicId != 0;
+                status.serviceMiddlemanName = "MER";
+                status.messageId = odgovor != null ? odgovor.ElectronicId.ToString() : "";
+                status.invoiceId = odgovor != null ? odgovor.DocumentNr ?? "" : "";
+                status.errorMessage = odgovor != null && odgovor.error != null ? odgovor.error.Error + ": " + odgovor.error.Details : "";
+            }
             status.racunId = (int)racunId;
             status.datumRacuna = racun.datum;
-            status.serviceMiddlemanName = "MER";
-            status.messageId = odgovor != null ? odgovor.ElectronicId.ToString() : "";
-            status.invoiceId = odgovor != null ? odgovor.DocumentNr ?? "" : "";
             status.messageAckStatusCode = poslano ? "10" : "50";
             status.messageAckStatusText = poslano ? "Zaprimljen" : "Odbijen";
             if (!poslano)
-            {
                 status.errorCode = "1";
-                status.errorMessage = odgovor != null && odgovor.error != null ? odgovor.error.Error + ": " + odgovor.error.Details : "";
-            }
             AlmeNix.eRacunB2G.eRacunB2G.UpisiStatus(status);
             poruka = poslano ? "Račun uspješno poslan!" : "Račun NIJE USPJEŠNO POSLAN! " + status.errorMessage;
             return poslano;

@@ -1170,12 +1170,13 @@ namespace AlmeNix
                     comboBoxMrezniAdministratorSelectedIndex = comboBoxMrezniAdministrator.SelectedIndex;
                     string value = ((Konstante.ComboboxItem)comboBoxMrezniAdministrator.SelectedItem).Value.ToString();
 
-                    // Value has the form "<first>==<folder>". The "==" is turned into '|' and
-                    // split, and the second part becomes the application folder. A value without
-                    // "==" makes mreza[1] throw, and the empty catch swallows that.
+                    // Value has the form "<database>==<folder>". The "==" is turned into '|' and
+                    // split: the first part names the database, the second becomes the application
+                    // folder. A value without "==" makes mreza[1] throw, and the empty catch swallows that.
                     string[] mreza = value.Replace("==", "|").Split('|');
-                    // Changing appFolder first matters, because the reload below reads all
-                    // settings and data from the newly selected location.
+                    // Changing the database and appFolder first matters, because the reload below
+                    // reads all settings and data from the newly selected location.
+                    Konstante.connString = Konstante.connString.Replace("Catalog=" + Konstante.BazaNaziv(), "Catalog=" + mreza[0]);
                     Konstante.appFolder = mreza[1];
 
                     new PostavkeIPodaciMan().procitajSvePodatke();

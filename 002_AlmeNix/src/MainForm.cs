@@ -236,7 +236,7 @@ namespace AlmeNix
         }
 
         public long unosZapisnika(Materijal mat, double staraCijenaSpdv, double novaCijenaSPDV, out string[] commands,
-            long primkaId = -1, bool useCommands=false)
+            long primkaId = -1, bool useCommands=false, long cjenikId = -1)
         {
             commands = new String[] { "" };
             
@@ -251,7 +251,7 @@ namespace AlmeNix
             double razlikaPdPDV = zaduzenje * (mat.StupanjPDV / 100);
 
             string opisPromjene = vratiZapisnikOpis(mat.MaterijalID, mat.MaterijalOpis, staraCijenaSpdv, novaCijenaSPDV, iznosZaRestiruciju, 
-                razlikaPdPDV, trenutnaKolicina, popust: double.MinValue, racunId: -1, primkaId: primkaId);
+                razlikaPdPDV, trenutnaKolicina, popust: double.MinValue, racunId: -1, primkaId: primkaId, cjenikId: cjenikId);
            
             string commandUnos;
 
@@ -264,6 +264,7 @@ namespace AlmeNix
             pco.razlikaPDVa = razlikaPdPDV;
             pco.opisPromjene = opisPromjene;
             pco.primkaId = primkaId;
+            pco.cjenikId = cjenikId;
             pco.trenutnaKolicina = trenutnaKolicina;
 
             long zapisnikId = unosZapisnika(pco, out commandUnos, useCommands);

@@ -26,6 +26,7 @@ namespace AlmeNix
             PodaciOTvrtci.jezik = ConfigurationManager.AppSettings["Jezik"] ?? PodaciOTvrtci.jezik;
             PodaciOTvrtci.maliRacuni = ConfigurationManager.AppSettings["MaliRacuni"] == "true";
             PodaciOTvrtci.ugostiteljstvo = ConfigurationManager.AppSettings["Ugostiteljstvo"] == "true";
+            PodaciOTvrtci.mrezniAdministrator = ConfigurationManager.AppSettings["MrezniAdministrator"] == "true";
             Konstante.setThreadLanguage(Thread.CurrentThread);
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);

@@ -24,8 +24,8 @@ namespace AlmeNix
 
         /// <summary>
         /// The next ordinal number in a sequence: invoices when vrstaDokumenta is empty, otherwise the
-        /// documents of that type (offers, dispatch notes ...), in the hospitality tables when the
-        /// program runs for hospitality. A sequence is one calendar year of one business premises
+        /// documents of that type (offers, dispatch notes ...), each counted in the table it is written
+        /// to in every mode (RACUN, PONUDA). A sequence is one calendar year of one business premises
         /// and, unless numbering is per premises (FISKAL_OZNAKA_SLJEDNOSTI_RACUNA "P"), one device;
         /// the device depends on wholesale/retail and the payment method. The invoice racunId counts
         /// like any other, so an invoice holding the last number gets its own number + 1.
@@ -34,8 +34,7 @@ namespace AlmeNix
         public static long vratiSljedeciRedniBrojRacuna(int godina, bool veleprodaja, string nacinPlacanja, string vrstaDokumenta, long racunId, bool primijeniPrviBroj)
         {
             bool dokument = !string.IsNullOrEmpty(vrstaDokumenta);
-            string tablica = (dokument ? "PONUDA" : "RACUN") + (PodaciOTvrtci.ugostiteljstvo ? "_UGOSTITELJSTVO" : "");
-            return vratiSljedeciRedniBroj(tablica, godina, veleprodaja, nacinPlacanja, vrstaDokumenta, primijeniPrviBroj);
+            return vratiSljedeciRedniBroj(dokument ? "PONUDA" : tableName, godina, veleprodaja, nacinPlacanja, vrstaDokumenta, primijeniPrviBroj);
         }
 
         internal static long vratiSljedeciRedniBroj(string tablica, int godina, bool veleprodaja, string nacinPlacanja, string vrstaDokumenta, bool primijeniPrviBroj)

@@ -72,6 +72,7 @@ namespace AlmeNix
                     }
                 }
                 v.boja = dr["BOJA"].ToString();
+                v.snagaKW = dr["KW"].ToString();
                 bool.TryParse(dr["AKTIVNO"].ToString(), out v.aktivno);
                 double.TryParse(dr["TRENUTNI_KM"].ToString(), out v.trenutnaKM);
                 v.brojSasije = dr["BROJ_SASIJE"].ToString();

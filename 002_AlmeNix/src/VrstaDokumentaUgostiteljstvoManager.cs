@@ -339,7 +339,7 @@ namespace AlmeNix
 
         private long vratiSljedeciRedniBrojPonudeUGodiniPremaVrstiDokumenta(int godina, bool veleprodaja, string vrstaDokumenta, string nacinPlacanja)
         {
-            return RacunManager.vratiSljedeciRedniBrojRacuna(godina, veleprodaja, nacinPlacanja, vrstaDokumenta, long.MinValue, false);
+            return RacunManager.vratiSljedeciRedniBroj("PONUDA_UGOSTITELJSTVO", godina, veleprodaja, nacinPlacanja, vrstaDokumenta, false);
         }
 
         public RacunUgostiteljstvo vratiDokument(long racunId, string connStr)

@@ -120,10 +120,13 @@ namespace AlmeNix.AlmeNixBazaDataSet_IspisiTableAdapters
         public int Fill(Tablica tablica, DateTime datumOd, DateTime datumDo)
         {
             return Napuni(tablica, "SELECT M.MaterijalID AS MATERIJAL_ID, M.Materijal AS NAZIV, M.JedinicaMjere AS JEDINICA_MJERE, "
-                + "S.CIJENA_S_PDV AS CIJENA, S.STOPA_PDV, SUM(S.KOLICINA) AS KOLICINA, SUM(S.CIJENA_UKUPNO) AS IZNOS "
-                + Prodaja + "GROUP BY M.MaterijalID, M.Materijal, M.JedinicaMjere, S.CIJENA_S_PDV, S.STOPA_PDV ORDER BY M.Materijal, S.CIJENA_S_PDV",
+                + JedinicnaSPdv + " AS CIJENA, S.STOPA_PDV, SUM(S.KOLICINA) AS KOLICINA, SUM(S.CIJENA_UKUPNO) AS IZNOS "
+                + Prodaja + "GROUP BY M.MaterijalID, M.Materijal, M.JedinicaMjere, " + JedinicnaSPdv + ", S.STOPA_PDV ORDER BY M.Materijal, " + JedinicnaSPdv,
                 "@DATUM_OD", datumOd, "@DATUM_DO", datumDo);
         }
+
+        /// <summary>CIJENA_S_PDV of a sold line is the line's total with VAT: per unit, it is divided by the quantity.</summary>
+        const string JedinicnaSPdv = "ROUND(CASE WHEN S.KOLICINA = 0 THEN S.CIJENA_S_PDV ELSE S.CIJENA_S_PDV / S.KOLICINA END, 2)";
 
         internal const string Prodaja = "FROM RACUN_POSTAVKA_MATERIJALI AS S INNER JOIN RACUN AS R ON R.ID = S.RACUN "
             + "INNER JOIN MATERIJALI AS M ON M.MaterijalID = S.MATERIJALI_ID WHERE R.DATUM BETWEEN @DATUM_OD AND @DATUM_DO ";

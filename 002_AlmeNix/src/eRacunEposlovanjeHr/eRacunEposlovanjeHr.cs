@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Configuration;
 using System.Net.Http;
 using System.Net.Http.Headers;
@@ -7,11 +8,13 @@ using System.Threading.Tasks;
 using System.Web.Script.Serialization;
 using System.Windows.Forms;
 using Common;
+using static Aktivacija.Enumeratori;
 
 namespace AlmeNix.eRacunEposlovanjeHr
 {
     /// <summary>
-    /// Klijent za ePoslovanje (eposlovanje.hr): registracija tvrtke (daje API ključ) i F2 postavke fiskalizacije, JSON preko HTTP-a
+    /// Klijent za ePoslovanje (eposlovanje.hr): registracija tvrtke (daje API ključ), slanje i popis dokumenata te F2 postavke
+    /// fiskalizacije, JSON preko HTTP-a
     /// na adresu iz appSettings "ePoslovanje_URL" (putovi kao kod moj-eRačuna, /api/v2/...). Svaki poziv osim registracije nosi API
     /// ključ u zaglavlju Authorization. Metode ne bacaju iznimke: neuspjeh vraćaju u error modela i zapisuju u fiskalni log.
     /// Oznaku softvera, API ključ i otvaranje portala dijeli s klijentom moj-eRačuna (eRacunMer), gdje već stoje.
@@ -105,6 +108,42 @@ namespace AlmeNix.eRacunEposlovanjeHr
             if (odgovor == null)
                 return new F2settingsUpdateQuery() { error = greska };
             return jsSerializer.Deserialize<F2settingsUpdateQuery>(odgovor);
+        }
+
+        /// <summary>
+        /// Šalje UBL račun ili odobrenje (POST document/send) u ime tvrtke; odgovor nosi id dokumenta kod ePoslovanja, a kod
+        /// neuspjeha samo error.
+        /// </summary>
+        public async Task<SendAnwswerModelPositive> SendAsync(string xml)
+        {
+            var greska = new AnwswerModelNegative();
+            string odgovor = await posalji(HttpMethod.Post, "/api/v2/document/send", new SendModel
+            {
+                CompanyVatId = PodaciOTvrtci.FISKAL_OIB,
+                BusinessUnit = PodaciOTvrtci.eRacunMerBusinessUnit,
+                Software = eRacunMer.eRacunMer.eRacunMerSingelton.SOFTWARE_ID,
+                XmlFile = xml
+            }, true, greska).ConfigureAwait(false);
+            if (odgovor == null)
+                return new SendAnwswerModelPositive() { error = greska };
+            return jsSerializer.Deserialize<SendAnwswerModelPositive>(odgovor);
+        }
+
+        /// <summary>
+        /// Dokumenti izdani u razdoblju (cijeli dani) u jednom smjeru, kao kod moj-eRačuna, svaki sa smjerom upita; kod
+        /// neuspjeha lista s jednim dokumentom koji nosi samo error.
+        /// </summary>
+        public async Task<List<eRacunMer.QueryDocumentsModel>> QueryDocumentsAsync(DateTime od, DateTime @do, eRacun.eRacun.Direction smjer)
+        {
+            var greska = new AnwswerModelNegative();
+            string odgovor = await posalji(HttpMethod.Get, "/api/v2/document/" + UtilEnum.GetName(smjer)
+                + "?issuedFrom=" + eRacunMer.eRacunMer.FormatirajDatumVrijeme(Konstante.vratiDatumPocetakDana(od))
+                + "&issuedTo=" + eRacunMer.eRacunMer.FormatirajDatumVrijeme(Konstante.vratiDatumKrajDana(@do)), null, true, greska).ConfigureAwait(false);
+            if (odgovor == null)
+                return new List<eRacunMer.QueryDocumentsModel> { new eRacunMer.QueryDocumentsModel { error = new eRacunMer.AnwswerModelNegative { Error = greska.Error, Details = greska.Details } } };
+            List<eRacunMer.QueryDocumentsModel> dokumenti = jsSerializer.Deserialize<List<eRacunMer.QueryDocumentsModel>>(odgovor);
+            dokumenti.ForEach(d => d.DIRECTION = smjer);
+            return dokumenti;
         }
 
         /// <summary>

@@ -8,8 +8,8 @@ using static AlmeNix.Tests.ProzoriSkladista;
 namespace AlmeNix.Tests
 {
     /// <summary>
-    /// E-invoices from the program ([X]): an invoice sent from the invoice list (FormRacuni) through moj-eRačun's and FINA's
-    /// stand-ins, its status stored and listed in FormEracuniPregled; the intermediaries' ping.
+    /// E-invoices from the program ([X]): an invoice sent from the invoice list (FormRacuni) through moj-eRačun's, ePoslovanje's
+    /// and FINA's stand-ins, its status stored and listed in FormEracuniPregled (FINA's incoming too); the intermediaries' ping.
     /// </summary>
     [Collection("Baza")]
     public class EracuniTests : IClassFixture<EracunCertifikat>
@@ -46,16 +46,25 @@ namespace AlmeNix.Tests
             }
         }
 
-        [Fact]
-        public void RacunPoslanMojeRacunomJeUPregleduIPonovnoSeNeSalje()
+        /// <summary>Through moj-eRačun, or through ePoslovanje with the account the settings window registers (its API key).</summary>
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void RacunPoslanPosrednikomJeUPregleduIPonovnoSeNeSalje(bool ePoslovanje)
         {
-            string broj = Postavi("AlmeNixTestEracunMer", true);
+            string broj = Postavi(ePoslovanje ? "AlmeNixTestEracunEp" : "AlmeNixTestEracunMer", !ePoslovanje);
+            if (ePoslovanje)
+            {
+                PodaciOTvrtci.eRacunSaljiRacunePutemFina = false;
+                PodaciOTvrtci.eRacunSaljiRacunePutemEposlovanjeHr = true;
+                Assert.Null(eRacunEposlovanjeHr.eRacunEposlovanjeHr.eRacunEposlovanjeSingelton.RegisterAsync().Result.error);
+            }
             using (var f = new FormRacuni())
             {
                 f.Show();
                 Pumpaj();
                 Assert.Contains("Račun uspješno poslan!", Posalji(f));
-                Assert.Contains("Račun je već poslan i zaprimljen (MER)", Posalji(f));
+                Assert.Contains("Račun je već poslan i zaprimljen (" + (ePoslovanje ? "ePoslovanje" : "MER") + ")", Posalji(f));
                 // the fixture's cash invoice is never an e-invoice
                 using (new Odgovori())
                     Assert.False(FormRacuni.posaljiEracun(f, new RacunManager(), 1, out string zasto) || !zasto.Contains("VIRMAN"));
@@ -66,6 +75,7 @@ namespace AlmeNix.Tests
                 Assert.Equal("", p.osvjezi());
                 DataRow d = p.vratiDokumente().Rows.Cast<DataRow>().Single(r => r["Broj"].ToString() == broj);
                 Assert.Equal("izlazni", d["Smjer"]);
+                Assert.Equal(ePoslovanje ? "ePoslovanje" : "moj-eRačun", d["Posrednik"]);
                 Assert.Equal(10, Convert.ToDouble(d["Iznos"]), 6);
             }
         }
@@ -89,6 +99,14 @@ namespace AlmeNix.Tests
                 Assert.Equal("FINA", d["Posrednik"]);
                 Assert.Equal(broj, d["Broj"]);
                 Assert.Equal("Zaprimljen (10)", d["Status"]);
+            }
+            // the buyer's copy of the program lists it among FINA's incoming invoices
+            PodaciOTvrtci.FISKAL_OIB = "69435151530";
+            using (var p = new FormEracuniPregled(DateTime.Today, DateTime.Today, global::eRacun.eRacun.Direction.Ulazno))
+            {
+                Assert.Equal("", p.osvjezi());
+                DataRow d = p.vratiDokumente().Rows.Cast<DataRow>().Single(r => r["Broj"].ToString() == broj);
+                Assert.Equal(new object[] { "ulazni", "FINA" }, new[] { d["Smjer"], d["Posrednik"] });
             }
 
             PodaciOTvrtci.eRacunSaljiRacunePutemMer = true;

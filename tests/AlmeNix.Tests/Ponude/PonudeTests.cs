@@ -124,6 +124,24 @@ namespace AlmeNix.Tests
             Gotovo();
         }
 
+        /// <summary>In hospitality mode the offers are counted in PONUDA, where they are written, so each has its own number.</summary>
+        [Fact]
+        public void UUgostiteljstvuPonudeSlijedeSvojeBrojeve()
+        {
+            Postavi("AlmeNixTestPonudaUgost");
+            PodaciOTvrtci.ugostiteljstvo = true;
+            try
+            {
+                using (var ponude = Otvori(new FormPonude(Konstante.ponudaVrstaDokumentaPonuda)))
+                {
+                    Dokument(ponude);
+                    Dokument(ponude);
+                    Assert.Equal(new[] { 1L, 2L }, Popis(ponude).Rows.Cast<DataRow>().Select(r => Convert.ToInt64(r["REDNI_BROJ"])).OrderBy(b => b));
+                }
+            }
+            finally { PodaciOTvrtci.ugostiteljstvo = false; }
+        }
+
         [Fact]
         public void OtpremnicaSkidaRobuJednomANalogNe()
         {

@@ -134,11 +134,17 @@ namespace AlmeNix.Tests
                     foreach (string t in new[] { "Vijak M8", "Knjiga", "Montaža", "Kupac d.o.o.", "95,06", "17,50" })
                         Assert.Contains(t, tekst);
                 }
+                // a receipt message added in this session reaches the next receipt
+                using (var poruke = new FormPorukeNaRacunu())
+                {
+                    Upisi(poruke, "textBoxPoruka", "Hvala na kupnji!");
+                    Klik(poruke, "buttonDodaj_Click");
+                }
                 string prn = Path.Combine(ConfigurationManager.AppSettings["PrinterOutputFolder"], PodaciOTvrtci.IME_POS_PRINTERA + ".prn");
                 File.Delete(prn);
                 Klik(l, "buttonIspisPOS_Click");
                 string ispis = File.ReadAllText(prn, Encoding.GetEncoding(1250));
-                foreach (string t in new[] { "Vijak M8", "Montaža", "95,06", "17,50" })
+                foreach (string t in new[] { "Vijak M8", "Montaža", "95,06", "17,50", "Hvala na kupnji!" })
                     Assert.Contains(t, ispis);
 
                 // storno: the opposite invoice, the goods back in stock, only once

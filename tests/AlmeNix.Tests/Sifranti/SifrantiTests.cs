@@ -144,7 +144,7 @@ namespace AlmeNix.Tests
             IzbrisiIZatvori(f, "IME", "PDV 10");
         }
 
-        /// <summary>The invoice window's vehicle choice adds one through FormVozila and gets it back ticked.</summary>
+        /// <summary>The invoice window's vehicle choice adds one through FormVozila and gets it back ticked; a later change keeps its power.</summary>
         [Fact]
         public void VoziloIzIzboraVozila()
         {
@@ -155,7 +155,7 @@ namespace AlmeNix.Tests
             {
                 Kad<FormVozila>(v =>
                 {
-                    Dodaj(v, "REGISTRACIJA", "ZG-123-AB", "REGISTRACIJA", "ZG-123-AB", "MARKA", "Škoda");
+                    Dodaj(v, "REGISTRACIJA", "ZG-123-AB", "REGISTRACIJA", "ZG-123-AB", "MARKA", "Škoda", "KW", "85");
                     Klik(v, "buttonIzaberi_Click");
                 });
                 Klik(x, "buttonUnos_Click");
@@ -164,6 +164,11 @@ namespace AlmeNix.Tests
             Assert.Equal(DialogResult.OK, izbor.ShowDialog());
             Assert.Equal("ZG-123-AB", vozila.Single().registracija);
             var f = Otvori(new FormVozila());
+            // a change of colour keeps the power the editor opens with
+            Oznaci(f, "REGISTRACIJA", "ZG-123-AB");
+            Unos("BOJA", "Crvena");
+            Klik(f, "buttonPromijeni_Click");
+            Assert.Equal("85", Red(f, "REGISTRACIJA", "ZG-123-AB")["KW"].ToString());
             IzbrisiIZatvori(f, "REGISTRACIJA", "ZG-123-AB");
         }
 

@@ -158,6 +158,10 @@ namespace AlmeNix.Tests
             Assert.Equal(7 * 0.5 / 1.25 * 0.25, Convert.ToDouble(z["RAZLIKA_PDV_A"]), 6);
             Assert.Equal(2.4, new CjenikMaterijalaManager().vratiCijenuBezPdva("M1"), 6);
             Assert.True(cim.vratiCjenikIzmjenu(id).Zavrsen);
+            // the record carries the price row it came with, so the recap of price-list changes lists it
+            Assert.Contains(Konstante.GetTranslation("LinkToGaltaDexNewPriceListForTheSelectedItemWithADate"), z["OPIS"].ToString());
+            using (var f = new ReportRekapitulacijaZPCsamoIzmjeneUCijeniku(danas, danas))
+                Assert.Equal(7 * 0.5, Zbroj(Izvjestaj(f), "ZPC_CJENICI_BEZ_POPUSTA", "SVOTA_ZA_ZADUZENJE"), 6);
         }
 
         static LocalReport Izvjestaj(Form f)
@@ -199,6 +203,12 @@ namespace AlmeNix.Tests
                 Assert.Equal(17.5, Zbroj(r, "PrometPoNacinuPlacanja", "IZNOS"), 6);
                 Assert.Equal(14, Zbroj(r, "PrometPoPoreznimGrupama", "OSNOVICA"), 6);
                 Assert.Equal(3.5, Zbroj(r, "PrometPoPoreznimGrupama", "IZNOS_PDV"), 6);
+            }
+            // sales by item: one row per unit price with VAT, whatever the quantity of each invoice
+            using (var f = new FormPrometPoArtiklimaReport(od, doDana))
+            {
+                DataRowView m1 = ((System.Collections.IEnumerable)Izvjestaj(f).DataSources.Single().Value).Cast<DataRowView>().Single();
+                Assert.Equal(new[] { 2.5, 7, 17.5 }, new[] { "CIJENA", "KOLICINA", "IZNOS" }.Select(s => Convert.ToDouble(m1[s])));
             }
             using (var f = new FormPlaceniNeplaceniRacuniReport(od, doDana, false))
             {

@@ -184,6 +184,56 @@ namespace AlmeNix.Tests
             ["pregledEračunaToolStripMenuItem_Click"] = "",
         };
 
+        /// <summary>
+        /// The network administrator's switch: GlavniForm_Load lists BazeUMrezi's entries and loads the first; choosing
+        /// the second points the program at that entry's database, so the settings, company and customers are its own.
+        /// </summary>
+        [Fact]
+        public void MrezniAdministratorPrebacujeNaBazuIzabraneTrgovine()
+        {
+            TestBaza.Nova("AlmeNixTestMrezaA", true);
+            DataManager.ExecuteNonQuery(TestBaza.Nova("AlmeNixTestMrezaB", true), new[] {
+                "UPDATE RAZNI_PODACI SET PODATAK = N'Trgovina B d.o.o.' WHERE NAZIV = 'Naziv'",
+                "INSERT INTO FIZICKA (ID, NAZIV, IME_PREZIME_NAZIV, PRAVNA, OIB, POSTA) VALUES (2, N'Kupac B d.o.o.', N'Kupac B d.o.o.', 1, '12345678903', 1)" }, true);
+            Konstante.connString = TestBaza.Veza("AlmeNixTestMrezaA");
+            new PostavkeIPodaciMan().procitajSvePodatke();
+            string mapa = System.IO.Path.GetTempPath();
+            PodaciOTvrtci.mrezniAdministrator = true;
+            Konstante.BazeUMrezi = "Trgovina A--AlmeNixTestMrezaA==" + mapa + "A;Trgovina B--AlmeNixTestMrezaB==" + mapa + "B";
+            var glavni = new GlavniForm();
+            try
+            {
+                // Load as the start runs it: the login answered, the licence warning refused; its quit ends no later window
+                Klik.Modalni(() => Prozori.Klik(glavni, "GlavniForm_Load"), ("FormPrijava", f =>
+                {
+                    Klik.Kontrola<TextBox>(f, "textBoxKorisnickoIme").Text = "admin";
+                    Klik.Kontrola<TextBox>(f, "textBoxLozinka").Text = "admin";
+                    Klik.Gumb(f, "buttonOK");
+                }));
+                Application.DoEvents();
+                Prozori.Polje<System.Timers.Timer>(glavni, "timerProvjeraBlokiranosti").Stop();
+                Prozori.Polje<Timer>(glavni, "timerPrijava").Stop();
+                var baze = Prozori.Polje<ComboBox>(glavni, "comboBoxMrezniAdministrator");
+                Assert.Equal(new[] { "Trgovina A", "Trgovina B" }, baze.Items.Cast<object>().Select(i => i.ToString()));
+
+                baze.SelectedIndex = 1;
+                Assert.Equal(mapa + "B", Konstante.appFolder);
+                Assert.Equal("Trgovina B d.o.o.", PodaciOTvrtci.Naziv);
+                using (var stranke = Prozori.Otvori(new FormStranka()))
+                {
+                    Klik.Kontrola<RadioButton>(stranke, "radioButtonPravne").Checked = true;
+                    Assert.True(Prozori.Ima(stranke, "NAZIV", "Kupac B d.o.o."));
+                }
+            }
+            finally
+            {
+                PodaciOTvrtci.mrezniAdministrator = false;
+                Konstante.BazeUMrezi = ConfigurationManager.AppSettings["BazeUMrezi"];
+                Konstante.appFolder = ConfigurationManager.AppSettings["AppFolder"];
+                glavni.Dispose();
+            }
+        }
+
         [Fact]
         public void SvakiHandlerGlavnogProzoraOtvaraSvojProzor()
         {
