@@ -235,12 +235,12 @@ namespace AlmeNix
         }
 
         /// <summary>
-        /// For the columns listed as numeric, a dirty value that will not parse as a double keeps
+        /// For the columns listed as numeric, an edited value that will not parse as a double keeps
         /// focus in the cell and marks it with an error.
         /// </summary>
         private void pRIMKA_KALKULACIJE_DETALJIDataGridView_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
         {
-            if (pRIMKA_KALKULACIJE_DETALJIDataGridView.IsCurrentCellDirty)
+            if (pRIMKA_KALKULACIJE_DETALJIDataGridView.IsCurrentCellInEditMode)
             {
                 if (stupciKojiMorajuSadrzavatiBrojeveValidacija.Contains(pRIMKA_KALKULACIJE_DETALJIDataGridView.Columns[e.ColumnIndex].Name))
                 {
@@ -288,7 +288,9 @@ namespace AlmeNix
         {
             if (e.Context == DataGridViewDataErrorContexts.Commit)
             {
-                pRIMKA_KALKULACIJE_DETALJIDataGridView.Rows.RemoveAt(e.RowIndex);
+                // The edit ends first, or removing the row commits it again; Mono's grid alone would drop only its row.
+                pRIMKA_KALKULACIJE_DETALJIDataGridView.CancelEdit();
+                pRIMKA_KALKULACIJE_DETALJIBindingSource.RemoveAt(e.RowIndex);
 
             }
         }

@@ -232,7 +232,7 @@ namespace AlmeNix
         /// </summary>
         private void pRIMKA_KALKULACIJE_DETALJIDataGridView_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
         {
-            if (!pRIMKA_KALKULACIJE_DETALJIDataGridView.IsCurrentCellDirty)
+            if (!pRIMKA_KALKULACIJE_DETALJIDataGridView.IsCurrentCellInEditMode)
                 return;
             string stupac = pRIMKA_KALKULACIJE_DETALJIDataGridView.Columns[e.ColumnIndex].Name;
             string vrijednost = Convert.ToString(e.FormattedValue).Trim();
@@ -242,10 +242,9 @@ namespace AlmeNix
                 if (f.ShowDialog() == DialogResult.OK && Posrednik.materijal != null)
                     pRIMKA_KALKULACIJE_DETALJIDataGridView.EditingControl.Text = Posrednik.materijal.MaterijalID;
                 else
-                {
                     Konstante.porukaUpozorenja(String.Format(Konstante.GetTranslation("ItemWithCodeIsNotInTheBase"), vrijednost));
-                    e.Cancel = true;
-                }
+                // Mono commits the value it parsed before this check, so a chosen item stays in the cell until it is left again.
+                e.Cancel = true;
                 return;
             }
             double broj;
@@ -329,7 +328,11 @@ namespace AlmeNix
         private void pRIMKA_KALKULACIJE_DETALJIDataGridView_DataError(object sender, DataGridViewDataErrorEventArgs e)
         {
             if (e.Context == DataGridViewDataErrorContexts.Commit && e.RowIndex >= 0 && !pRIMKA_KALKULACIJE_DETALJIDataGridView.Rows[e.RowIndex].IsNewRow)
-                pRIMKA_KALKULACIJE_DETALJIDataGridView.Rows.RemoveAt(e.RowIndex);
+            {
+                // The edit ends first, or removing the row commits it again; Mono's grid alone would drop only its row.
+                pRIMKA_KALKULACIJE_DETALJIDataGridView.CancelEdit();
+                pRIMKA_KALKULACIJE_DETALJIBindingSource.RemoveAt(e.RowIndex);
+            }
         }
 
         private void pRIMKA_KALKULACIJE_DETALJIDataGridView_RowErrorTextChanged(object sender, DataGridViewRowEventArgs e)

@@ -37,6 +37,22 @@ namespace AlmeNix
             forma.Shown += (s, e) => prenesi(zaglavlje, false);
             noviDokument.Click += (s, e) => zapisi(zaglavlje);
             novaStavka.Click += (s, e) => stavke.Position = stavke.Count - 1;
+            // Entering its empty last row, Mono's DataGridView cancels the edit of the current item (a line typed but
+            // not yet committed) and fails: that line is committed first.
+            tablica.RowEnter += (s, e) => { if (e.RowIndex == tablica.NewRowIndex) stavke.EndEdit(); };
+            // While AddNew runs, Mono's DataGridView takes the new position for its empty last row if that row is shown,
+            // and adds a second, blank item or, with no items yet, cancels the new one and fails: the row is hidden
+            // until the new item is in the grid.
+            bool prazanRedak = false;
+            stavke.AddingNew += (s, e) => { prazanRedak = tablica.AllowUserToAddRows; tablica.AllowUserToAddRows = false; };
+            stavke.ListChanged += (s, e) =>
+            {
+                if (prazanRedak && e.ListChangedType == System.ComponentModel.ListChangedType.ItemAdded)
+                {
+                    prazanRedak = false;
+                    tablica.AllowUserToAddRows = true;
+                }
+            };
             System.Data.DataTable tablicaStavki = ((System.Data.DataSet)stavke.DataSource).Tables[stavke.DataMember];
             // Svaka nova stavka (i ona s gumba +, bez praznog retka tablice) dobiva ključ, vezu na dokument i redni broj.
             tablicaStavki.TableNewRow += (s, e) =>
@@ -50,7 +66,8 @@ namespace AlmeNix
                 if (e.Action == System.Data.DataRowAction.Add && forma.IsHandleCreated)
                     forma.BeginInvoke(new MethodInvoker(() =>
                     {
-                        if (tablica.Rows.Count > stavke.Count + (tablica.AllowUserToAddRows ? 1 : 0))
+                        // Not while a cell is edited: the rows rebuilt would check a refused cell again and lose it.
+                        if (!tablica.IsCurrentCellInEditMode && tablica.Rows.Count > stavke.Count + (tablica.AllowUserToAddRows ? 1 : 0))
                             stavke.ResetBindings(false);
                     }));
             };

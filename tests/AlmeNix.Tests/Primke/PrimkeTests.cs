@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -44,6 +45,29 @@ namespace AlmeNix.Tests
 
         static void Uskladi(Form f) => Polje<ToolStripButton>(f, "pRIMKA_KALKULACIJABindingNavigatorSaveItem").PerformClick();
 
+        /// <summary>The window shown with a new document started by its Novi button.</summary>
+        static T Nova<T>(T f) where T : Form
+        {
+            f.Show();
+            Pumpaj(500);
+            Polje<ToolStripButton>(f, "bindingNavigatorAddNewItem").PerformClick();
+            Pumpaj();
+            return f;
+        }
+
+        static DataGridView Stavke(Form f) => Polje<DataGridView>(f, "pRIMKA_KALKULACIJE_DETALJIDataGridView");
+
+        static int BrojStavki(Form f) => Polje<BindingSource>(f, "pRIMKA_KALKULACIJE_DETALJIBindingSource").Count;
+
+        /// <summary>Typed as a user does: through the cell's editing control, committed when the grid moves on.</summary>
+        static void Upisi(DataGridView g, int red, string stupac, object v)
+        {
+            g.CurrentCell = g.Rows[red].Cells[stupac];
+            g.BeginEdit(true);
+            g.EditingControl.Text = Convert.ToString(v);
+            g.NotifyCurrentCellDirty(true);
+        }
+
         [Fact]
         public void PrimkaSDvijeStavkeIdeNaSkladisteUKnjiguPopisaIPretporez()
         {
@@ -86,6 +110,53 @@ namespace AlmeNix.Tests
         }
 
         [Fact]
+        public void NepoznataSifraOtvaraPopisArtikalaSTomSifrom()
+        {
+            Postavi("AlmeNixTestPrimkaSifra");
+            var trazeno = new List<string>();
+            using (var o = new Odgovori(d =>
+            {
+                if (!(d is FormMaterijali)) return false;
+                trazeno.Add(Polje<TextBox>(d, "textBoxTrazi").Text);
+                // closed without a choice the first time, the item chosen the second
+                Polje<TextBox>(d, "textBoxTrazi").Text = "1001";
+                Zovi(d, trazeno.Count == 1 ? "buttonPrekid_Click" : "buttonIzaberi_Click");
+                return true;
+            }))
+            using (var f = Nova(new FormKalkulacijeJednostavnijiUnos(Konstante.primkaVrstaPrimka, false, DateTime.Now.Year)))
+            {
+                Polje<ToolStripButton>(f, "bindingNavigatorAddNewItem1").PerformClick();
+                var g = Stavke(f);
+                Upisi(g, 0, "ID_MATERIJALA", "NEMA99");
+                g.CurrentCell = g.Rows[0].Cells["KOLICINA"];
+                Pumpaj();
+                Assert.Contains(string.Format(Konstante.GetTranslation("ItemWithCodeIsNotInTheBase"), "NEMA99"), o.Sve);
+                // left again: the item chosen in the list stands in the cell until it is left once more
+                g.CurrentCell = g.Rows[0].Cells["KOLICINA"];
+                g.CurrentCell = g.Rows[0].Cells["KOLICINA"];
+                Assert.Equal(new[] { "NEMA99", "NEMA99" }, trazeno);
+                Assert.Equal(new object[] { "1001", "Sok naranča 1l" }, new[] { "ID_MATERIJALA", "MATERIJAL_OPIS" }.Select(s => g.Rows[0].Cells[s].Value));
+            }
+        }
+
+        [Fact]
+        public void StavkaSNebrojemUKoliciniOtpada()
+        {
+            Postavi("AlmeNixTestPrimkaKolicina");
+            using (new Odgovori())
+            using (var f = Nova(new FormKalkulacijeJednostavnijiUnos(Konstante.primkaVrstaPrimka, false, DateTime.Now.Year)))
+            {
+                Polje<ToolStripButton>(f, "bindingNavigatorAddNewItem1").PerformClick();
+                var g = Stavke(f);
+                Upisi(g, 0, "ID_MATERIJALA", "1001");
+                Upisi(g, 0, "KOLICINA", "abc");
+                g.CurrentCell = g.Rows[0].Cells["RABAT"];
+                Assert.Equal(0, BrojStavki(f));
+                Assert.False(g.IsCurrentCellInEditMode);
+            }
+        }
+
+        [Fact]
         public void PonovnoUskladjivanjeKnjiziSamoRazliku()
         {
             Postavi("AlmeNixTestPrimkaRazlika");
@@ -123,6 +194,65 @@ namespace AlmeNix.Tests
                 Assert.Equal(0, Stanje("1002"));
                 Assert.Equal(0, DataManager.SelectDouble("SELECT SUM(ZADUZENJE) FROM KNJIGA_POPISA"), 6);
                 Assert.Equal(0, DataManager.SelectInt("SELECT COUNT(*) FROM PRIMKA_KALKULACIJE_DETALJI"));
+            }
+        }
+
+        [Fact]
+        public void PlusDodajeStavkuNovojPrimci()
+        {
+            Postavi("AlmeNixTestPrimkaPlus");
+            using (new Odgovori())
+            using (var f = Nova(new FormKalkulacije(Konstante.primkaVrstaPrimka, DateTime.Now.Year)))
+            {
+                Polje<ToolStripButton>(f, "bindingNavigatorAddNewItem1").PerformClick();
+                Assert.Equal(1, BrojStavki(f));
+                Assert.False(Stavke(f).Rows[0].IsNewRow);
+            }
+        }
+
+        /// <summary>Two lines typed into the grid's empty last row (the grid's item list shows these items' codes as their names).</summary>
+        [Fact]
+        public void SpremljenaPrimkaImaSamoUpisaneStavke()
+        {
+            SkladisteTests.Baza("AlmeNixTestPrimkaRedak");
+            foreach (string sifra in new[] { "S1", "S2" })
+                new MaterijaliManager().unosMaterijala(new Materijal { MaterijalID = sifra, MaterijalOpis = sifra, JedinicaMjere = "kom", KategorijaID = 1, StupanjPDV = 25 });
+            using (new Odgovori())
+            using (var f = Nova(new FormKalkulacije(Konstante.primkaVrstaPrimka, DateTime.Now.Year)))
+            {
+                Polje<TextBox>(f, "dOBAVLJAČTextBox").Text = "2";
+                var g = Stavke(f);
+                g.Focus();
+                foreach (object[] s in new[] { new object[] { "S1", 10, 3.0, 5.0 }, new object[] { "S2", 8, 2.5, 3.39 } })
+                {
+                    g.CurrentCell = g.Rows[g.NewRowIndex].Cells["ID_MATERIJALA"];
+                    int r = g.CurrentCell.RowIndex;
+                    foreach (var (stupac, v) in new[] { "ID_MATERIJALA", "KOL", "NABAVNA_JED_BEZ_RABATA", "PRODAJNA_JEDINICNO" }.Zip(s, (a, b) => (a, b)))
+                        Upisi(g, r, stupac, v);
+                    g.EndEdit();
+                    Pumpaj(100);
+                }
+                Uskladi(f);
+                Assert.Equal(new[] { 10.0, 8.0 }, new[] { Stanje("S1"), Stanje("S2") });
+                Assert.Equal(new[] { "S1", "S2" }, DataManager.ExecuteQuery(Konstante.connString, "SELECT ID_MATERIJALA FROM PRIMKA_KALKULACIJE_DETALJI ORDER BY REDNI_BROJ", "D")
+                    .Rows.Cast<DataRow>().Select(d => d[0].ToString()));
+            }
+        }
+
+        [Fact]
+        public void StavkaSNebrojemUKoliciniOtpadaIzPraznogRetka()
+        {
+            Postavi("AlmeNixTestPrimkaKol");
+            using (new Odgovori())
+            using (var f = Nova(new FormKalkulacije(Konstante.primkaVrstaPrimka, DateTime.Now.Year)))
+            {
+                var g = Stavke(f);
+                g.Focus();
+                g.CurrentCell = g.Rows[g.NewRowIndex].Cells["KOL"];
+                Upisi(g, g.CurrentCell.RowIndex, "KOL", "abc");
+                g.CurrentCell = g.Rows[g.CurrentCell.RowIndex].Cells["RABAT"];
+                Assert.Equal(0, BrojStavki(f));
+                Assert.True(g.Rows.Cast<DataGridViewRow>().Single().IsNewRow);
             }
         }
 
