@@ -16,6 +16,14 @@ namespace AlmeNix.Tests
     [Collection("Baza")]
     public class StartTests
     {
+        /// <summary>The login window answered as the user would, with the schema's administrator.</summary>
+        static void PrijavaAdmina(Form f)
+        {
+            Klik.Kontrola<TextBox>(f, "textBoxKorisnickoIme").Text = "admin";
+            Klik.Kontrola<TextBox>(f, "textBoxLozinka").Text = "admin";
+            Klik.Gumb(f, "buttonOK");
+        }
+
         [Fact]
         public void StartCitaPostavkeBezNadogradnjeIOtvaraPrijavu()
         {
@@ -44,9 +52,7 @@ namespace AlmeNix.Tests
             var prozori = Klik.Modalni(() => rezultat = prijava.ShowDialog(), ("FormPrijava", f =>
             {
                 tvrtka = Klik.Kontrola<Label>(f, "labelTvrtka").Text;
-                Klik.Kontrola<TextBox>(f, "textBoxKorisnickoIme").Text = "admin";
-                Klik.Kontrola<TextBox>(f, "textBoxLozinka").Text = "admin";
-                Klik.Gumb(f, "buttonOK");
+                PrijavaAdmina(f);
             }));
             Assert.Equal(new[] { "FormPrijava" }, prozori);
             Assert.Equal(DialogResult.OK, rezultat);
@@ -204,12 +210,7 @@ namespace AlmeNix.Tests
             try
             {
                 // Load as the start runs it: the login answered, the licence warning refused; its quit ends no later window
-                Klik.Modalni(() => Prozori.Klik(glavni, "GlavniForm_Load"), ("FormPrijava", f =>
-                {
-                    Klik.Kontrola<TextBox>(f, "textBoxKorisnickoIme").Text = "admin";
-                    Klik.Kontrola<TextBox>(f, "textBoxLozinka").Text = "admin";
-                    Klik.Gumb(f, "buttonOK");
-                }));
+                Klik.Modalni(() => Prozori.Klik(glavni, "GlavniForm_Load"), ("FormPrijava", PrijavaAdmina));
                 Application.DoEvents();
                 Prozori.Polje<System.Timers.Timer>(glavni, "timerProvjeraBlokiranosti").Stop();
                 Prozori.Polje<Timer>(glavni, "timerPrijava").Stop();
