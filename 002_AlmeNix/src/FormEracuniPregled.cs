@@ -285,7 +285,7 @@ namespace AlmeNix
             try
             {
                 Cursor = Cursors.WaitCursor;
-                string pdf = preuzmiDokument(Convert.ToInt32(red["id"]), red["Broj"].ToString(), Convert.ToDateTime(red["Datum"]));
+                string pdf = preuzmiDokument(Convert.ToInt32(red["id"]), red["Broj"].ToString(), Convert.ToDateTime(red["Datum"]), red["Posrednik"].ToString());
                 Cursor = Cursors.Default;
                 eRacunMer.eRacunMer.OtvoriEposlovanjePdf(this, pdf);
             }
@@ -298,15 +298,19 @@ namespace AlmeNix
         }
 
         /// <summary>
-        /// XML i PDF dokumenta s posrednika: spremaju se u E_INVOICE_DOCUMENTS_BLOBS (jednom po dokumentu) i u mapu
-        /// preuzetih e-računa mjeseca dokumenta. Vraća put do PDF-a; baca iznimku s greškom posrednika.
+        /// XML i PDF dokumenta s posrednika koji ga je izlistao (ePoslovanje ili moj-eRačun): spremaju se u
+        /// E_INVOICE_DOCUMENTS_BLOBS (jednom po dokumentu) i u mapu preuzetih e-računa mjeseca dokumenta. Vraća put do PDF-a;
+        /// baca iznimku s greškom posrednika.
         /// </summary>
-        public string preuzmiDokument(int id, string broj, DateTime datum)
+        public string preuzmiDokument(int id, string broj, DateTime datum, string posrednik)
         {
-            QueryXmlDocumentsModel xml = eRacunMer.eRacunMer.eRacunMerSingelton.QueryXmlGaltaDexsync(id).Result;
+            bool ep = posrednik == "ePoslovanje";
+            QueryXmlDocumentsModel xml = (ep ? eRacunEposlovanjeHr.eRacunEposlovanjeHr.eRacunEposlovanjeSingelton.QueryXmlGaltaDexsync(id)
+                : eRacunMer.eRacunMer.eRacunMerSingelton.QueryXmlGaltaDexsync(id)).Result;
             if (xml.error != null)
                 throw new InvalidOperationException(xml.error.Error + " " + xml.error.Details);
-            QueryPdfDocumentsModel pdf = eRacunMer.eRacunMer.eRacunMerSingelton.QueryPdfGaltaDexsync(id).Result;
+            QueryPdfDocumentsModel pdf = (ep ? eRacunEposlovanjeHr.eRacunEposlovanjeHr.eRacunEposlovanjeSingelton.QueryPdfGaltaDexsync(id)
+                : eRacunMer.eRacunMer.eRacunMerSingelton.QueryPdfGaltaDexsync(id)).Result;
             if (pdf.error != null)
                 throw new InvalidOperationException(pdf.error.Error + " " + pdf.error.Details);
 

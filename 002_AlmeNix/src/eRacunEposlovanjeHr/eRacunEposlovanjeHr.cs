@@ -13,7 +13,7 @@ using static Aktivacija.Enumeratori;
 namespace AlmeNix.eRacunEposlovanjeHr
 {
     /// <summary>
-    /// Klijent za ePoslovanje (eposlovanje.hr): registracija tvrtke (daje API ključ), slanje i popis dokumenata te F2 postavke
+    /// Klijent za ePoslovanje (eposlovanje.hr): registracija tvrtke (daje API ključ), slanje, popis i preuzimanje dokumenata te F2 postavke
     /// fiskalizacije, JSON preko HTTP-a
     /// na adresu iz appSettings "ePoslovanje_URL" (putovi kao kod moj-eRačuna, /api/v2/...). Svaki poziv osim registracije nosi API
     /// ključ u zaglavlju Authorization. Metode ne bacaju iznimke: neuspjeh vraćaju u error modela i zapisuju u fiskalni log.
@@ -140,10 +140,35 @@ namespace AlmeNix.eRacunEposlovanjeHr
                 + "?issuedFrom=" + eRacunMer.eRacunMer.FormatirajDatumVrijeme(Konstante.vratiDatumPocetakDana(od))
                 + "&issuedTo=" + eRacunMer.eRacunMer.FormatirajDatumVrijeme(Konstante.vratiDatumKrajDana(@do)), null, true, greska).ConfigureAwait(false);
             if (odgovor == null)
-                return new List<eRacunMer.QueryDocumentsModel> { new eRacunMer.QueryDocumentsModel { error = new eRacunMer.AnwswerModelNegative { Error = greska.Error, Details = greska.Details } } };
+                return new List<eRacunMer.QueryDocumentsModel> { new eRacunMer.QueryDocumentsModel { error = kaoMer(greska) } };
             List<eRacunMer.QueryDocumentsModel> dokumenti = jsSerializer.Deserialize<List<eRacunMer.QueryDocumentsModel>>(odgovor);
             dokumenti.ForEach(d => d.DIRECTION = smjer);
             return dokumenti;
+        }
+
+        /// <summary>
+        /// XML dokumenta (GET document/get), kao kod moj-eRačuna; kod neuspjeha model nosi samo error.
+        /// </summary>
+        public async Task<eRacunMer.QueryXmlDocumentsModel> QueryXmlGaltaDexsync(int docId)
+        {
+            var greska = new AnwswerModelNegative();
+            string odgovor = await posalji(HttpMethod.Get, "/api/v2/document/get/" + docId, null, true, greska).ConfigureAwait(false);
+            return odgovor == null ? new eRacunMer.QueryXmlDocumentsModel { error = kaoMer(greska) } : jsSerializer.Deserialize<eRacunMer.QueryXmlDocumentsModel>(odgovor);
+        }
+
+        /// <summary>
+        /// PDF dokumenta u base64 (GET document/visualization), kao kod moj-eRačuna; kod neuspjeha model nosi samo error.
+        /// </summary>
+        public async Task<eRacunMer.QueryPdfDocumentsModel> QueryPdfGaltaDexsync(int docId)
+        {
+            var greska = new AnwswerModelNegative();
+            string odgovor = await posalji(HttpMethod.Get, "/api/v2/document/visualization/" + docId, null, true, greska).ConfigureAwait(false);
+            return odgovor == null ? new eRacunMer.QueryPdfDocumentsModel { error = kaoMer(greska) } : jsSerializer.Deserialize<eRacunMer.QueryPdfDocumentsModel>(odgovor);
+        }
+
+        private static eRacunMer.AnwswerModelNegative kaoMer(AnwswerModelNegative greska)
+        {
+            return new eRacunMer.AnwswerModelNegative { Error = greska.Error, Details = greska.Details };
         }
 
         /// <summary>

@@ -1,6 +1,8 @@
 using System;
 using System.Data;
+using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using AlmeNix;
 using Xunit;
 using static AlmeNix.Tests.ProzoriSkladista;
@@ -77,6 +79,19 @@ namespace AlmeNix.Tests
                 Assert.Equal("izlazni", d["Smjer"]);
                 Assert.Equal(ePoslovanje ? "ePoslovanje" : "moj-eRačun", d["Posrednik"]);
                 Assert.Equal(10, Convert.ToDouble(d["Iznos"]), 6);
+
+                // "Preuzmi" on its row saves this invoice's XML, fetched from the intermediary that listed it
+                using (var o = new Odgovori())
+                {
+                    p.Show();
+                    Pumpaj();
+                    var g = Polje<DataGridView>(p, "dataGridViewEracuni");
+                    g.CurrentCell = g.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["Broj"].Value.ToString() == broj).Cells["Broj"];
+                    Zovi(p, "buttonPreuzmi_Click");
+                    Assert.DoesNotContain("nije preuzet", o.Sve);
+                }
+                string xml = Path.Combine(eRacunB2G.eRacunB2G.VratiPathZaPreuzeteEracune(DateTime.Today), d["id"] + "_" + broj.Replace('/', '-') + ".xml");
+                Assert.Contains("<cbc:ID>" + broj + "</cbc:ID>", File.ReadAllText(xml));
             }
         }
 
