@@ -34,6 +34,16 @@ namespace AlmeNix
                 return;
             }
 
+            // Mono's grid commits the drop-down's text, the item's name, as the item cell's value; the chosen
+            // entry's code is stored in its place, and that change raises this event again.
+            object vrijednost = pRIMKA_KALKULACIJE_DETALJIDataGridView[e.ColumnIndex, e.RowIndex].Value;
+            if (pRIMKA_KALKULACIJE_DETALJIDataGridView.Columns[e.ColumnIndex].Name == "ID_MATERIJALA" && pRIMKA_KALKULACIJE_DETALJIDataGridView.EditingControl is ComboBox izbor
+                && izbor.SelectedValue != null && izbor.Text.Equals(vrijednost) && !izbor.SelectedValue.Equals(vrijednost))
+            {
+                pRIMKA_KALKULACIJE_DETALJIDataGridView[e.ColumnIndex, e.RowIndex].Value = izbor.SelectedValue;
+                return;
+            }
+
             // Columns listed in zaObracunTecaja are multiplied by the rate in tECAJTextBox. For
             // example, an entered 10 with a rate of 7.5 becomes 75. Writing the result raises this
             // event again on the same cell, and the flag stops that write from being multiplied a

@@ -210,24 +210,28 @@ namespace AlmeNix.Tests
             }
         }
 
-        /// <summary>Two lines typed into the grid's empty last row (the grid's item list shows these items' codes as their names).</summary>
+        /// <summary>Two lines typed into the grid's empty last row, each item chosen by its name from the item cell's drop-down.</summary>
         [Fact]
         public void SpremljenaPrimkaImaSamoUpisaneStavke()
         {
             SkladisteTests.Baza("AlmeNixTestPrimkaRedak");
-            foreach (string sifra in new[] { "S1", "S2" })
-                new MaterijaliManager().unosMaterijala(new Materijal { MaterijalID = sifra, MaterijalOpis = sifra, JedinicaMjere = "kom", KategorijaID = 1, StupanjPDV = 25 });
+            foreach (var (sifra, naziv) in new[] { ("S1", "Čokolada 100g"), ("S2", "Mlijeko 1l") })
+                new MaterijaliManager().unosMaterijala(new Materijal { MaterijalID = sifra, MaterijalOpis = naziv, JedinicaMjere = "kom", KategorijaID = 1, StupanjPDV = 25 });
             using (new Odgovori())
             using (var f = Nova(new FormKalkulacije(Konstante.primkaVrstaPrimka, DateTime.Now.Year)))
             {
                 Polje<TextBox>(f, "dOBAVLJAČTextBox").Text = "2";
                 var g = Stavke(f);
                 g.Focus();
-                foreach (object[] s in new[] { new object[] { "S1", 10, 3.0, 5.0 }, new object[] { "S2", 8, 2.5, 3.39 } })
+                foreach (object[] s in new[] { new object[] { "Čokolada 100g", 10, 3.0, 5.0 }, new object[] { "Mlijeko 1l", 8, 2.5, 3.39 } })
                 {
-                    g.CurrentCell = g.Rows[g.NewRowIndex].Cells["ID_MATERIJALA"];
-                    int r = g.CurrentCell.RowIndex;
-                    foreach (var (stupac, v) in new[] { "ID_MATERIJALA", "KOL", "NABAVNA_JED_BEZ_RABATA", "PRODAJNA_JEDINICNO" }.Zip(s, (a, b) => (a, b)))
+                    int r = g.NewRowIndex;
+                    Upisi(g, r, "REDNI_BROJ", r + 1);
+                    g.CurrentCell = g.Rows[r].Cells["ID_MATERIJALA"];
+                    g.BeginEdit(true);
+                    var izbor = (ComboBox)g.EditingControl;
+                    izbor.SelectedIndex = izbor.FindStringExact((string)s[0]);
+                    foreach (var (stupac, v) in new[] { "KOL", "NABAVNA_JED_BEZ_RABATA", "PRODAJNA_JEDINICNO" }.Zip(s.Skip(1), (a, b) => (a, b)))
                         Upisi(g, r, stupac, v);
                     g.EndEdit();
                     Pumpaj(100);
@@ -236,6 +240,7 @@ namespace AlmeNix.Tests
                 Assert.Equal(new[] { 10.0, 8.0 }, new[] { Stanje("S1"), Stanje("S2") });
                 Assert.Equal(new[] { "S1", "S2" }, DataManager.ExecuteQuery(Konstante.connString, "SELECT ID_MATERIJALA FROM PRIMKA_KALKULACIJE_DETALJI ORDER BY REDNI_BROJ", "D")
                     .Rows.Cast<DataRow>().Select(d => d[0].ToString()));
+                Assert.Equal(4.0, new CjenikMaterijalaManager().vratiCijenuBezPdva("S1"), 6);
             }
         }
 
