@@ -20,6 +20,7 @@ namespace AlmeNix
     public partial class FormEracuniPregled : FormParent
     {
         private const string posrednikFina = "FINA";
+        private const string posrednikEposlovanje = "ePoslovanje";
         private readonly DateTime datumOd;
         private readonly DateTime datumDo;
         private readonly Smjer smjer;
@@ -167,7 +168,7 @@ namespace AlmeNix
                 }
                 red = t.NewRow();
                 red["Smjer"] = d["DIRECTION"] != DBNull.Value && Convert.ToInt32(d["DIRECTION"]) == (int)Smjer.Izlazno ? "izlazni" : "ulazni";
-                red["Posrednik"] = PodaciOTvrtci.eRacunSaljiRacunePutemEposlovanjeHr ? "ePoslovanje" : "moj-eRačun";
+                red["Posrednik"] = PodaciOTvrtci.eRacunSaljiRacunePutemEposlovanjeHr ? posrednikEposlovanje : "moj-eRačun";
                 red["Broj"] = d["documentId"];
                 red["Vrsta"] = d["documentType"];
                 red["Datum"] = d["issuedOn"];
@@ -304,7 +305,7 @@ namespace AlmeNix
         /// </summary>
         public string preuzmiDokument(int id, string broj, DateTime datum, string posrednik)
         {
-            bool ep = posrednik == "ePoslovanje";
+            bool ep = posrednik == posrednikEposlovanje;
             QueryXmlDocumentsModel xml = (ep ? eRacunEposlovanjeHr.eRacunEposlovanjeHr.eRacunEposlovanjeSingelton.QueryXmlGaltaDexsync(id)
                 : eRacunMer.eRacunMer.eRacunMerSingelton.QueryXmlGaltaDexsync(id)).Result;
             if (xml.error != null)
