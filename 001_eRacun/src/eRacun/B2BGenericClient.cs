@@ -30,7 +30,7 @@ namespace eRacun
 
 			var StubServiceCertificate = new X509Certificate2(serviceCertificatePath);
 			client.ClientCredentials.ServiceCertificate.DefaultCertificate = StubServiceCertificate;
-			client.ClientCredentials.ServiceCertificate.Authentication.CertificateValidationMode = X509CertificateValidationMode.None;
+			client.ClientCredentials.ServiceCertificate.Authentication.CertificateValidationMode = X509CertificateValidationMode.ChainTrust;
 			
 			return client;
 		}

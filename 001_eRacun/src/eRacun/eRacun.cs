@@ -341,7 +341,7 @@ namespace eRacun
             tvornica.Endpoint.Contract.ProtectionLevel = System.Net.Security.ProtectionLevel.Sign;
             tvornica.Credentials.ClientCertificate.Certificate = KlijentskiCertifikat();
             tvornica.Credentials.ServiceCertificate.DefaultCertificate = new X509Certificate2(serviceCertificatePath);
-            tvornica.Credentials.ServiceCertificate.Authentication.CertificateValidationMode = X509CertificateValidationMode.None;
+            tvornica.Credentials.ServiceCertificate.Authentication.CertificateValidationMode = X509CertificateValidationMode.ChainTrust;
             return tvornica.CreateChannel();
         }
     }
