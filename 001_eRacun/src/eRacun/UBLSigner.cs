@@ -359,7 +359,7 @@ namespace eRacun {
             // Postavljanje ključnih svojstava
             SignedInfo.CanonicalizationMethod = SignedXml.XmlDsigExcC14NWithCommentsTransformUrl;
             SignedInfo.SignatureMethod = SignedXml.XmlDsigRSASHA1Url;
-            SigningKey = (RSACryptoServiceProvider)certificate.PrivateKey;
+            SigningKey = certificate.GetRSAPrivateKey();
 
             // Dodavanje ključnih elemenata potpisa
 
