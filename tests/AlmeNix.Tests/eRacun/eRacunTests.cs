@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Security.Cryptography.X509Certificates;
@@ -145,6 +146,12 @@ namespace AlmeNix.Tests
             Assert.Equal("84124662289", d.SelectSingleNode("/i:Invoice/cac:AccountingSupplierParty/cac:Party/cbc:EndpointID", ns).InnerText);
             Assert.Equal("C62", d.SelectSingleNode("/i:Invoice/cac:InvoiceLine/cbc:InvoicedQuantity/@unitCode", ns).Value);
             Assert.Equal("S", d.SelectSingleNode("/i:Invoice/cac:InvoiceLine/cac:Item/cac:ClassifiedTaxCategory/cbc:ID", ns).InnerText);
+            // each line amount is price x quantity less the line's allowances
+            foreach (XmlNode stavka in d.SelectNodes("/i:Invoice/cac:InvoiceLine", ns))
+            {
+                decimal Iznos(string put) => stavka.SelectNodes(put, ns).Cast<XmlNode>().Sum(n => decimal.Parse(n.InnerText, CultureInfo.InvariantCulture));
+                Assert.Equal(Iznos("cbc:LineExtensionAmount"), Iznos("cac:Price/cbc:PriceAmount") * Iznos("cbc:InvoicedQuantity") - Iznos("cac:AllowanceCharge/cbc:Amount"));
+            }
             Assert.NotNull(d.SelectSingleNode("/i:Invoice/ext:UBLExtensions/ext:UBLExtension/ext:ExtensionContent/*/*/ds:Signature", ns));
 
             Assert.True(PotpisVrijedi(d));

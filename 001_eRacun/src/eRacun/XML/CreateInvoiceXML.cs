@@ -603,8 +603,8 @@ namespace eRacun.XML
                 unitCode = invoiceUnitcode
             };
 
-            // Gross 40 less the discount of 8 gives 32. This also equals price 32 × quantity 1 /
-            // base quantity 1.
+            // Gross 40 less the discount of 8 gives 32. This also equals price 40 × quantity 1 /
+            // base quantity 1, less the line allowance of 8.
             invoiceLine1Type.LineExtensionAmount = new LineExtensionAmountType()
             {
                 Value = 32,
@@ -640,13 +640,13 @@ namespace eRacun.XML
                 }
             };
 
-            // PriceAmount is the net price, 32. The price-level allowance restates how it was
-            // reached: a base of 40 less 8.
+            // PriceAmount is the net price, 40. The price-level allowance records the base of 40
+            // with nothing taken off; the discount of 8 is the line allowance above.
             invoiceLine1Type.Price = new PriceType
             {
                 PriceAmount = new PriceAmountType
                 {
-                    Value = 32,
+                    Value = 40,
                     currencyID = currencyCode
                 },
                 AllowanceCharge = new AllowanceChargeType[1] {
@@ -663,7 +663,7 @@ namespace eRacun.XML
                             Value = "VAT"
                         },
                         Amount = new AmountType2 {
-                            Value = 8,
+                            Value = 0,
                             currencyID = currencyCode
                         },
                         BaseAmount = new BaseAmountType {
@@ -756,7 +756,7 @@ namespace eRacun.XML
             {
                 PriceAmount = new PriceAmountType
                 {
-                    Value = 32,
+                    Value = 40,
                     currencyID = currencyCode
                 },
                 AllowanceCharge = new AllowanceChargeType[1] {
@@ -773,7 +773,7 @@ namespace eRacun.XML
                             Value = "VAT"
                         },
                         Amount = new AmountType2 {
-                            Value = 8,
+                            Value = 0,
                             currencyID = currencyCode
                         },
                         BaseAmount = new BaseAmountType {
@@ -1431,7 +1431,7 @@ namespace eRacun.XML
                 unitCode = invoiceUnitcode
             };
 
-            // 40 less 8 gives 32, equal to price × quantity / base quantity = 32 × 1 / 1.
+            // 40 less 8 gives 32, equal to price × quantity / base quantity = 40 × 1 / 1, less 8.
             invoiceLine1Type.LineExtensionAmount = new LineExtensionAmountType()
             {
                 Value = 32,
@@ -1465,12 +1465,12 @@ namespace eRacun.XML
             }
             };
 
-            // Net price 32. The price-level allowance records the base of 40 and the 8 taken off.
+            // Net price 40. The price-level allowance records the base of 40 with nothing taken off.
             invoiceLine1Type.Price = new PriceType
             {
                 PriceAmount = new PriceAmountType
                 {
-                    Value = 32,
+                    Value = 40,
                     currencyID = currencyCode
                 },
                 AllowanceCharge = new AllowanceChargeType[1] {
@@ -1487,7 +1487,7 @@ namespace eRacun.XML
                             Value = "VAT"
                         },
                         Amount = new AmountType2 {
-                            Value = 8,
+                            Value = 0,
                             currencyID = currencyCode
                         },
                         BaseAmount = new BaseAmountType {
@@ -1576,7 +1576,7 @@ namespace eRacun.XML
             {
                 PriceAmount = new PriceAmountType
                 {
-                    Value = 32,
+                    Value = 40,
                     currencyID = currencyCode
                 },
                 AllowanceCharge = new AllowanceChargeType[1] {
@@ -1593,7 +1593,7 @@ namespace eRacun.XML
                             Value = "VAT"
                         },
                         Amount = new AmountType2 {
-                            Value = 8,
+                            Value = 0,
                             currencyID = currencyCode
                         },
                         BaseAmount = new BaseAmountType {
@@ -2268,7 +2268,7 @@ namespace eRacun.XML
                 unitCode = invoiceUnitcode
             };
 
-            // 40 less 8 gives 32, equal to price 32 × quantity 1.
+            // 40 less 8 gives 32, equal to price 40 × quantity 1 less the allowance of 8.
             invoiceLine1Type.LineExtensionAmount = new LineExtensionAmountType()
             {
                 Value = 32,
@@ -2302,12 +2302,12 @@ namespace eRacun.XML
             }
             };
 
-            // Net price given directly as 32, with no price-level allowance in this variant.
+            // Net price given directly as 40, with no price-level allowance in this variant.
             invoiceLine1Type.Price = new PriceType
             {
                 PriceAmount = new PriceAmountType
                 {
-                    Value = 32,
+                    Value = 40,
                     currencyID = currencyCode
                 },
                 BaseQuantity = new BaseQuantityType {
@@ -3049,12 +3049,12 @@ namespace eRacun.XML
             }
             };
 
-            // Net price 32 given directly, with no price-level allowance.
+            // Net price 40 given directly, with no price-level allowance.
             invoiceLine1Type.Price = new PriceType
             {
                 PriceAmount = new PriceAmountType
                 {
-                    Value = 32,
+                    Value = 40,
                     currencyID = currencyCode
                 },
                 BaseQuantity = new BaseQuantityType {
