@@ -9,6 +9,7 @@ namespace AlmeNix.Adminstracija
 {
     public partial class FormAdministrcijaPodaciOTvtrciPostavke : FormParent
     {
+        private bool emailPostavkeSpremljene;
         /// <summary>
         /// Wires the OK, Cancel and per-tab save buttons, sets the header text and tab colours, and
         /// applies role-based access to the decrypted password boxes. Pass true to open directly on
@@ -96,7 +97,7 @@ namespace AlmeNix.Adminstracija
             if (Konstante.porukaUpozorenjaOK_Cancel(Konstante.GetTranslation("MessageDoYouWantToSaveChangesOnCurrentTab")) == DialogResult.OK)
             {
                 SpremiEmailPostavke();
-                osvjeziPostavkeNakonSpremanja();
+                if (emailPostavkeSpremljene) osvjeziPostavkeNakonSpremanja();
             }
         }
 
@@ -203,6 +204,7 @@ namespace AlmeNix.Adminstracija
         /// </summary>
         private void SpremiEmailPostavke()
         {
+            emailPostavkeSpremljene = false;
             try
             {
                 // The port only has to parse as an Int32. Empty or non-numeric text is rejected,
@@ -236,6 +238,7 @@ namespace AlmeNix.Adminstracija
             pipManager.unosSkrivenog("EMAIL_USE_TLS", radioButtonTLS.Checked.ToString());
             pipManager.unosSkrivenog("EMAIL_USERNAME", textBoxKorisnickoIme.Text);
             pipManager.unosSkrivenog("EMAIL_PASSWORD", textBoxLoznika.Text);
+            emailPostavkeSpremljene = true;
         }
 
         /// <summary>
