@@ -134,7 +134,7 @@ namespace AlmeNix
 
                                    ") values ('" + Guid.NewGuid().ToString() + "', '" + sqlTekst(oznakaBlagajne) + "', " + idZoposlenog + "," + Konstante.vratiDatumZaBazuSaSatom(datum) +
                                    ", ''" + ",-1, " + redniBroj
-                                   + ", '" + sqlTekst(opis) + "', " + primici.ToString().Replace(',','.') + ", " + izdaci.ToString().Replace(',', '.') + ", false)";
+                                   + ", '" + sqlTekst(opis) + "', " + primici.ToString().Replace(',','.') + ", " + izdaci.ToString().Replace(',', '.') + ", 0)";
 
             return DataManager.ExecuteNonQuery(Konstante.connString, insert, true);
 
