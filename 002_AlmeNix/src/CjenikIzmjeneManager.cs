@@ -28,14 +28,13 @@ namespace AlmeNix
 
         /// <summary>
         /// A year without four digits, such as 0 or 99999, drops the date filter and returns every
-        /// record. The DateTime constructor runs before that check and throws for years outside 1
-        /// to 9999.
+        /// record. The dates are built only for a four-digit year.
         /// </summary>
         public DataTable VratiCjenikIzmjene(int godina)
         {
-            string query = "select ID, REDNI_BROJ, DATUM_OD, DATUM_DO, NAZIV, ZAPOSLENI_ID, PRISUSTVOVALI, ZAVRSEN from " + this.tableName + " where DATUM_OD BETWEEN " + Konstante.vratiDatumZaBazuSaSatomPocetakDana(new DateTime(godina, 1, 1)) + " and " + Konstante.vratiDatumZaBazuSaSatomKrajDana(new DateTime(godina, 12, 31));
-            if (godina.ToString().Length != 4)
-                query = "select ID, REDNI_BROJ, DATUM_OD, DATUM_DO, NAZIV, ZAPOSLENI_ID, PRISUSTVOVALI, ZAVRSEN from " + this.tableName;
+            string query = "select ID, REDNI_BROJ, DATUM_OD, DATUM_DO, NAZIV, ZAPOSLENI_ID, PRISUSTVOVALI, ZAVRSEN from " + this.tableName;
+            if (godina.ToString().Length == 4)
+                query = "select ID, REDNI_BROJ, DATUM_OD, DATUM_DO, NAZIV, ZAPOSLENI_ID, PRISUSTVOVALI, ZAVRSEN from " + this.tableName + " where DATUM_OD BETWEEN " + Konstante.vratiDatumZaBazuSaSatomPocetakDana(new DateTime(godina, 1, 1)) + " and " + Konstante.vratiDatumZaBazuSaSatomKrajDana(new DateTime(godina, 12, 31));
             return DataManager.ExecuteQuery(Konstante.connString, query, tableName);
         }
 
