@@ -115,6 +115,7 @@ namespace AlmeNix
                         {//stanje u skadistu je manje od kolicine na racunu(samo dio ili nista od artikala sa tog racuna je u skadistu)
                          //pravi izracun nabavne posebno za ostatak artikala koji su u skladistu(npr imam 4 komada nabavne cijene 2 i na racunu je kupljena kolicina 10 komada. treba naci zadnji racun sto ima 4 ili manje komada od 10)
                             double razlika = stanjeArtiklaNaDatum - zbrojKolicina;
+                            zbrojKolicina += razlika;
                             zbrojNabavnihCijenaPomnozenimKolicima += nabavnaCijenaOdPrimke * razlika;
                             break;
                         }
@@ -124,13 +125,13 @@ namespace AlmeNix
                         break;
                     }
                 }
-                if (stanjeArtiklaNaDatum <= 0 || zbrojNabavnihCijenaPomnozenimKolicima / stanjeArtiklaNaDatum < 0)
+                if (stanjeArtiklaNaDatum <= 0 || zbrojKolicina <= 0 || zbrojNabavnihCijenaPomnozenimKolicima / zbrojKolicina < 0)
                 {//ili artikla uopce nema u skladistu iako je stanje minusa od tog artikla
                     nabCijena = new PrimkaManager().vratiZadnjuNabavnuCijenuDoDatuma(materijalId, naDatum);
                 }
                 else
                 {
-                    nabCijena = zbrojNabavnihCijenaPomnozenimKolicima / stanjeArtiklaNaDatum;
+                    nabCijena = zbrojNabavnihCijenaPomnozenimKolicima / zbrojKolicina;
                 }
             }
             return nabCijena;
@@ -179,6 +180,7 @@ namespace AlmeNix
                         {//stanje u skadistu je manje od kolicine na racunu(samo dio ili nista od artikala sa tog racuna je u skadistu)
                          //pravi izracun nabavne posebno za ostatak artikala koji su u skladistu(npr imam 4 komada nabavne cijene 2 i na racunu je kupljena kolicina 10 komada. treba naci zadnji racun sto ima 4 ili manje komada od 10)
                             double razlika = stanjeArtikla - zbrojKolicina;
+                            zbrojKolicina += razlika;
                             zbrojNabavnihCijenaPomnozenimKolicima += nabavnaCjena * razlika;
                             break;
                         }
@@ -188,12 +190,12 @@ namespace AlmeNix
                         break;
                     }
                 }
-                if (stanjeArtikla <= 0)
+                if (stanjeArtikla <= 0 || zbrojKolicina <= 0)
                 {
                     nabCijena = vratiTrenutnuNabavnuCijenu(materijalId); //dohvatiti nabavnu cijenu odnosno zadnju nabavnu cijenu
                 }
                 else
-                    nabCijena = zbrojNabavnihCijenaPomnozenimKolicima / stanjeArtikla;
+                    nabCijena = zbrojNabavnihCijenaPomnozenimKolicima / zbrojKolicina;
             }
             return upisiNabavnu(materijalId, DateTime.Now, nabCijena, returnCommand);
         }
@@ -503,7 +505,8 @@ namespace AlmeNix
         {
             FormPorukaCekanja fpc = new FormPorukaCekanja();
             string queryCijena = "SELECT PRIMKA_KALKULACIJE_DETALJI.ID_MATERIJALA, PRIMKA_KALKULACIJA.DATUM_PRIJEMA, PRIMKA_KALKULACIJE_DETALJI.BP_JEDINICNO " +
-                " FROM PRIMKA_KALKULACIJA INNER JOIN PRIMKA_KALKULACIJE_DETALJI ON PRIMKA_KALKULACIJA.ID_KALKULACIJE = PRIMKA_KALKULACIJE_DETALJI.ID_KALKULACIJE";
+                " FROM PRIMKA_KALKULACIJA INNER JOIN PRIMKA_KALKULACIJE_DETALJI ON PRIMKA_KALKULACIJA.ID_KALKULACIJE = PRIMKA_KALKULACIJE_DETALJI.ID_KALKULACIJE" +
+                " ORDER BY PRIMKA_KALKULACIJA.DATUM_PRIJEMA, PRIMKA_KALKULACIJA.ID_KALKULACIJE";
             DataTable dtCijenaIzPrimke = DataManager.ExecuteQuery(Konstante.connString, queryCijena, CjenikMaterijalaManager.tableName);
             fpc.maksimalniPeriod(dtCijenaIzPrimke.Rows.Count);
             fpc.poruka("Upisujem cijene...");
