@@ -138,7 +138,9 @@ namespace AlmeNix
         {
             if (keyData == Keys.Return)
             {
-                // Throws if there is no current cell, for example in an empty grid.
+                // Without a current cell, for example in an empty grid, Enter is just consumed.
+                if (this.CurrentCell == null)
+                    return true;
                 int ci = this.CurrentCell.ColumnIndex;
                 int ri = this.CurrentCell.RowIndex;
                 // Setting the same cell again commits any edit in progress without moving.
@@ -152,7 +154,7 @@ namespace AlmeNix
 
         protected override void OnKeyDown(System.Windows.Forms.KeyEventArgs e)
         {
-            if (e.KeyData == Keys.Return)
+            if (e.KeyData == Keys.Return && this.CurrentCell != null)
             {
                 int ci = this.CurrentCell.ColumnIndex;
                 int ri = this.CurrentCell.RowIndex;
