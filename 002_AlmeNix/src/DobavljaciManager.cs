@@ -25,9 +25,6 @@ namespace AlmeNix
             SqlDataAdapter adapter;
             string strCommand = "select * FROM DOBAVLJACI";
 
-            //ocisti tablicu
-            DataManager.ExecuteNonQuery(connStrPonorna, "DELETE FROM DOBAVLJACI", true);
-
             try
             {
                 // Dohvata izvornu tablicu
@@ -36,6 +33,9 @@ namespace AlmeNix
                 SqlCommandBuilder cmdb = new SqlCommandBuilder(adapter);
                 adapter.MissingSchemaAction = MissingSchemaAction.AddWithKey;
                 adapter.Fill(dsIzvorna);
+
+                //ocisti tablicu
+                DataManager.ExecuteNonQuery(connStrPonorna, "DELETE FROM DOBAVLJACI", true);
 
                 // Dohvata ponorni skup
                 SqlConnection objConn = new SqlConnection(connStrPonorna);
@@ -121,8 +121,7 @@ namespace AlmeNix
             string query = "select distinct NAZIV from " + tableName;
             DataTable dataTable = DataManager.ExecuteQuery(Konstante.connString, query, DobavljaciManager.tableName);
 
-            if (dataTable == null || dataTable.Rows == null || dataTable.Rows.Count == 0 || dataTable.Rows[0] == null || dataTable.Rows[0][0] == null ||
-                dataTable.Rows[0][0].ToString() == string.Empty)
+            if (dataTable == null || dataTable.Rows == null || dataTable.Rows.Count == 0)
                 return new string[] { };
 
             string[] narey = new string[dataTable.Rows.Count];
