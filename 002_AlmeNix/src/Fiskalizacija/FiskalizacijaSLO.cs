@@ -253,9 +253,8 @@ namespace AlmeNix.Fiskalizacija
                     {
                         Porez p = ListaPorezaPDV[i];
 
-                        // For an EU invoice type greater than 0, every entry's base is written to
-                        // ReverseVATTaxableAmount. Each entry overwrites the previous one, so only
-                        // the last entry's base remains. Example: bases 10.00 and 5.00 send 5.00.
+                        // For an EU invoice type greater than 0, the sum of all entries' bases is
+                        // written to ReverseVATTaxableAmount. Example: bases 10.00 and 5.00 send 15.00.
                         if (ru.VrstaEURacuna <= 0)
                         {
                             // VAT lines are sent only when the company is in the VAT system.
@@ -283,7 +282,7 @@ namespace AlmeNix.Fiskalizacija
                         }
                         else
                         {
-                            porez.ReverseVATTaxableAmount = p.osnovica;
+                            porez.ReverseVATTaxableAmount = ListaPorezaPDV.Sum(x => x.osnovica);
                         }
 
                     }
@@ -504,7 +503,7 @@ namespace AlmeNix.Fiskalizacija
                         }
                         else
                         {
-                            porez.ReverseVATTaxableAmount = p.osnovica;
+                            porez.ReverseVATTaxableAmount = ListaPorezaPDV.Sum(x => x.osnovica);
                         }
 
                     }
@@ -658,13 +657,13 @@ namespace AlmeNix.Fiskalizacija
                 racun.InvoiceAmount = (decimal)ru.ukupno;
                 racun.PaymentAmount = (decimal)ru.ukupno;
 
-                RacunManager rum = new RacunManager();
+                RacunUgostiteljstvoManager rugm = new RacunUgostiteljstvoManager();
                 long racunID;
-                // The cancellation check and the original invoice come from RacunManager, the same
-                // store used for ordinary invoices.
-                if (rum.RacunJeStornoNekgDrugogRacuna(ru.ID, out racunID))
+                // The cancellation check and the original invoice come from
+                // RacunUgostiteljstvoManager, the hospitality-invoice store.
+                if (rugm.RacunJeStornoNekgDrugogRacuna(ru.ID, out racunID))
                 {
-                    Racun staryRacun = rum.vratiRacunKaoObjekt(racunID, false, null, null);
+                    RacunUgostiteljstvo staryRacun = rugm.vratiRacun(racunID, Konstante.connString);
                     List<FiskalizacijaSI.SalesBookTypeReferenceInvoice> referentniRacuni = new List<FiskalizacijaSI.SalesBookTypeReferenceInvoice>();
                     referentniRacuni.Add(
                         new FiskalizacijaSI.SalesBookTypeReferenceInvoice()
@@ -710,7 +709,7 @@ namespace AlmeNix.Fiskalizacija
                         }
                         else
                         {
-                            porez.ReverseVATTaxableAmount = p.osnovica;
+                            porez.ReverseVATTaxableAmount = ListaPorezaPDV.Sum(x => x.osnovica);
                         }
 
                     }
@@ -982,7 +981,7 @@ namespace AlmeNix.Fiskalizacija
                 RacunUgostiteljstvoManager rugm = new RacunUgostiteljstvoManager();
                 long racunID;
                 // Hospitality cancellations are looked up through RacunUgostiteljstvoManager,
-                // unlike in the sales-book variant.
+                // as in the sales-book variant.
                 if (rugm.RacunJeStornoNekgDrugogRacuna(ru.ID, out racunID))
                 {
                     RacunUgostiteljstvo staryRacun = rugm.vratiRacun(racunID, Konstante.connString);
@@ -1031,7 +1030,7 @@ namespace AlmeNix.Fiskalizacija
                         }
                         else
                         {
-                            porez.ReverseVATTaxableAmount = p.osnovica;
+                            porez.ReverseVATTaxableAmount = ListaPorezaPDV.Sum(x => x.osnovica);
                         }
 
                     }
