@@ -58,9 +58,10 @@ namespace AlmeNix
 
         private void osvjeziGrid()
         {
-            // Unlike the text-changed handler, this conversion is not guarded, so a non-numeric
-            // year in the box throws here after a delete.
-            dataGridViewPonude.DataSource = inventuraMangaer.VratiInventure(Convert.ToInt32(textBoxPretGodina.Text));
+            // Like the text-changed handler, a non-numeric year in the box leaves the grid as it is.
+            int godina;
+            if (int.TryParse(textBoxPretGodina.Text, out godina))
+                dataGridViewPonude.DataSource = inventuraMangaer.VratiInventure(godina);
         }
 
         private void FormPonude_Load(object sender, EventArgs e)
