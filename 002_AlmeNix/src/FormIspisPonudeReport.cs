@@ -333,8 +333,8 @@ namespace AlmeNix
             ReportParameter r2 = new Microsoft.Reporting.WinForms.ReportParameter("r2", "");
 
 
-            // Because r1_2Odobrenje uses the same name "r1_2" as r1_2, the final array holds two
-            // parameters with that name.
+            // Because r1_2Odobrenje uses the same name "r1_2" as r1_2, the final array holds only
+            // one of them, chosen by the document type.
             ReportParameter napomenaNalog = new Microsoft.Reporting.WinForms.ReportParameter("napomenaNalog", PodaciOTvrtci.NAPOMENA_NALOG);
 
             if (Ponuda.vrstaDokumenta == Konstante.ponudaVrstaDokumentaKnjiznoOdobrenje)
@@ -433,7 +433,7 @@ namespace AlmeNix
 
             // Every parameter is set in one call. imageFileLogo and imageFilePecatIPotpis are
             // shared objects taken from Konstante.
-            viewer.LocalReport.SetParameters(new ReportParameter[] { ukupnoRacunPoPorezima, tecajFiksni, prikaziPDVparam, r2, r1_2Odobrenje, reklamaStranka, reklamaSoftware, r1_2, valuta, valutaOriginal, tecaj, naziv, adresa, MB, ziroRacun, telefoni, emailWWW, pogonNaziv, pogonAdresa, pozivNaBroj, OIB, vrstaDokumenta, ispisDebitTerecit, ispisPopust, Konstante.imageFileLogo, Konstante.imageFilePecatIPotpis, ispisPovratneNaknade, ispisNaloga, nacinPlacanja, oznakaRacuna, rekapitulacija, ispisOdobrenja, brojDecimalaNaKolicini, napomenaNalog, new Microsoft.Reporting.WinForms.ReportParameter("naslov", Ponuda.naslov), napomenaFiskalizacija, imageFilePDF417, ispisNapomenuZaPlacanje, brojDecimalaZaokruzivanje });
+            viewer.LocalReport.SetParameters(new ReportParameter[] { ukupnoRacunPoPorezima, tecajFiksni, prikaziPDVparam, r2, Ponuda.vrstaDokumenta == Konstante.ponudaVrstaDokumentaKnjiznoOdobrenje ? r1_2Odobrenje : r1_2, reklamaStranka, reklamaSoftware, valuta, valutaOriginal, tecaj, naziv, adresa, MB, ziroRacun, telefoni, emailWWW, pogonNaziv, pogonAdresa, pozivNaBroj, OIB, vrstaDokumenta, ispisDebitTerecit, ispisPopust, Konstante.imageFileLogo, Konstante.imageFilePecatIPotpis, ispisPovratneNaknade, ispisNaloga, nacinPlacanja, oznakaRacuna, rekapitulacija, ispisOdobrenja, brojDecimalaNaKolicini, napomenaNalog, new Microsoft.Reporting.WinForms.ReportParameter("naslov", Ponuda.naslov), napomenaFiskalizacija, imageFilePDF417, ispisNapomenuZaPlacanje, brojDecimalaZaokruzivanje });
 
 
          
