@@ -57,6 +57,7 @@ namespace AlmeNix
             // The parameters must be set before the data tables are filled below, because filling
             // is meant to be the last step before rendering.
             prepareReport(racunId, rm, reportViewer1, ispisUStranojValuti,out imeReportDatoteke, out emailIdStranke);
+            ispisUStranojValuti = reportViewer1.LocalReport.ReportEmbeddedResource == "AlmeNix.Racun.ReportIspisRacuna-EN.rdlc";
 
             //POPUNJAVANJE SA PODACIMA U ZADNJEM KORAKU
             try
@@ -155,7 +156,7 @@ namespace AlmeNix
             // deposit do not match the stored invoice total. When they match, every rate prints
             // exactly its own tax.
             if (poreziRacunaUkupno + (decimal)povratnaNaknada != racun.Ukupno)
-                ostatakPoreza = racun.Ukupno - poreziRacunaUkupno;
+                ostatakPoreza = racun.Ukupno - (decimal)povratnaNaknada - poreziRacunaUkupno;
 
             int zaokruziDecimalePoreza = 2;
             // A setting of -1 means no company-specific precision, so the default of two decimals
