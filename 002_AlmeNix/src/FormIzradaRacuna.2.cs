@@ -285,12 +285,15 @@ namespace AlmeNix
             BrisanjeRada();
         }
         /// <summary>
-        /// Unlike goods, labour lines are removed without checking for fiscalization or a delivery
-        /// note link.
+        /// Like goods, labour lines are not removed from a fiscalized invoice.
         /// </summary>
         private void BrisanjeRada(bool osvjeziGrid = true)
         {
-            if (dataGridViewRadovi.Rows != null && dataGridViewRadovi.CurrentRow != null && dataGridViewRadovi.CurrentRow.Index != -1)
+            if (racunFiskaliziran)
+            {
+                Konstante.porukaUpozorenja("Ne možete mijenjati fiskalizirani račun!");
+            }
+            else if (dataGridViewRadovi.Rows != null && dataGridViewRadovi.CurrentRow != null && dataGridViewRadovi.CurrentRow.Index != -1)
             {
                 //izbriši iz baze
                 racunPostavkaRadoviManager.izbrisiRacunPostavkuRad(racunID, Convert.ToInt64(dataGridViewRadovi[0, dataGridViewRadovi.CurrentRow.Index].Value.ToString()), dateTimePickerRacunDatum.Value);

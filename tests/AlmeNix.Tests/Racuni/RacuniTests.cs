@@ -199,6 +199,10 @@ namespace AlmeNix.Tests
                 var f = NoviRacun(2);
                 Assert.Equal(Konstante.nacinaPlacanjaGotovina, Tekst(f, "comboBoxNacinPlacanja"));
                 DodajArtikl(f, "A1", "1");
+                Posrednik.rad = new RadoviManager().vratiRadKaoObjekt(1);
+                Zovi(f, "izborRada");
+                Upisi(f, "textBoxKolicinaRada", "1");
+                Klik(f, "buttonDodajRad_Click");
                 long id = Polje<long>(f, "racunID");
                 Klik(f, "buttonFISKALIZIRAJ_Click");
                 // the CIS stand-in checks the ZKI against the total (12,50), which is known only after napraviRacun
@@ -209,6 +213,12 @@ namespace AlmeNix.Tests
                 DodajArtikl(f, "A2", "1");
                 Assert.Equal("Ne možete mijenjati fiskalizirani račun!", p.Poruke.Last());
                 Assert.Equal(1, Broj("SELECT COUNT(*) FROM RACUN_POSTAVKA_MATERIJALI WHERE RACUN = " + id));
+                // a service line stays on the fiscalized invoice too
+                var radovi = Polje<DataGridView>(f, "dataGridViewRadovi");
+                radovi.CurrentCell = radovi.Rows[0].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+                Klik(f, "buttonBrisanjeRada_Click");
+                Assert.Equal("Ne možete mijenjati fiskalizirani račun!", p.Poruke.Last());
+                Assert.Equal(1, Broj("SELECT COUNT(*) FROM RACUN_POSTAVKA_RADOVI WHERE RACUN = " + id));
             }
         }
 
