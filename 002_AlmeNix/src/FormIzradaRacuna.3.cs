@@ -145,7 +145,7 @@ namespace AlmeNix
 
         private void textBoxCijenaMaterijala_Leave(object sender, EventArgs e)
         {
-            if (checkBoxUnosCijeneUValuti.Checked)
+            if (checkBoxUnosCijeneUValuti.Checked && textBoxCijenaMaterijala.Modified)
             {
                 // The flag marks that the price box is being rewritten by the currency conversion,
                 // so handlers reacting to the text change can tell a conversion from user typing.
@@ -154,9 +154,10 @@ namespace AlmeNix
                 try
                 {
                     // The typed foreign price is multiplied by the rate and written back in place,
-                    // for example 10 at a rate of 7.5 becomes 75,00. Leaving the box again would
-                    // convert it a second time.
+                    // for example 10 at a rate of 7.5 becomes 75,00. Leaving the box again without
+                    // typing a new price does not convert it a second time.
                     textBoxCijenaMaterijala.Text = Konstante.vratiStringSDvijeDecimale(tecaj * Convert.ToDouble(textBoxCijenaMaterijala.Text), false);
+                    textBoxCijenaMaterijala.Modified = false;
                     izracunajVrijednostMaterijalaPostavke();
                 }
                 catch (Exception ex)
@@ -169,13 +170,14 @@ namespace AlmeNix
 
         private void textBoxCijenaRada_Leave(object sender, EventArgs e)
         {
-            if (checkBoxUnosCijeneUValuti.Checked)
+            if (checkBoxUnosCijeneUValuti.Checked && textBoxCijenaRada.Modified)
             {
                 // Same conversion guard as for goods prices, applied to the labour price.
                 preracunValuteRadaUToku = true;
                 try
                 {
                     textBoxCijenaRada.Text = Konstante.vratiStringSDvijeDecimale(tecaj * Convert.ToDouble(textBoxCijenaRada.Text), false);
+                    textBoxCijenaRada.Modified = false;
                     izracunajVrijednostRadaPostavke();
                 }
                 catch (Exception ex)

@@ -86,12 +86,13 @@ namespace AlmeNix
         /// <summary>A price typed in the foreign currency is turned into the invoice currency at the rate on leaving the box.</summary>
         private void textBoxCijenaRada_Leave(object sender, EventArgs e)
         {
-            if (!unosCijeneUValuti)
+            if (!unosCijeneUValuti || !textBoxCijenaRada.Modified)
                 return;
             preracunValuteUToku = true;
             try
             {
                 textBoxCijenaRada.Text = Konstante.vratiStringSDvijeDecimale(tecaj * Convert.ToDouble(textBoxCijenaRada.Text), false);
+                textBoxCijenaRada.Modified = false;
                 izracunajVrijednostRadaPostavke();
             }
             catch (Exception ex)
