@@ -567,13 +567,13 @@ namespace AlmeNix
 
                 // The ordinal number depends on year, customer type and payment method, so those
                 // are set before it.
-                textBoxRacunRedniBroj.Text = racunManager.vratiSljedeciRedniBrojRacunaUTekucojGodini(dateTimePickerRacunDatum.Value.Year, fizicka.Pravna, comboBoxNacinPlacanja.Text, racunID).ToString();
+                textBoxRacunRedniBroj.Text = racunManager.vratiSljedeciRedniBrojRacunaUTekucojGodini(dateTimePickerRacunDatum.Value.Year, fizicka != null && fizicka.Pravna, comboBoxNacinPlacanja.Text, racunID).ToString();
                 textBoxRacunGodina.Text = DateTime.Today.Year.ToString();
                 // racunID is taken only after the ordinal number is fetched, so the number lookup
                 // is called with the id the form had before this point.
                 racunID = racunManager.vratiSljedeciRacunID();
 
-                if (fizicka.Pravna)
+                if (fizicka != null && fizicka.Pravna)
                 {
                     dateTimePickerDatumDospijeca.Value = DateTime.Now.AddDays(PodaciOTvrtci.pretpostavljeniDaniZaDatumDospijeca); //na pravnim dana za dospijece 
                 }
