@@ -92,9 +92,11 @@ namespace AlmeNix
                         row.Cells["PRODAJNA_JEDINICNO"].Value = m.CijenaSPDV;
                     }
                 }
+                izmjenaPodatakaDetalji = true;
                 row.Cells["NABAVNA_JEDINICNO"].Value = m.NabavnaCijena;
                 row.Cells["NABAVNA_JED_BEZ_RABATA"].Value = m.NabavnaCijena;
                 row.Cells["NABAVNA_JEDINICNO_BEZ_ZAVISNIH"].Value = m.NabavnaCijena;
+                izmjenaPodatakaDetalji = false;
 
                 this.Cursor = Cursors.Default;
             }
