@@ -503,6 +503,9 @@ namespace AlmeNix
                 this.Validate();
                 pRIMKA_KALKULACIJE_DETALJIBindingSource.EndEdit();
                 pRIMKA_KALKULACIJE_DETALJITableAdapter.Update(this.almeNixBazaDataSet.PRIMKA_KALKULACIJE_DETALJI);
+                // The unsaved-changes flag is cleared only after both updates succeed, so a
+                // failed save still triggers the close prompt.
+                dodaneIliIzmjenjeneNekeStavke = false;
 
                 if (!PodaciOTvrtci.ugostiteljstvo)
                 {
@@ -513,9 +516,6 @@ namespace AlmeNix
             {
                 Konstante.porukaUpozorenja(Konstante.GetTranslation("ThereWasAnErrorWhileSavingTheReceipt") + " " + ex.Message);
             }
-            // The unsaved-changes flag is cleared even if saving failed, so the close prompt will
-            // not ask again.
-            dodaneIliIzmjenjeneNekeStavke = false;
         }
        
         /// <summary>
@@ -768,14 +768,14 @@ namespace AlmeNix
 
         /// <summary>
         /// For receipt, opening-balance and consignment kinds, the chosen warehouse is the
-        /// receiving one; the other kinds take it from the issuing field. Non-numeric text throws
-        /// here.
+        /// receiving one; the other kinds take it from the issuing field. Non-numeric text other
+        /// than empty throws here.
         /// </summary>
         private void u_SKLADISTETextBox_TextChanged(object sender, EventArgs e)
         {
             u_sKLADISTEComboBox.SelectedValue = u_SKLADISTETextBox.Text;
 
-            if (vrsta == Konstante.primkaVrstaPrimka || vrsta == Konstante.primkaVrstaPrimkaPocetnoStanje || vrsta == Konstante.primkaVrstaPrimkaKomisija)
+            if ((vrsta == Konstante.primkaVrstaPrimka || vrsta == Konstante.primkaVrstaPrimkaPocetnoStanje || vrsta == Konstante.primkaVrstaPrimkaKomisija) && !String.IsNullOrEmpty(u_SKLADISTETextBox.Text))
             {
                 this.izabranoSkladiste = Convert.ToInt32(u_SKLADISTETextBox.Text);
             }
