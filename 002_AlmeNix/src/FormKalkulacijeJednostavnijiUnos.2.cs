@@ -53,8 +53,12 @@ namespace AlmeNix
 						}
 					}
 				}
-				catch (Exception)
+				catch (Exception ex)
 				{
+					formPorukaCekanja.Dispose();
+					Konstante.loggerAlmeNix.Debug("bindingNavigatorDeleteItem_Click " + ex.ToString());
+					Konstante.porukaUpozorenja(ex.Message);
+					return;
 				}
 				formPorukaCekanja.Dispose();
 				if (this.useCommands)
