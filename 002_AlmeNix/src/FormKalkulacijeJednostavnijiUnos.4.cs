@@ -67,6 +67,10 @@ namespace AlmeNix
                 for (int i = 0; i < this.pRIMKA_KALKULACIJE_DETALJIDataGridView.Rows.Count; i++)
                 {
                     r = this.pRIMKA_KALKULACIJE_DETALJIDataGridView.Rows[i];
+                    if (r.IsNewRow)
+                    {
+                        continue;
+                    }
                     PrimkaStavka ps = new PrimkaStavka();
                     // Every cell is read with Value.ToString() or Convert, so each listed column
                     // must exist in the grid and hold a value for every row.
