@@ -92,8 +92,9 @@ namespace AlmeNix
                     catch (Exception)
                     {
                         Konstante.porukaUpozorenja(Konstante.GetTranslation("InaccurateValuesInSomeFields"));
-                        // Load goes on after the form is disposed, so the steps below still run.
+                        // Load stops once the form is disposed, so the steps below do not run.
                         this.Dispose();
+                        return;
                     }
                 }
                 else
