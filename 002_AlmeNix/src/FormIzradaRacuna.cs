@@ -396,9 +396,9 @@ namespace AlmeNix
                 }
                 else
                 {
-                    // Without rounding, the discount is taken off CijenaSPDV, which already
-                    // includes the deposit.
-                    nova.CijenaUkupnoSPDViPopustom = nova.CijenaSPDV - nova.CijenaSPDV * nova.Popust / 100;
+                    // Without rounding, the discount is taken off CijenaSPDV without the deposit,
+                    // and the deposit is added after it.
+                    nova.CijenaUkupnoSPDViPopustom = (nova.CijenaSPDV - nova.iznosPovratneNaknade) - ((nova.CijenaSPDV - nova.iznosPovratneNaknade) * nova.Popust / 100) + nova.iznosPovratneNaknade;
                 }
 
             }

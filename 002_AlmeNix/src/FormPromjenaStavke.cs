@@ -17,6 +17,7 @@ namespace AlmeNix
         bool checkBoxUnosCijeneUValuti = false;
         private bool izmjenaPonude = false;
         private bool preracunValuteMaterijalaUToku = false;
+        private bool cijenaMaterijalaUpisanaUValuti = false;
         private bool checkBoxObracunaPDVIzvozMaterijal;
         private bool EUracun = false;
         private int EUvrsta = 0;
@@ -172,7 +173,7 @@ namespace AlmeNix
         /// </summary>
         private void textBoxCijenaMaterijala_Leave(object sender, EventArgs e)
         {
-            if (checkBoxUnosCijeneUValuti)
+            if (checkBoxUnosCijeneUValuti && this.cijenaMaterijalaUpisanaUValuti)
             {
                 this.preracunValuteMaterijalaUToku = true;
 
@@ -189,6 +190,7 @@ namespace AlmeNix
                 // The flag is reset outside the try block so that a failed conversion cannot leave
                 // TextChanged recalculation switched off.
                 this.preracunValuteMaterijalaUToku = false;
+                this.cijenaMaterijalaUpisanaUValuti = false;
 
             }
         }
@@ -200,6 +202,8 @@ namespace AlmeNix
         /// </summary>
         private void textBoxCijenaMaterijala_TextChanged(object sender, EventArgs e)
         {
+            if (textBoxCijenaMaterijala.Focused && !this.preracunValuteMaterijalaUToku)
+                this.cijenaMaterijalaUpisanaUValuti = true;
             if (((TextBox)sender).Text == "-" || textBoxCijenaMaterijala.Text.EndsWith(".") || textBoxCijenaMaterijala.Text.EndsWith(","))
             {
                 return;
@@ -610,14 +614,14 @@ namespace AlmeNix
                 {
                     // Rounded path: the discounted unit price is multiplied by the quantity, VAT
                     // is added, and then the rounded deposit is added. The unrounded path takes
-                    // the discount off CijenaSPDV, which already includes the deposit.
+                    // the discount off CijenaSPDV without the deposit and then adds the deposit.
                     nova.CijenaUkupnoSPDViPopustom = Konstante.zaokruzi(nova.CijenaPojedinacno - nova.CijenaPojedinacno * nova.Popust / 100, PodaciOTvrtci.BROJ_DECIMALA_ZA_ZAOKRUZIVANJE_NA_RACUNU);
                     nova.CijenaUkupnoSPDViPopustom = Konstante.zaokruzi(nova.CijenaUkupnoSPDViPopustom * nova.Kolicina, PodaciOTvrtci.BROJ_DECIMALA_ZA_ZAOKRUZIVANJE_NA_RACUNU);
                     nova.CijenaUkupnoSPDViPopustom = Konstante.zaokruzi(nova.CijenaUkupnoSPDViPopustom * (nova.stopaPDV / 100 + 1), PodaciOTvrtci.BROJ_DECIMALA_ZA_ZAOKRUZIVANJE_NA_RACUNU)+ Konstante.zaokruzi(nova.iznosPovratneNaknade); 
                 }
                 else
                 {
-                    nova.CijenaUkupnoSPDViPopustom = nova.CijenaSPDV - (nova.CijenaSPDV * nova.Popust / 100);
+                    nova.CijenaUkupnoSPDViPopustom = (nova.CijenaSPDV - nova.iznosPovratneNaknade) - ((nova.CijenaSPDV - nova.iznosPovratneNaknade) * nova.Popust / 100) + nova.iznosPovratneNaknade;
                 }
             }
             catch (Exception)
