@@ -30,7 +30,7 @@ namespace AlmeNix
             " ZAPOSLENI.IME, ZAPOSLENI.PREZIME FROM ZAPOSLENI INNER JOIN (RACUN_UGOSTITELJSTVO INNER JOIN RACUNI_STORNIRANI ON " +
             " RACUN_UGOSTITELJSTVO.ID = RACUNI_STORNIRANI.RACUN_ID) ON ZAPOSLENI.ID = RACUNI_STORNIRANI.ZAPOSLENI_ID " +
             " WHERE " + " RACUNI_STORNIRANI.DATUM_VRIJEME BETWEEN " + Konstante.vratiDatumZaBazuSaSatomPocetakDana(datumOd) + " AND "
-            + Konstante.vratiDatumZaBazuSaSatomPocetakDana(datumDo) + uvjetOBlagajni + " ORDER BY RACUN_UGOSTITELJSTVO.REDNI_BROJ";
+            + Konstante.vratiDatumZaBazuSaSatomKrajDana(datumDo) + uvjetOBlagajni + " ORDER BY RACUN_UGOSTITELJSTVO.REDNI_BROJ";
             return DataManager.ExecuteQuery(Konstante.connString, sql, "RACUN_UGOSTITELJSTVO");
         }
 
@@ -53,7 +53,7 @@ namespace AlmeNix
             " RACUN_UGOSTITELJSTVO.ID = RACUN_POSTAVKA_NORMATIVI.RACUN) ON ZAPOSLENI.ID = " +
             " RACUN_UGOSTITELJSTVO.ZAPOSLENI  " +
             " WHERE " + " RACUN_UGOSTITELJSTVO.DATUM BETWEEN " + Konstante.vratiDatumZaBazuSaSatomPocetakDana(datumOd) + " AND "
-            + Konstante.vratiDatumZaBazuSaSatomPocetakDana(datumDo) + uvjetOBlagajni + " AND POPUST<> 0 " +
+            + Konstante.vratiDatumZaBazuSaSatomKrajDana(datumDo) + uvjetOBlagajni + " AND POPUST<> 0 " +
             "  GROUP BY RACUN_UGOSTITELJSTVO.REDNI_BROJ, RACUN_UGOSTITELJSTVO.OPP, RACUN_UGOSTITELJSTVO.ONU, RACUN_UGOSTITELJSTVO.DATUM, " +
             " ZAPOSLENI.IME, ZAPOSLENI.PREZIME " +
             " ORDER BY RACUN_UGOSTITELJSTVO.REDNI_BROJ";
@@ -383,7 +383,7 @@ namespace AlmeNix
         /// <returns>Vraća ukupan promet za određeni način plaćanja u određenom vremenskom periodu</returns>
         public double vratiPrometZaNacinPlacanja(DateTime datumOd, DateTime datumDo, string nacinPlacanja)
         {
-            string sqlCommand = "SELECT SUM (NACIN_PLACANJA_RACUNA.IZNOS) AS UKUPNO_GRUPIRANO_PO_NACINU_PLACANJA" +
+            string sqlCommand = "SELECT ISNULL(SUM (NACIN_PLACANJA_RACUNA.IZNOS), 0) AS UKUPNO_GRUPIRANO_PO_NACINU_PLACANJA" +
             " FROM NACIN_PLACANJA_RACUNA INNER JOIN RACUN_UGOSTITELJSTVO " +
             " ON NACIN_PLACANJA_RACUNA.RACUN_ID = RACUN_UGOSTITELJSTVO.ID WHERE " +
             " RACUN_UGOSTITELJSTVO.DATUM >= " + Konstante.vratiDatumZaBazuSaSatomPocetakDana(datumOd) + " AND RACUN_UGOSTITELJSTVO.DATUM <= "
@@ -424,9 +424,9 @@ namespace AlmeNix
                     " FROM MATERIJALI INNER JOIN (CJENIK_MATERIJALA_NABAVNE_CIJENE_NA_DATUM INNER JOIN SASTAVNICE ON CJENIK_MATERIJALA_NABAVNE_CIJENE_NA_DATUM.MATERIJAL_ID = SASTAVNICE.ID_MATERIJALA) ON MATERIJALI.MaterijalID = SASTAVNICE.ID_MATERIJALA " +  
                     " WHERE " +
                     " SASTAVNICE.NORMATIV_ID  = " + normativId + 
-                    "  AND SASTAVNICE.DATUM_PRIMJENE IN (SELECT MAX(SASTAVNICE.DATUM_PRIMJENE) " +
-                " FROM SASTAVNICE WHERE   " +
-                " DATUM_PRIMJENE <= " + Konstante.vratiDatumZaBazuSaSatomPocetakDana(datumPrimjene) +
+                    "  AND SASTAVNICE.DATUM_PRIMJENE IN (SELECT MAX(S2.DATUM_PRIMJENE) " +
+                " FROM SASTAVNICE S2 WHERE S2.NORMATIV_ID = SASTAVNICE.NORMATIV_ID AND " +
+                " S2.DATUM_PRIMJENE <= " + Konstante.vratiDatumZaBazuSaSatomPocetakDana(datumPrimjene) +
                 ")  GROUP BY MATERIJALI.StupanjPDV";
             }
             else
@@ -460,8 +460,8 @@ namespace AlmeNix
             " ON SASTAVNICE.NORMATIV_ID=RACUN_POSTAVKA_NORMATIVI.NORMATIV_ID " +
             " WHERE RACUN_UGOSTITELJSTVO.DATUM Between " + Konstante.vratiDatumZaBazuSaSatomPocetakDana(datumOd) + " And " +
             Konstante.vratiDatumZaBazuSaSatomKrajDana(datumDo) + 
-            (PodaciOTvrtci.NORMATIVE_SASTAVNICE_VEZI_NA_DATUM_PRIMJENE ? " AND SASTAVNICE.DATUM_PRIMJENE IN (SELECT MAX(SASTAVNICE.DATUM_PRIMJENE) " +
-                " FROM SASTAVNICE WHERE DATUM_PRIMJENE <= RACUN_UGOSTITELJSTVO.DATUM) " : "")+
+            (PodaciOTvrtci.NORMATIVE_SASTAVNICE_VEZI_NA_DATUM_PRIMJENE ? " AND SASTAVNICE.DATUM_PRIMJENE IN (SELECT MAX(S2.DATUM_PRIMJENE) " +
+                " FROM SASTAVNICE S2 WHERE S2.NORMATIV_ID = SASTAVNICE.NORMATIV_ID AND S2.DATUM_PRIMJENE <= RACUN_UGOSTITELJSTVO.DATUM) " : "")+
             " GROUP BY MATERIJALI.MaterijalID, " +
             " MATERIJALI.JedinicaMjere";
             // The new consumption is queried before the old rows are deleted. If the later fill or
