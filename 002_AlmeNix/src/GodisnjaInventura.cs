@@ -719,9 +719,13 @@ namespace AlmeNix
             for (int i = 0; i < materijaliUInventuri.Rows.Count; i++)
             {
 
-                // a is used straight away on the next lines, so a missing material fails here, and
-                // the null check further down is never reached with null.
+                // A missing material is replaced by a placeholder before its fields are filled.
                 a = man.vratiMaterijalKaoObjekt(materijaliUInventuri.Rows[i]["MATERIJAL_ID"].ToString(), false);
+                if (a == null)
+                {
+                    a = new Materijal();
+                    a.MaterijalOpis = "UNKNOWN";
+                }
 
                 // Prices and VAT rate come from the stocktaking row, not the current material
                 // card, so the receipt keeps the values at the time of the count.
@@ -754,11 +758,6 @@ namespace AlmeNix
                 a.CijenaSPDV = Konstante.zaokruzi(a.Cijena + a.Cijena * a.StupanjPDV / 100);
 
                 cek.napraviKorak();
-                if (a == null)
-                {
-                    a = new Materijal();
-                    a.MaterijalOpis = "UNKNOWN";
-                }
 
 
                 double kolicina = Convert.ToDouble(materijaliUInventuri.Rows[i]["KOLICINA"].ToString());
@@ -885,15 +884,16 @@ namespace AlmeNix
 
             // Catering books the norm total under number 1. Every other business books the retail
             // total under this receipt's number.
+            double predznak = vrstaUlaznoIzlaznogDokumenta == Konstante.primkaVrstaMedjuskladisnica ? -1 : 1;
             if (!PodaciOTvrtci.ugostiteljstvo)
             {
                     kpm.upisiIliIzmjeniZaduzenje_PrimkeCommand(datumPrijema, kpm.vratiOpisKnjizenjaPrimka(primka.broj, datumPrijema.Year, vrstaUlaznoIzlaznogDokumenta)
-                                                               , sveukupnoMaloprodajnaArtikli, out commandKnjigaPopisa);
+                                                               , predznak * sveukupnoMaloprodajnaArtikli, out commandKnjigaPopisa);
             }
             else
             {
                 kpm.upisiIliIzmjeniZaduzenje_PrimkeCommand(datumPrijema, kpm.vratiOpisKnjizenjaPrimka(1, datumPrijema.Year, vrstaUlaznoIzlaznogDokumenta)
-                                                           , ukupnoNaPoreznimNormativima, out commandKnjigaPopisa);
+                                                           , predznak * ukupnoNaPoreznimNormativima, out commandKnjigaPopisa);
             }
 
             return primka;
