@@ -198,7 +198,7 @@ namespace AlmeNix
             // Typed explicitly as VarBinary so the column type is kept when the image bytes are
             // null.
             SqlParameter interventionImage = new SqlParameter("@SLIKA_BLOB", SqlDbType.VarBinary);
-            interventionImage.Value = image;
+            interventionImage.Value = (object)image ?? DBNull.Value;
             list.Add(interventionImage);
             DataManager.ExecuteQueryParam(Konstante.connString, query, "GUMB", list);
         }
