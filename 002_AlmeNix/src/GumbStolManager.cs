@@ -154,7 +154,7 @@ namespace AlmeNix
 			"', @SLIKA_BLOB)";
 			List<SqlParameter> lista = new List<SqlParameter>();
 			SqlParameter p = new SqlParameter("@SLIKA_BLOB", SqlDbType.VarBinary);
-			p.Value = image;
+			p.Value = (object)image ?? DBNull.Value;
 			lista.Add(p);
 			DataManager.ExecuteQueryParam(Konstante.connString, query, "GUMB_STOLOVI",lista);
 		}
