@@ -113,10 +113,18 @@ namespace AlmeNix
 
         public int unosHappyHour(string opis, double popust_posto, double popust_iznos, DateTime datumOd, DateTime datumDo, TimeSpan vrijemeOd, TimeSpan vrijemeDo, bool pon, bool uto, bool sri, bool cet, bool pet, bool sub, bool ned, bool aktivni, Normativ[] normativi)
         {
+            return unosHappyHour(null, opis, popust_posto, popust_iznos, datumOd, datumDo, vrijemeOd, vrijemeDo, pon, uto, sri, cet, pet, sub, ned, aktivni, normativi);
+        }
+
+        /// <summary>
+        /// When staroId is given, the old promotion and its items are deleted in the same batch.
+        /// </summary>
+        private int unosHappyHour(string staroId, string opis, double popust_posto, double popust_iznos, DateTime datumOd, DateTime datumDo, TimeSpan vrijemeOd, TimeSpan vrijemeDo, bool pon, bool uto, bool sri, bool cet, bool pet, bool sub, bool ned, bool aktivni, Normativ[] normativi)
+        {
             // A new id is generated on every insert, so an edit also produces a new id.
             string id = Guid.NewGuid().ToString();
             // One header insert plus one insert per item; normativi must not be null.
-            string[] queryArray = new string[normativi.Length +1];
+            string[] queryArray = new string[normativi.Length +1 + (staroId == null ? 0 : 2)];
 
             string query = "INSERT INTO HAPPY_HOUR (ID, OPIS, POPUST_POSTO " +
             ", POPUST_FIKSNI_IZNOS " +
@@ -168,18 +176,22 @@ namespace AlmeNix
                      ")";
                 queryArray[counter++] = query;
             }
+            if (staroId != null)
+            {
+                queryArray[counter++] = "DELETE FROM HAPPY_HOUR_STAVKE WHERE HAPPY_HOUR_ID =  '" + zaSql(staroId) + "'";
+                queryArray[counter++] = "DELETE FROM HAPPY_HOUR WHERE ID =  '" + zaSql(staroId) + "'";
+            }
           // The whole batch is passed with one flag, so header and items are written together.
           return DataManager.ExecuteNonQuery(Konstante.connString, queryArray, true);
         }
 
         /// <summary>
-        /// Edit is delete then insert; the delete result is ignored, and the record returns under a
+        /// Edit is insert plus delete of the old record in one batch, and the record returns under a
         /// new id, so a stored old id stops matching.
         /// </summary>
         public int izmjenaHappyHour(string id,string opis, double popust_posto, double popust_iznos, DateTime datumOd, DateTime datumDo, TimeSpan vrijemeOd, TimeSpan vrijemeDo, bool pon, bool uto, bool sri, bool cet, bool pet, bool sub, bool ned, bool aktivni, Normativ[] normativi)
         {
-            izbrisiHappyHour(id);
-            return unosHappyHour(opis,  popust_posto,  popust_iznos,  datumOd,  datumDo,  vrijemeOd, vrijemeDo,  pon,  uto,  sri,  cet,  pet,  sub,  ned,  aktivni,  normativi);
+            return unosHappyHour(id, opis,  popust_posto,  popust_iznos,  datumOd,  datumDo,  vrijemeOd, vrijemeDo,  pon,  uto,  sri,  cet,  pet,  sub,  ned,  aktivni,  normativi);
         }
     } 
 }
