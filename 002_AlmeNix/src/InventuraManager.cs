@@ -31,14 +31,13 @@ namespace AlmeNix
         {
             // The year runs from the start of 1 January to the end of 31 December, so counts dated
             // with a time of day on the last day are still included.
-            string query = "select ID, REDNI_BROJ, DATUM, NAZIV, ZAPOSLENI_ID, PRISUSTVOVALI, ZAVRSEN from "  + tableName + " where DATUM BETWEEN " +
-                Konstante.vratiDatumZaBazuSaSatomPocetakDana(new DateTime(godina, 1, 1)) + " and " + Konstante.vratiDatumZaBazuSaSatomKrajDana(new DateTime(godina, 12, 31));
-    
             // Any year that does not print as four digits, such as 0 or a negative value, drops
             // the date filter and returns every count.
-            if (godina.ToString().Length != 4)
+            string query ="select ID, REDNI_BROJ, DATUM, NAZIV, ZAPOSLENI_ID, PRISUSTVOVALI, ZAVRSEN from "  + tableName;
+            if (godina.ToString().Length == 4)
             {
-                query ="select ID, REDNI_BROJ, DATUM, NAZIV, ZAPOSLENI_ID, PRISUSTVOVALI, ZAVRSEN from "  + tableName;
+                query = "select ID, REDNI_BROJ, DATUM, NAZIV, ZAPOSLENI_ID, PRISUSTVOVALI, ZAVRSEN from "  + tableName + " where DATUM BETWEEN " +
+                Konstante.vratiDatumZaBazuSaSatomPocetakDana(new DateTime(godina, 1, 1)) + " and " + Konstante.vratiDatumZaBazuSaSatomKrajDana(new DateTime(godina, 12, 31));
             }
 
 
@@ -220,10 +219,10 @@ namespace AlmeNix
                 inventuraPostavka.ZatecenoStvarnoStanje = Convert.ToDouble(dt.Rows[0]["ZATECENO_STVARNO_STANJE"]);
                 inventuraPostavka.RazlikaNabavneCijene = Convert.ToDouble(dt.Rows[0]["RAZLIKA_NABAVNE_CIJENE"]);
                 inventuraPostavka.RazlikaProdajneCijene = Convert.ToDouble(dt.Rows[0]["RAZLIKA_PRODAJNE_CIJENE"]);
-                inventuraPostavka.CijenaNabavnaVP = Convert.ToDouble(dt.Rows[0]["CIJENA_NABAVNA_VP"]);
-                inventuraPostavka.CijenaProdajnaVP = Convert.ToDouble(dt.Rows[0]["CIJENA_PRODAJNA_VP"]);
-                inventuraPostavka.PDVstopa = Convert.ToDouble(dt.Rows[0]["PDV_STOPA"]);
-                inventuraPostavka.RedniBroj = Convert.ToInt64(dt.Rows[0]["REDNI_BROJ"]);
+                inventuraPostavka.CijenaNabavnaVP = dt.Rows[0]["CIJENA_NABAVNA_VP"] == DBNull.Value ? 0 : Convert.ToDouble(dt.Rows[0]["CIJENA_NABAVNA_VP"]);
+                inventuraPostavka.CijenaProdajnaVP = dt.Rows[0]["CIJENA_PRODAJNA_VP"] == DBNull.Value ? 0 : Convert.ToDouble(dt.Rows[0]["CIJENA_PRODAJNA_VP"]);
+                inventuraPostavka.PDVstopa = dt.Rows[0]["PDV_STOPA"] == DBNull.Value ? 0 : Convert.ToDouble(dt.Rows[0]["PDV_STOPA"]);
+                inventuraPostavka.RedniBroj = dt.Rows[0]["REDNI_BROJ"] == DBNull.Value ? 0 : Convert.ToInt64(dt.Rows[0]["REDNI_BROJ"]);
             }
 
             return inventuraPostavka;
@@ -339,10 +338,10 @@ namespace AlmeNix
 
         public void unosInventure(Inventura inventura, InventuraPostavka[] postavke)
         {
-            // This overload writes the date with DateTime.ToString(), which depends on culture,
-            // unlike the single-argument overload that uses ToLongDateString.
+            // This overload writes the date with ToLongDateString, like the single-argument
+            // overload.
             string query = "insert into " + tableName + " (ID, REDNI_BROJ, DATUM, NAZIV, ZAPOSLENI_ID, PRISUSTVOVALI, ZAVRSEN)  values (" +
-                inventura.Id + ", " + inventura.RedniBroj + ", '" + inventura.datum.ToString() + "', '" + zaSql(inventura.Naziv) + "', " +
+                inventura.Id + ", " + inventura.RedniBroj + ", '" + Konstante.ToLongDateString(inventura.datum) + "', '" + zaSql(inventura.Naziv) + "', " +
                 inventura.zaposleniId + ", '" + zaSql(inventura.Prisustvovali) + "', " + Konstante.vratiBoolNoZaBazu(inventura.Zavrsen) + ")";
 
             DataManager.ExecuteNonQuery(Konstante.connString, query, true);
@@ -357,11 +356,13 @@ namespace AlmeNix
                 string razlikaProdajneCijene = postavke[i].RazlikaProdajneCijene.ToString().Replace(',', '.'); ;
 
 
-                // Lines inserted here omit prices, VAT rate and sequence number, so the
-                // price-based sums and VAT grouping have nothing to work with for them.
+                // Lines inserted here carry prices, VAT rate and sequence number, so the
+                // price-based sums and VAT grouping can work with them.
                 string query1 = "insert into " + tableNameDetalji + " (INVENTURA_ID, MATERIJAL_ID, PRIJASNJE_STANJE, ZATECENO_STVARNO_STANJE, " +
-                    "RAZLIKA_NABAVNE_CIJENE, RAZLIKA_PRODAJNE_CIJENE)  values (" + postavke[i].InventuraId + ", '" + zaSql(postavke[i].MaterijalId) + "', " + prijasnjeStanje +
-                    ", " + zatecenoStvarnoStanje + ", " + razlikaNabavneCijene + ", " + razlikaProdajneCijene + ")";
+                    "RAZLIKA_NABAVNE_CIJENE, RAZLIKA_PRODAJNE_CIJENE, CIJENA_NABAVNA_VP, CIJENA_PRODAJNA_VP, PDV_STOPA, REDNI_BROJ)  values (" + postavke[i].InventuraId + ", '" + zaSql(postavke[i].MaterijalId) + "', " + prijasnjeStanje +
+                    ", " + zatecenoStvarnoStanje + ", " + razlikaNabavneCijene + ", " + razlikaProdajneCijene +
+                    ", " + postavke[i].CijenaNabavnaVP.ToString().Replace(',', '.') + ", " + postavke[i].CijenaProdajnaVP.ToString().Replace(',', '.') +
+                    ", " + postavke[i].PDVstopa.ToString().Replace(',', '.') + ", " + postavke[i].RedniBroj + ")";
 
                 DataManager.ExecuteNonQuery(Konstante.connString, query1, true);
             }
