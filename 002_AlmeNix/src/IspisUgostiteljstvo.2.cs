@@ -23,7 +23,7 @@ namespace AlmeNix
             // the N-character routine, and nothing more is printed here.
             if (PodaciOTvrtci.brojSlovaNaPosPrinteruUJednomRedu != 42)
             {
-                ispisRacunaObicnihNSlovaUretku(racun, postavke, postavkeRadova, imePrezime, false, null, "", true, 42);
+                ispisRacunaObicnihNSlovaUretku(racun, postavke, postavkeRadova, imePrezime, kopija, listaNacinaPlacanja, vrstaDokumenta, zavrsiIspisNaKrajuRacuna, PodaciOTvrtci.brojSlovaNaPosPrinteruUJednomRedu);
                 return;
             }
 
