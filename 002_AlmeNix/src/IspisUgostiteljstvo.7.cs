@@ -416,9 +416,8 @@ namespace AlmeNix
             }
 
             /// <summary>
-            /// Single-line code and name at n columns. The code column is n/3 (10 for 32), but the
-            /// code is cut to 13 and the name to 28 regardless of n. A code longer than the column
-            /// therefore gets no padding.
+            /// Single-line code and name at n columns. The code column is n/3 (10 for 32). The code
+            /// is cut to one character less than its column and the name to the rest of n.
             /// </summary>
             private void ispisStavkiU2iliViseRedakaNznakova(Win32PrintClass print, String sifra, String naziv, int n)
             {
@@ -426,8 +425,8 @@ namespace AlmeNix
                     ispisStavkiUViseRedovaNznakova(print, sifra, naziv, n);
                 else
                 {
-                    sifra = Konstante.skratiStringNaNznakova(sifra, 13);
                     int nazivOffset = (int)Math.Round((double)(n / 3), 0);
+                    sifra = Konstante.skratiStringNaNznakova(sifra, nazivOffset - 1);
                     int sifraOffset = nazivOffset - sifra.Length;
                     String temp = "";
                     for (int i = 1; i <= sifraOffset; i++)
@@ -435,7 +434,7 @@ namespace AlmeNix
                         temp = temp + " ";
                     }
                     sifra = sifra + temp;                    
-                    naziv = Konstante.skratiStringNaNznakova(naziv, 28);
+                    naziv = Konstante.skratiStringNaNznakova(naziv, n - nazivOffset);
                     sifraOffset = n - nazivOffset - naziv.Length;
                     temp = "";
                     for (int i = 1; i <= sifraOffset; i++)
