@@ -200,19 +200,19 @@ namespace AlmeNix {
             string s = iznos;
             int br = o_iznos - s.Length;
             string s1 = "";
-            if (br <= 0) s = s.Substring(0, o_iznos + br);
+            if (br <= 0) s = s.Substring(0, o_iznos);
             for (int i = 1; i <= br; i++) s1 += " ";
             s = s1 + s;
             string s2 = kolicina;
             br = o2 - s2.Length;
             s1 = "";
-            if (br <= 0) s2 = s2.Substring(0, o2 + br);
+            if (br <= 0) s2 = s2.Substring(0, o2);
             for (int i = 1; i <= br; i++) s1 += " ";
             s2 = s1 + s2;
             string s3 = cijena;
             br = o2 - s3.Length;
             s1 = "";
-            if (br <= 0) s3 = s3.Substring(0, o2 + br);
+            if (br <= 0) s3 = s3.Substring(0, o2);
             for (int i = 1; i <= br; i++) s1 += " ";
             s3 = s1 + s3;
             // The name width is o2 + o3. A longer name is cut to that width.
