@@ -447,7 +447,7 @@ namespace AlmeNix
                 {
                     // A word longer than brojStupaca can never fit, so it is printed on a line of
                     // its own past the column limit.
-                    if (((ispisuj + " " + splitanaNapomena[j]).TrimStart()).Length > brojStupaca)
+                    if (ispisuj.Length > 0 && ((ispisuj + " " + splitanaNapomena[j]).TrimStart()).Length > brojStupaca)
                     {
                         poSKojiToSplitad = j;
                         break;
