@@ -233,7 +233,7 @@ namespace AlmeNix
                 }
             string queryOtpis = "SELECT DISTINCT OTPIS_DETALJI.MATERIJAL_ID " +
                     " FROM OTPIS_DETALJI INNER JOIN OTPIS ON OTPIS_DETALJI.OTPIS_ID=OTPIS.ID " +
-                    " WHERE OTPIS.DATUM <= " + pocetak + " And OTPIS.DATUM <= " + kraj;
+                    " WHERE OTPIS.DATUM >= " + pocetak + " And OTPIS.DATUM <= " + kraj;
             dtMaterijali = DataManager.ExecuteQuery(Konstante.connString, queryOtpis, "OTPIS");
             for (int i = 0; i < dtMaterijali.Rows.Count; i++)
                 {
