@@ -36,10 +36,6 @@ namespace AlmeNix
 
             string selectCommand = "select * FROM KATEGORIJA_MATERIJALA";
 
-            // The target table is emptied before the copy starts, so if the copy later fails the
-            // target is left empty.
-            DataManager.ExecuteNonQuery(connStrPonorna, "DELETE FROM KATEGORIJA_MATERIJALA", true);
-
             try
             {
                 SqlConnection conn = new SqlConnection(connStringIzvorna);
@@ -49,6 +45,10 @@ namespace AlmeNix
                 // the insert command for Update.
                 izvornaDA.MissingSchemaAction = MissingSchemaAction.AddWithKey;
                 izvornaDA.Fill(izvornaDS);
+
+                // The target table is emptied only once the source has been read, so a failed
+                // read leaves the target as it was.
+                DataManager.ExecuteNonQuery(connStrPonorna, "DELETE FROM KATEGORIJA_MATERIJALA", true);
 
                 SqlConnection connP = new SqlConnection(connStrPonorna);
                 SqlDataAdapter ponornaDA = new SqlDataAdapter(selectCommand, connP);
