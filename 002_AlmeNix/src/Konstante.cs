@@ -549,13 +549,13 @@ namespace AlmeNix
             int a = n;
             for (int i = 2; i < n + 2; i++)
             {
-                suma += i * nizZankova[--a];
+                suma += i * (nizZankova[--a] - '0');
             }
 
-            int ostatakPoModulu = suma % (n);
+            int ostatakPoModulu = suma % 11;
 
-            int kontolniBroj = n - ostatakPoModulu;
-            if (kontolniBroj <= 1) kontolniBroj = 1;
+            int kontolniBroj = 11 - ostatakPoModulu;
+            if (kontolniBroj >= 10) kontolniBroj = 0;
 
             return "[01]" + pozivBezKontrolnogBroja.ToString() + "-" + kontolniBroj.ToString();
         }
