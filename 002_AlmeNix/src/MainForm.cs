@@ -86,10 +86,10 @@ namespace AlmeNix
                     pco.trenutnaKolicina = rpm.Kolicina;
                     pco.racunId = rpm.RacunID;
                     pco.popust = rpm.Popust;
-                    // The first term is the rounded line total while the second is the rounded
-                    // unit price. For example, a total of 18.00 for 2 pieces at 10.00 gives 18.00
-                    // - 5.00 = 13.00, because 10.00 / 2 = 5.00.
-                    pco.razlikaZaZaduzenje = Konstante.zaokruzi(rpm.CijenaUkupnoSPDViPopustom) - Konstante.zaokruzi(rpm.CijenaSPDV / rpm.Kolicina);                    
+                    // Both terms are rounded line totals, with and without the discount. For
+                    // example, a total of 18.00 for 2 pieces at 10.00 gives 18.00
+                    // - 20.00 = -2.00.
+                    pco.razlikaZaZaduzenje = Konstante.zaokruzi(rpm.CijenaUkupnoSPDViPopustom) - Konstante.zaokruzi(rpm.CijenaSPDV);                    
                     pco.razlikaZbogOslobodjenoPlacanjaPDVa = rpm.oslobodjenjePDV;
                     pco.datumIzmjeneIliCjenika = rpm.datumRacuna;
 
@@ -510,7 +510,7 @@ namespace AlmeNix
         public double vratiZapisnikeOPromijeniCijeneNaRacunuNaDatum(DateTime datum)
         {
             string command = "SELECT SUM(SVOTA_ZA_ZADUZENJE) FROM "+ tableName +" WHERE  RACUN_ID > -1"
-                + " AND DATUM = " + Konstante.vratiDatumZaBazu(datum);
+                + " AND DATUM BETWEEN " + Konstante.vratiDatumZaBazuSaSatomPocetakDana(datum) + " AND " + Konstante.vratiDatumZaBazuSaSatomKrajDana(datum);
             DataTable dt = DataManager.ExecuteQuery(Konstante.connString, command, "RAZDUZENJE");
             if (dt.Rows.Count == 0 || dt.Rows[0][0].ToString()==string.Empty) return 0;
             return Convert.ToDouble(dt.Rows[0][0].ToString());
@@ -595,7 +595,7 @@ namespace AlmeNix
                 // With no entry yet in the current year, the instance counter keeps rising above 1
                 // so several inserts built before execution get distinct numbers; otherwise
                 // numbering restarts at 1.
-                if (this.redniBroj > 1)
+                if (this.redniBroj >= 1)
                 {
                     this.redniBroj++;
                 }
