@@ -102,6 +102,7 @@ namespace AlmeNix
             for (int i = 0; i < dt.Rows.Count; i++)
             {
                 r = new PonudaPostavkaMaterijal();
+                r.ID = Convert.ToInt32(dt.Rows[i]["ID"].ToString());
                 r.MaterijalID = dt.Rows[i]["MATERIJALI_ID"].ToString();
                 r.CijenaPojedinacno = Convert.ToDouble(dt.Rows[i]["CIJENA_POJEDINACNO"].ToString());
                 r.Kolicina = Convert.ToDouble(dt.Rows[i]["KOLICINA"].ToString());
@@ -191,9 +192,9 @@ namespace AlmeNix
             else
                 id = vratiSljedeciID();
 
-            // Booleans render as True or False and go into the statement unquoted.
+            // Booleans go into the statement as 1 or 0.
             string query = "insert into " + tableName + " (ID, PONUDA, MATERIJALI_ID, CIJENA_POJEDINACNO, KOLICINA, CIJENA, CIJENA_S_PDV, POPUST, CIJENA_UKUPNO, STOPA_PDV,STOPA_2, POV_NAK, NEOPOREZIVO, OSLOBODJENO_PDV) " +
-                            " values (" + id + ", " + rpm.PonudaID + ", '" + materijalID + "', " + cijenaPojedinacno + ", " + kolicina + ", " + cijenaUkupno + ", " + cijenaSPDV + ", " + popust + ", " + cijenaUkupnoSPDViPopustom + ", " + stopaPDV + ", " + stopa2 + ", " + iznosPovratneNaknade + ", " + rpm.neoporezivo.ToString() + ", " + rpm.oslobodjenjePDV.ToString() + ")";
+                            " values (" + id + ", " + rpm.PonudaID + ", '" + materijalID + "', " + cijenaPojedinacno + ", " + kolicina + ", " + cijenaUkupno + ", " + cijenaSPDV + ", " + popust + ", " + cijenaUkupnoSPDViPopustom + ", " + stopaPDV + ", " + stopa2 + ", " + iznosPovratneNaknade + ", " + Konstante.vratiBoolNoZaBazu(rpm.neoporezivo) + ", " + Konstante.vratiBoolNoZaBazu(rpm.oslobodjenjePDV) + ")";
             DataManager.ExecuteNonQuery(Konstante.connString, query, true);
 
             // Runs after the write so the recalculated total includes this line.
