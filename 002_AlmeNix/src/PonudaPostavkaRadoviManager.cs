@@ -181,11 +181,11 @@ namespace AlmeNix
             else
                 id = vratiSljedeciID();
 
-            // RadID is numeric and unquoted. Booleans render as True or False, also unquoted.
+            // RadID is numeric and unquoted. Booleans go in as 1 or 0.
             string query = "insert into " + tableName + " (ID, PONUDA, RADOVI_ID, CIJENA_POJEDINACNO, KOLICINA, CIJENA, CIJENA_S_PDV, POPUST, CIJENA_UKUPNO, STOPA_PDV, STOPA_2, " +
                 " NEOPOREZIVO, OSLOBODJENO_PDV ) " +
                             " values (" + id + ", " + rpr.PonudaID + ", " + rpr.RadID + ", " + cijenaPojedinacno + ", " + kolicina + ", " + cijenaUkupno + ", " + cijenaSPDV + ", " +
-                            popust + ", " + cijenaUkupnoSPDViPopustom + ", " + stopaPDV + ", " + stopa2 + ", " + rpr.neoporezivo.ToString() + ", " + rpr.oslobodjenjePDV.ToString() +")";
+                            popust + ", " + cijenaUkupnoSPDViPopustom + ", " + stopaPDV + ", " + stopa2 + ", " + Konstante.vratiBoolNoZaBazu(rpr.neoporezivo) + ", " + Konstante.vratiBoolNoZaBazu(rpr.oslobodjenjePDV) +")";
             DataManager.ExecuteNonQuery(Konstante.connString, query, true);
 
             // Runs after the write so the recalculated total includes this line.
@@ -201,10 +201,13 @@ namespace AlmeNix
             string popust = rpr.Popust.ToString().Replace(',', '.');
             string cijenaUkupnoSPDViPopustom = rpr.CijenaUkupnoSPDViPopustom.ToString().Replace(',', '.');
 
-            // Only the keys, prices, quantity and discount are rewritten. Tax rates and tax flags
-            // keep their stored values.
+            string stopaPDV = rpr.stopaPDV.ToString().Replace(',', '.');
+            string stopa2 = rpr.stopa2.ToString().Replace(',', '.');
+
+            // The keys, prices, quantity, discount, tax rates and tax flags are all rewritten.
             string query = "update " + tableName + " set PONUDA = " + rpr.PonudaID + ", RADOVI_ID = " + rpr.RadID + ", CIJENA_POJEDINACNO = " + cijenaPojedinacno + ", KOLICINA = " + kolicina + ", CIJENA = " +
-                cijenaUkupno + ", CIJENA_S_PDV = " + cijenaSPDV + ", POPUST = " + popust + ", CIJENA_UKUPNO = " + cijenaUkupnoSPDViPopustom + " where ID = " + stariID;
+                cijenaUkupno + ", CIJENA_S_PDV = " + cijenaSPDV + ", POPUST = " + popust + ", CIJENA_UKUPNO = " + cijenaUkupnoSPDViPopustom +
+                ", STOPA_PDV = " + stopaPDV + ", STOPA_2 = " + stopa2 + ", NEOPOREZIVO = " + Konstante.vratiBoolNoZaBazu(rpr.neoporezivo) + ", OSLOBODJENO_PDV = " + Konstante.vratiBoolNoZaBazu(rpr.oslobodjenjePDV) + " where ID = " + stariID;
             DataManager.ExecuteNonQuery(Konstante.connString, query, true);
 
             PonudaManager.izracunajIUpisiIVratiNovuVrijednostPonude(rpr.PonudaID, datum);
