@@ -20,7 +20,7 @@ namespace AlmeNix
 
             z.aktivni = true;
             z.Ime = "Admin";
-            z.korisnickaLozinka = "CHANGE_ME";
+            z.korisnickaLozinka = generirajLozinkuAdmina();
             z.korisnickoIme = "admin";
             z.korisnikGazda = true;
             // The fixed Id is what makes the existence check above repeatable across startups.
@@ -33,7 +33,24 @@ namespace AlmeNix
             {
                 zm.unosZaposlenog(z);
                 zm.unosKorisnickihPodataka(z.korisnickoIme, z.korisnickaLozinka, z.Id, z.korisnikGazda, true, true);
+                MessageBox.Show("Korisnik: " + z.korisnickoIme + Environment.NewLine + "Lozinka: " + z.korisnickaLozinka);
             }
+        }
+
+        private static string generirajLozinkuAdmina()
+        {
+            const string znakovi = "abcdefghijkmnpqrstuvwxyzABCDEFGHJKLMNPQRSTUVWXYZ23456789";
+            byte[] bajtovi = new byte[12];
+            using (System.Security.Cryptography.RandomNumberGenerator rng = System.Security.Cryptography.RandomNumberGenerator.Create())
+            {
+                rng.GetBytes(bajtovi);
+            }
+            char[] lozinka = new char[bajtovi.Length];
+            for (int i = 0; i < bajtovi.Length; i++)
+            {
+                lozinka[i] = znakovi[bajtovi[i] % znakovi.Length];
+            }
+            return new string(lozinka);
         }
 
         private void unosDefaultDobavljacaCalrarioModa()
