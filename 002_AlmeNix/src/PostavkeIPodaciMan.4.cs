@@ -347,6 +347,7 @@ namespace AlmeNix
             catch (Exception ee)
             {
                 Konstante.porukaUpozorenjaVelika ("Dodavanja ID polja u primka_kalkulacije_detalji, greška: " + ee.Message , false, false, "", false) ;
+                return;
             }
 
             // The old primary key must be dropped before ID can become the new one, because a
