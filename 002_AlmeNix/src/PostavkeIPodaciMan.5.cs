@@ -534,10 +534,9 @@ namespace AlmeNix
 					novi["ID"] = Guid.NewGuid();
 					novi["RACUN_ID"] = table0.Rows[i][0].ToString();
 					novi["NACIN_PLACANJA"] = table0.Rows[i][1].ToString();
-					// UKUPNO is converted through its text form. A NULL total gives an empty
-					// string, which throws, and the catch below then skips the Update for every
-					// invoice.
-					novi["IZNOS"] = Convert.ToDouble(table0.Rows[i][2].ToString());
+					// UKUPNO is converted through its text form. A NULL total is kept as NULL
+					// in IZNOS.
+					novi["IZNOS"] = table0.Rows[i][2] == DBNull.Value ? (object)DBNull.Value : Convert.ToDouble(table0.Rows[i][2].ToString());
 
 					dt.Rows.Add(novi);
 				}
@@ -552,6 +551,7 @@ namespace AlmeNix
 			catch (Exception err)
 			{
 				string greska = err.Message;
+				Konstante.porukaUpozorenjaVelika("Punjenje NACIN_PLACANJA_RACUNA, greška: " + greska, false, false, "", false);
 			}
 
 			string naredba2 = "update PROGRAM set PODATAK = '2.4.0.4' WHERE NAZIV = 'VERZIJA'";
