@@ -2106,9 +2106,9 @@ namespace AlmeNix
 
             if (rekonstruirajSkladiste)
             {
-                // The rebuild runs only for maliRacuni with a warehouse other than 1. In every
+                // The rebuild runs only for maliRacuni with warehouse 1. In every
                 // other case the flag has no effect.
-                if (PodaciOTvrtci.maliRacuni && PodaciOTvrtci.DEFAULT_SKLADISTE != 1) // omogućujem samo ako je za mali račun i ako nije neko drugo skladište
+                if (PodaciOTvrtci.maliRacuni && PodaciOTvrtci.DEFAULT_SKLADISTE == 1) // omogućujem samo ako je za mali račun i ako nije neko drugo skladište
                 {
                     // The user is warned before the table is emptied.
                     Konstante.porukaUpozorenja(Konstante.GetTranslation("DueToChangesInDatabaseStructureItIsNecessaryToReconstructTheWarehouseStatus")); // Zbog promjena u strukturi baze podataka potrebno je napraviti rekonstrukciju stanja skladišta!
