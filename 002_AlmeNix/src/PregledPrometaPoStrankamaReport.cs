@@ -52,6 +52,7 @@ namespace AlmeNix
             catch (Exception ex)
             {
                 string poruka = ex.Message;
+                MessageBox.Show(poruka, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
