@@ -222,7 +222,7 @@ namespace AlmeNix
             try
             {
                 DataTable table = DataManager.ExecuteQuery(Konstante.connString, commandString, "ULAZI_ARTIKLA");
-                return Convert.ToDouble(table.Rows[0][0].ToString());
+                return Convert.ToDouble(table.Rows[0][1].ToString());
             }
             catch (Exception ex)
             {
@@ -920,7 +920,7 @@ namespace AlmeNix
             long primkaId = unosPrimke(p.godina, p.broj, p.naziv, p.dobavljac, p.oznakaDostavnice, p.datumDostavnice, p.datumPrijema,
                 p.transport, p.spedicija, p.carina, p.ostaloPovNak, p.nabavnaUkupno, p.nabavnaPDV, p.prodajnaukupno, p.prodajnaPDV,
                 p.zarada, p.sveukupno, p.primioId, p.kalkuliraoId, p.odobrioId, p.tecaj, p.zavisniOstalo, p.tecajValuta,
-                p.uSkladiste, p.izSkladista, false, Konstante.connString, out command, p.idKalkulacije, true, false, int.MinValue);
+                p.uSkladiste, p.izSkladista, false, Konstante.connString, out command, p.idKalkulacije, true, p.nabavniPDV_0, int.MinValue);
             komande.Add(command);
             foreach (PrimkaStavka ps in p.stavke)
             {
