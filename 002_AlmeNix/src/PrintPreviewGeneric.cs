@@ -29,6 +29,7 @@ namespace AlmeNix
           pd.PrintPage += new PrintPageEventHandler(pd_PrintPage);
           PrintDialog dialog = new PrintDialog();
           PrintPreviewDialog printPreview = new PrintPreviewDialog();
+          printPreview.Document = pd;
           dialog.Document = pd;
           // The printer dialog opens only if the preview returns OK.
           DialogResult result1 = printPreview.ShowDialog();
