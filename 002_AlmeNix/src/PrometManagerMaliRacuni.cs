@@ -280,7 +280,7 @@ namespace AlmeNix
             String queryR1 = " SELECT " +
                 " SUM(RACUN.UKUPNO) FROM RACUN" +
                 " WHERE DATUM BETWEEN " +
-                od + " AND " + doKad + " AND RACUN.R1_2 = TRUE";
+                od + " AND " + doKad + " AND RACUN.R1_2 = 1";
 
             DataTable dtVirman = DataManager.ExecuteQuery(Konstante.connString,queryVirman, "VIRMAN");
             DataTable dtKartice = DataManager.ExecuteQuery(Konstante.connString,queryKartice, "KARTICE");
