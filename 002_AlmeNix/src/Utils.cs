@@ -209,12 +209,17 @@ namespace AlmeNix
                 regsvr32.StartInfo.Verb = "runas";
                 regsvr32.StartInfo.FileName = "regsvr32.exe";
                 regsvr32.StartInfo.Arguments = arguments;
-                regsvr32.StartInfo.UseShellExecute = false;
+                regsvr32.StartInfo.UseShellExecute = true;
                 regsvr32.StartInfo.CreateNoWindow = true;
-                regsvr32.StartInfo.RedirectStandardOutput = true;
+                regsvr32.StartInfo.RedirectStandardOutput = false;
                 regsvr32.Start();
                 regsvr32.WaitForExit();
+                int exitCode = regsvr32.ExitCode;
                 regsvr32.Close();
+                if (exitCode != 0)
+                {
+                    return "regsvr32 exit code " + exitCode;
+                }
             }
             catch (Exception ex)
             {
@@ -342,8 +347,8 @@ namespace AlmeNix
             {
                 DataGridViewRow leftRow = (DataGridViewRow)x1;
                 DataGridViewRow rightRow = (DataGridViewRow)y1;
-                string left = leftRow.Cells[0].Value.ToString();
-                string right = rightRow.Cells[0].Value.ToString();
+                string left = leftRow.Cells[0].Value == null ? null : leftRow.Cells[0].Value.ToString();
+                string right = rightRow.Cells[0].Value == null ? null : rightRow.Cells[0].Value.ToString();
                 if (left == null || right == null)
                 {
                     return 0;
@@ -722,7 +727,8 @@ namespace AlmeNix
         {
             if (row1 == row2 || row1 < 0 || row2 < 0 || grid.RowCount <= row1 || grid.RowCount <= row2) return;
 
-            DataGridViewRow[] rows = grid.Rows.Cast<DataGridViewRow>().ToArray();
+            DataGridViewRow[] rows = grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).ToArray();
+            if (rows.Length <= row1 || rows.Length <= row2) return;
             DataGridViewRow temp = rows[row1];
             rows[row1] = rows[row2];
             rows[row2] = temp;
@@ -782,7 +788,7 @@ namespace AlmeNix
 
             // Check if the current control is also a container and iterate
             // through its children.
-            var container = root as ContainerControl;
+            var container = root;
             if (container != null)
                 foreach (Control c in container.Controls)
                     foreach (T i in GetControlsOfType<T>(c))
@@ -799,9 +805,7 @@ namespace AlmeNix
 
                     request.Credentials = new NetworkCredential(ftpUserName, ftpPassword);
 
-                    StreamReader sourceStream = new StreamReader(filePath);
-                    byte[] fileContents = Encoding.UTF8.GetBytes(sourceStream.ReadToEnd());
-                    sourceStream.Close();
+                    byte[] fileContents = File.ReadAllBytes(filePath);
                     request.ContentLength = fileContents.Length;
 
                     Stream requestStream = request.GetRequestStream();
@@ -831,9 +835,7 @@ namespace AlmeNix
 
                     request.Credentials = new NetworkCredential(ftpUserName, ftpPassword);
 
-                    StreamReader sourceStream = new StreamReader(filePath);
-                    byte[] fileContents = Encoding.UTF8.GetBytes(sourceStream.ReadToEnd());
-                    sourceStream.Close();
+                    byte[] fileContents = File.ReadAllBytes(filePath);
                     request.ContentLength = fileContents.Length;
 
                     Stream requestStream = request.GetRequestStream();
