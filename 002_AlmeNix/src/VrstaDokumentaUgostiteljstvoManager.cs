@@ -698,7 +698,7 @@ namespace AlmeNix
 
                 ru.racunFiskaliziran = true;
 
-                if (man.unosRacuna(ru, postavke, Konstante.connString, nastalIzOtpremnice, null, null, null) > 0)
+                if (man.unosRacuna(ru, postavke, Konstante.connString, nastalIzOtpremnice, listaNacinaPlacanja, null, null) > 0)
                 {
                     poveziOtpremnicuIRacun(otpremniceIds, ru.ID);
                     ru.racunFiskaliziran = false;
