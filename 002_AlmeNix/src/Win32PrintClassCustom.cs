@@ -53,7 +53,7 @@ namespace AlmeNix
         {
             // The cut command must be appended before sending, otherwise the receipt prints
             // without a cut.
-            textToPrint.Append(CommandHelper.CutPaper(null));
+            textToPrint.Append(CommandHelper.CutPaper(cutPaperCodes));
 
             RawPrinterHelper.SendStringToPrinter(this.printerName, textToPrint.ToString());
             // Clears the buffer so the next receipt does not resend this one.

@@ -15,7 +15,7 @@ namespace AlmeNix.Tests
     [Collection("Baza")]
     public class IspisPorukeTests
     {
-        private static readonly byte[] Rez = { 0x1d, 0x56, 0x01 };
+        private static readonly byte[] Rez = { 0x1d, 0x56, 0x00 };
 
         public IspisPorukeTests()
         {
