@@ -89,7 +89,7 @@ namespace AlmeNix
             if (voditelj7) add = 7;
 
             string izraz = "insert into KORISNICI  (KORISNIK, LOZINKA, ZAPOSLENI_ID, GAZDA, RAZINA_PRISTUPA) values ('" + zaSql(korisnickoIme) +
-                "', '" + zaSql(password) + "', " + zaposleniId + ", " + gazda.ToString() + "," + add + ")";
+                "', '" + zaSql(password) + "', " + zaposleniId + ", " + Konstante.vratiBoolNoZaBazu(gazda) + "," + add + ")";
 
             DataManager.ExecuteNonQuery(Konstante.connString, izraz, true);
 
