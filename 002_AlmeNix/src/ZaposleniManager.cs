@@ -340,7 +340,7 @@ namespace AlmeNix
                zaSql(zaposleni.Ulica) + "', '" + zaSql(zaposleni.KucniBroj) + "', " + zaposleni.Posta +
                ", '" + zaSql(zaposleni.Tel1) + "', '" + zaSql(zaposleni.Tel2) + "', '" +
                 zaSql(zaposleni.Fax) + "', '" + zaSql(zaposleni.Mob1) + "', '" + zaSql(zaposleni.Mob2) + "', '" + zaSql(zaposleni.Email1) + "', '" +
-                zaSql(zaposleni.Email2) + "', '" + zaSql(zaposleni.Www) + "', " + zaposleni.aktivni.ToString() + ")";
+                zaSql(zaposleni.Email2) + "', '" + zaSql(zaposleni.Www) + "', " + Konstante.vratiBoolNoZaBazu(zaposleni.aktivni) + ")";
 
             DataManager.ExecuteNonQuery(Konstante.connString, izraz, true);
         }
@@ -355,7 +355,7 @@ namespace AlmeNix
                 ", TELEFON1 = '" + zaSql(zaposleni.Tel1) + "', TELEFON2 = '" + zaSql(zaposleni.Tel2) + "', FAX = '" +
                 zaSql(zaposleni.Fax) + "', MOBITEL1 = '" + zaSql(zaposleni.Mob1) + "', MOBITEL2 = '" + zaSql(zaposleni.Mob2) + "', EMAIL1 = '" +
                 zaSql(zaposleni.Email1) + "', EMAIL2 = '" + zaSql(zaposleni.Email2) + "', WWW = '" + zaSql(zaposleni.Www) + "'" +
-                ", AKTIVNI = " + zaposleni.aktivni.ToString() +
+                ", AKTIVNI = " + Konstante.vratiBoolNoZaBazu(zaposleni.aktivni) +
                 " where ID = " + zaposleni.Id;
 
             DataManager.ExecuteNonQuery(Konstante.connString, izraz, true);
@@ -387,8 +387,6 @@ namespace AlmeNix
             DataSet targetDatabase = new DataSet();
             string selectCmdString = "select * FROM KORISNICI";
 
-            DataManager.ExecuteNonQuery(connStrPonorna, "DELETE FROM KORISNICI", true);
-
             try
             {
                 System.Data.SqlClient.SqlConnection cnSource =
@@ -400,6 +398,8 @@ namespace AlmeNix
                 daSource.MissingSchemaAction = System.Data.MissingSchemaAction.AddWithKey;
 
                 daSource.Fill(sourceDatabase);
+
+                DataManager.ExecuteNonQuery(connStrPonorna, "DELETE FROM KORISNICI", true);
 
                 System.Data.SqlClient.SqlConnection cnTarget =
                   new System.Data.SqlClient.SqlConnection(connStrPonorna);
