@@ -64,9 +64,11 @@ namespace AlmeNix.eRacunB2G
                     return;
                 }                
             }            
-
-            // Reached also when no row is current, so the dialog closes with OK while kpdSifra is
-            // null or still holds an earlier pick.
+            else
+            {
+                // With no current row the dialog stays open and does not return OK.
+                return;
+            }
             DialogResult = DialogResult.OK;            
         }
 
