@@ -134,8 +134,7 @@ namespace AlmeNix.eRacunB2G
                 }
             }
 
-            // Holds only the last matching work line's total, so with several such lines only one
-            // amount is kept.
+            // Holds the sum of the totals of all matching work lines.
             decimal povratniNosacZaArtiklPosebnogPorezaNaMotornaVozila = 0;
 
             foreach (RacunPostavkaRad postavka in radovi)
@@ -146,7 +145,7 @@ namespace AlmeNix.eRacunB2G
                     {
                         if (provjeriAkoJePosebniPorezNaMotornaVozila(postavka.rad.Opis, postavka.rad.PoreznaGrupaObject))
                         {
-                            povratniNosacZaArtiklPosebnogPorezaNaMotornaVozila = Konstante.zaokruziEracun((decimal)postavka.CijenaUkupno);
+                            povratniNosacZaArtiklPosebnogPorezaNaMotornaVozila += Konstante.zaokruziEracun((decimal)postavka.CijenaUkupno);
                         }
                         if (!napomena.Contains(postavka.rad.PoreznaGrupaObject.NapomenaNaRacunu))
                             napomena += Environment.NewLine + postavka.rad.PoreznaGrupaObject.NapomenaNaRacunu;
@@ -367,9 +366,8 @@ namespace AlmeNix.eRacunB2G
                 }
             }
 
-            // The VAT subtotals are copied into the HR extension here. If both the deposit and the
-            // motor-vehicle tax are present, they are copied twice, and hrTmpTaxableAmount counts
-            // them twice.
+            // The VAT subtotals are copied into the HR extension here. If the motor-vehicle tax is
+            // also present, they are not copied again there.
             if (povratnaNaknada != 0)
             {
                 inicirajHrDio = true;
@@ -444,7 +442,7 @@ namespace AlmeNix.eRacunB2G
                 decimal tmpPorezi = 0;
                 foreach (var subTotal in TaxSubtotalList)
                 {
-                    if (subTotal.TaxCategory.TaxScheme.ID.Value == VatId && subTotal.TaxCategory.ID.Value != "E")
+                    if (povratnaNaknada == 0 && subTotal.TaxCategory.TaxScheme.ID.Value == VatId && subTotal.TaxCategory.ID.Value != "E")
                     {
                         HRTaxSubtotalType hrsubtotal = new HRTaxSubtotalType();
                         hrsubtotal.TaxableAmount = new TaxableAmountType { Value = subTotal.TaxableAmount.Value, currencyID = CurrencyIdEur };
@@ -689,13 +687,13 @@ namespace AlmeNix.eRacunB2G
                 // is null at this point.
                 if (provjeriAkoJePosebniPorezNaMotornaVozila(postavka.rad.Opis, postavka.rad.PoreznaGrupaObject))
                 {
-                    // The amount is subtracted once for each matching line, but it holds only a
-                    // single line's value.
+                    // The summed amount is applied on the first matching line and then cleared.
                     UBLRacun.LegalMonetaryTotal.LineExtensionAmount = new LineExtensionAmountType
                     { Value = UBLRacun.LegalMonetaryTotal.LineExtensionAmount.Value - povratniNosacZaArtiklPosebnogPorezaNaMotornaVozila, currencyID = CurrencyIdEur };
 
                     UBLRacun.LegalMonetaryTotal.ChargeTotalAmount = new ChargeTotalAmountType
-                    { Value = UBLRacun.LegalMonetaryTotal.ChargeTotalAmount.Value + povratniNosacZaArtiklPosebnogPorezaNaMotornaVozila, currencyID = CurrencyIdEur };
+                    { Value = (UBLRacun.LegalMonetaryTotal.ChargeTotalAmount?.Value ?? 0) + povratniNosacZaArtiklPosebnogPorezaNaMotornaVozila, currencyID = CurrencyIdEur };
+                    povratniNosacZaArtiklPosebnogPorezaNaMotornaVozila = 0;
                 }
                 else
                 {
