@@ -157,10 +157,10 @@ namespace AlmeNix.eRacunB2G
 
             if (sumaPorezaOvisnoOKonstantiZaZaokruzivanjeProvjera + (decimal)povratnaNaknada != odobrenje.Ukupno)
             {
-                // The difference deliberately leaves out the refundable fee, while the comparison
-                // above includes it. For example, rounded bases plus taxes of 99.99, a fee of 0.50
-                // and a total of 100.50 give a difference of 0.51, not 0.01.
-                diferenciaRacunPorezi = odobrenje.Ukupno - (sumaPorezaOvisnoOKonstantiZaZaokruzivanjeProvjera);
+                // Like the comparison above, the difference leaves out the refundable fee. For
+                // example, rounded bases plus taxes of 99.99, a fee of 0.50 and a total of 100.50
+                // give a difference of 0.01.
+                diferenciaRacunPorezi = odobrenje.Ukupno - (decimal)povratnaNaknada - (sumaPorezaOvisnoOKonstantiZaZaokruzivanjeProvjera);
             }
 
             int zaokruziranje = 2;
@@ -236,7 +236,7 @@ namespace AlmeNix.eRacunB2G
             {
                 TaxSubtotalType taxSubT = new TaxSubtotalType()
                 {
-                    TaxableAmount = new TaxableAmountType() { Value = Konstante.zaokruziEracun(odobrenje.Ukupno), currencyID = CurrencyID(odobrenje.datum) },
+                    TaxableAmount = new TaxableAmountType() { Value = Konstante.zaokruziEracun(odobrenje.Ukupno - (decimal)povratnaNaknada), currencyID = CurrencyID(odobrenje.datum) },
                     TaxAmount = new TaxAmountType() { Value = decimal.Zero, currencyID = CurrencyID(odobrenje.datum) }
                 };
 
@@ -244,7 +244,7 @@ namespace AlmeNix.eRacunB2G
 
 
                 sveStopePorezaZaOvajDokument.Add(taxSubT);
-                ukupnaOsnovica = odobrenje.Ukupno;
+                ukupnaOsnovica = odobrenje.Ukupno - (decimal)povratnaNaknada;
             }
 
             // The refundable fee is listed as its own zero-tax subtotal in every case.
@@ -387,7 +387,7 @@ namespace AlmeNix.eRacunB2G
                     {
                         // Exempt entries are skipped, so only taxed rates are copied into the
                         // special part.
-                        if ((tst.TaxCategory.TaxScheme.ID as IdentifierType).Value == VatId && (tst.TaxCategory.ID as IdentifierType).Value != "E")
+                        if (tst.TaxCategory != null && (tst.TaxCategory.TaxScheme.ID as IdentifierType).Value == VatId && (tst.TaxCategory.ID as IdentifierType).Value != "E")
                         {
                             HRTaxSubtotalType hrTagPorezi = new HRTaxSubtotalType();
                             hrTagPorezi.TaxableAmount = new TaxableAmountType()
@@ -472,7 +472,7 @@ namespace AlmeNix.eRacunB2G
                     decimal iznosPpmvPorUsustavu = 0;
                     foreach (var tst in sveStopePorezaZaOvajDokument)
                     {
-                        if ((tst.TaxCategory.TaxScheme.ID as IdentifierType).Value == VatId && (tst.TaxCategory.ID as IdentifierType).Value != "E")
+                        if (povratnaNaknada == 0 && tst.TaxCategory != null && (tst.TaxCategory.TaxScheme.ID as IdentifierType).Value == VatId && (tst.TaxCategory.ID as IdentifierType).Value != "E")
                         {
                             HRTaxSubtotalType hrTagPorezi = new HRTaxSubtotalType();
                             hrTagPorezi.TaxableAmount = new TaxableAmountType()
@@ -775,6 +775,7 @@ namespace AlmeNix.eRacunB2G
             #endregion
 
             #region iteriranje radovi
+            bool posebniPorezPrebacenUTrosak = false;
             foreach (var rad in radovi)
             {
                 // A motor-vehicle-tax work produces no credit-note line. Its amount is moved from
@@ -784,6 +785,9 @@ namespace AlmeNix.eRacunB2G
                 {
                     // Only the totals are adjusted here. These amounts use CurrencyIdEur rather
                     // than the date-based currency.
+                    if (posebniPorezPrebacenUTrosak)
+                        continue;
+                    posebniPorezPrebacenUTrosak = true;
                     xmlDocObje.LegalMonetaryTotal.LineExtensionAmount = new LineExtensionAmountType()
                     {
                         Value = xmlDocObje.LegalMonetaryTotal.LineExtensionAmount.Value - prviRadSaPoreznomStopom,
@@ -791,7 +795,7 @@ namespace AlmeNix.eRacunB2G
                     };
                     xmlDocObje.LegalMonetaryTotal.ChargeTotalAmount = new ChargeTotalAmountType()
                     {
-                        Value = xmlDocObje.LegalMonetaryTotal.ChargeTotalAmount.Value + prviRadSaPoreznomStopom,
+                        Value = (xmlDocObje.LegalMonetaryTotal.ChargeTotalAmount == null ? decimal.Zero : xmlDocObje.LegalMonetaryTotal.ChargeTotalAmount.Value) + prviRadSaPoreznomStopom,
                         currencyID = CurrencyIdEur
                     };
                     continue;
