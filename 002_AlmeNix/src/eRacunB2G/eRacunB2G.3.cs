@@ -251,7 +251,8 @@ new NoteType() { Value = "Nakon isteka roka plaćanja zadržavamo pravo zaračun
         {
             StreetName = streetName,
             Country = country,
-            CityName = cityName
+            CityName = cityName,
+            PostalZone = postalZone
         };
 
         // The seller's Contact comes from the e-mail helper, while SellerContact holds the
@@ -346,6 +347,7 @@ new NoteType() { Value = "Nakon isteka roka plaćanja zadržavamo pravo zaračun
             Country = customerCountry,
             CityName = customerCityName,
             StreetName = customerStreetName,
+            PostalZone = postalZoneKP,
         };
         string schemeAgencyValue = "9934";
         accountingCustomerParty.Party.EndpointID = new EndpointIDType
