@@ -285,17 +285,16 @@ namespace AlmeNix.eRacunB2G
             else
             {
                 string status = status1.ToString();
-                // The numeric checks are substring matches on the whole status text. Any text
-                // containing "10", "20", "30" or "40" turns green, and because the green test runs
-                // first, a code such as "400" or "4520" is also green, not red.
+                // The numeric checks match the code in parentheses, as UpisiStatus stores it, or a
+                // bare code of "10", "20", "30" or "40". Other digits in the text do not turn it green.
                 if (status.ToLower().Contains("zaprimljen") ||   
                     status.ToLower().Contains("prihvaćen") ||   
                     status.ToLower().Contains("obrađen") || 
                     status.ToLower().Contains("potvrđeno zaprimanje")   || 
-                    status.ToLower().Contains("10") ||   
-                    status.ToLower().Contains("20")   || 
-                    status.ToLower().Contains("30")   || 
-                    status.ToLower().Contains("40")   || 
+                    status.Contains("(10)") || status.Trim() == "10" ||   
+                    status.Contains("(20)") || status.Trim() == "20"   || 
+                    status.Contains("(30)") || status.Trim() == "30"   || 
+                    status.Contains("(40)") || status.Trim() == "40"   || 
                     
                     
                     status.ToLower().Contains("uspješno zaprimljen i digitalno"))
