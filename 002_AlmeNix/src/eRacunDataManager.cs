@@ -54,7 +54,8 @@ namespace AlmeNix
                     if (model.documentType == "CreditNote")
                         RACUN = RACUN.Replace("RACUN", "PONUDA");
 
-                    model.POS_ALMENIX_DOCUMENT_ID = (int) DataManager.SelectInt("SELECT ID FROM "+RACUN+" WHERE (DATUM BETWEEN " + Konstante.vratiDatumZaBazuSaSatomPocetakDana(model.issuedOn) + "" +
+                    if (values.Length == 3)
+                        model.POS_ALMENIX_DOCUMENT_ID = (int) DataManager.SelectInt("SELECT ID FROM "+RACUN+" WHERE (DATUM BETWEEN " + Konstante.vratiDatumZaBazuSaSatomPocetakDana(model.issuedOn) + "" +
                         " AND " + Konstante.vratiDatumZaBazuSaSatomKrajDana(model.issuedOn) + ") AND REDNI_BROJ = " + Konstante.vratiStringZaBazu(values[0]) + " AND  OPP = " + Konstante.vratiStringZaBazu(values[1]) + " AND ONU = " + Konstante.vratiStringZaBazu(values[2]));
 
                 }
