@@ -54,7 +54,7 @@ namespace AlmeNix.Tests
         [Fact]
         public void DatumskeFunkcije()
         {
-            // Galtadex...PrometManager: the day of each receipt, and receipts per hour
+            // PrometManager: the day of each receipt, and receipts per hour
             DataTable dani = Upit("SELECT dateadd(DAY,0, datediff(day,0, PRIMKA_KALKULACIJA.DATUM_PRIJEMA)) AS DATUM, COUNT(*) FROM PRIMKA_KALKULACIJA GROUP BY dateadd(DAY,0, datediff(day,0, PRIMKA_KALKULACIJA.DATUM_PRIJEMA)) ORDER BY DATUM");
             Assert.Equal(new[] { new DateTime(2024, 3, 5), new DateTime(2024, 3, 7) }, dani.Rows.Cast<DataRow>().Select(r => (DateTime)r[0]).ToArray());
             Assert.Equal(2L, dani.Rows[0][1]);
