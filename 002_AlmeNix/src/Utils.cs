@@ -788,9 +788,8 @@ namespace AlmeNix
 
             // Check if the current control is also a container and iterate
             // through its children.
-            var container = root;
-            if (container != null)
-                foreach (Control c in container.Controls)
+            if (root != null)
+                foreach (Control c in root.Controls)
                     foreach (T i in GetControlsOfType<T>(c))
                         yield return i;
         }
