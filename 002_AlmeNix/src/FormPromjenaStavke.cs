@@ -17,7 +17,6 @@ namespace AlmeNix
         bool checkBoxUnosCijeneUValuti = false;
         private bool izmjenaPonude = false;
         private bool preracunValuteMaterijalaUToku = false;
-        private bool cijenaMaterijalaUpisanaUValuti = false;
         private bool checkBoxObracunaPDVIzvozMaterijal;
         private bool EUracun = false;
         private int EUvrsta = 0;
@@ -173,13 +172,14 @@ namespace AlmeNix
         /// </summary>
         private void textBoxCijenaMaterijala_Leave(object sender, EventArgs e)
         {
-            if (checkBoxUnosCijeneUValuti && this.cijenaMaterijalaUpisanaUValuti)
+            if (checkBoxUnosCijeneUValuti && textBoxCijenaMaterijala.Modified)
             {
                 this.preracunValuteMaterijalaUToku = true;
 
                 try
                 {
                     textBoxCijenaMaterijala.Text = Konstante.vratiStringSDvijeDecimale(tecaj * Convert.ToDouble(textBoxCijenaMaterijala.Text),false);
+                    textBoxCijenaMaterijala.Modified = false;
                     izracunajVrijednostMaterijalaPostavke();
                 }
                 catch (Exception ex)
@@ -190,7 +190,6 @@ namespace AlmeNix
                 // The flag is reset outside the try block so that a failed conversion cannot leave
                 // TextChanged recalculation switched off.
                 this.preracunValuteMaterijalaUToku = false;
-                this.cijenaMaterijalaUpisanaUValuti = false;
 
             }
         }
@@ -202,8 +201,6 @@ namespace AlmeNix
         /// </summary>
         private void textBoxCijenaMaterijala_TextChanged(object sender, EventArgs e)
         {
-            if (textBoxCijenaMaterijala.Focused && !this.preracunValuteMaterijalaUToku)
-                this.cijenaMaterijalaUpisanaUValuti = true;
             if (((TextBox)sender).Text == "-" || textBoxCijenaMaterijala.Text.EndsWith(".") || textBoxCijenaMaterijala.Text.EndsWith(","))
             {
                 return;

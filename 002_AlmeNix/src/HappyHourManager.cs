@@ -103,12 +103,16 @@ namespace AlmeNix
         /// </summary>
         public int izbrisiHappyHour(string id)
         {
-            string[] queryArray = new string[]
+            return DataManager.ExecuteNonQuery(Konstante.connString, naredbeBrisanja(id), true);
+        }
+
+        private string[] naredbeBrisanja(string id)
+        {
+            return new string[]
             {
                 "DELETE FROM HAPPY_HOUR_STAVKE WHERE HAPPY_HOUR_ID =  '" + zaSql(id) + "'",
                 "DELETE FROM HAPPY_HOUR WHERE ID =  '" + zaSql(id) + "'"
             };
-            return DataManager.ExecuteNonQuery(Konstante.connString, queryArray, true);
         }
 
         public int unosHappyHour(string opis, double popust_posto, double popust_iznos, DateTime datumOd, DateTime datumDo, TimeSpan vrijemeOd, TimeSpan vrijemeDo, bool pon, bool uto, bool sri, bool cet, bool pet, bool sub, bool ned, bool aktivni, Normativ[] normativi)
@@ -177,10 +181,7 @@ namespace AlmeNix
                 queryArray[counter++] = query;
             }
             if (staroId != null)
-            {
-                queryArray[counter++] = "DELETE FROM HAPPY_HOUR_STAVKE WHERE HAPPY_HOUR_ID =  '" + zaSql(staroId) + "'";
-                queryArray[counter++] = "DELETE FROM HAPPY_HOUR WHERE ID =  '" + zaSql(staroId) + "'";
-            }
+                naredbeBrisanja(staroId).CopyTo(queryArray, counter);
           // The whole batch is passed with one flag, so header and items are written together.
           return DataManager.ExecuteNonQuery(Konstante.connString, queryArray, true);
         }

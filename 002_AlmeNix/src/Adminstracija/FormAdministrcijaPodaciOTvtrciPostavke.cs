@@ -9,7 +9,6 @@ namespace AlmeNix.Adminstracija
 {
     public partial class FormAdministrcijaPodaciOTvtrciPostavke : FormParent
     {
-        private bool emailPostavkeSpremljene;
         /// <summary>
         /// Wires the OK, Cancel and per-tab save buttons, sets the header text and tab colours, and
         /// applies role-based access to the decrypted password boxes. Pass true to open directly on
@@ -96,8 +95,7 @@ namespace AlmeNix.Adminstracija
         {
             if (Konstante.porukaUpozorenjaOK_Cancel(Konstante.GetTranslation("MessageDoYouWantToSaveChangesOnCurrentTab")) == DialogResult.OK)
             {
-                SpremiEmailPostavke();
-                if (emailPostavkeSpremljene) osvjeziPostavkeNakonSpremanja();
+                if (SpremiEmailPostavke()) osvjeziPostavkeNakonSpremanja();
             }
         }
 
@@ -200,11 +198,10 @@ namespace AlmeNix.Adminstracija
 
         /// <summary>
         /// Validates the e-mail settings before anything is written. If any check fails, a format
-        /// message is shown and no e-mail key is stored.
+        /// message is shown, no e-mail key is stored and false is returned.
         /// </summary>
-        private void SpremiEmailPostavke()
+        private bool SpremiEmailPostavke()
         {
-            emailPostavkeSpremljene = false;
             try
             {
                 // The port only has to parse as an Int32. Empty or non-numeric text is rejected,
@@ -214,18 +211,18 @@ namespace AlmeNix.Adminstracija
             catch (Exception)
             {
                 Konstante.porukaKriviFormatUpisa();
-                return;
+                return false;
             }
 
             if (string.IsNullOrEmpty(textBoxSmtpServer.Text))
             {
                 Konstante.porukaKriviFormatUpisa();
-                return;
+                return false;
             }
             else if (checkBoxAuthenticationRequired.Checked && (string.IsNullOrEmpty(textBoxKorisnickoIme.Text) || string.IsNullOrEmpty(textBoxLoznika.Text)))
             {
                 Konstante.porukaKriviFormatUpisa();
-                return;
+                return false;
             }
 
             pipManager.unosSkrivenog("EMAIL_SMTP_SERVER", textBoxSmtpServer.Text);
@@ -238,7 +235,7 @@ namespace AlmeNix.Adminstracija
             pipManager.unosSkrivenog("EMAIL_USE_TLS", radioButtonTLS.Checked.ToString());
             pipManager.unosSkrivenog("EMAIL_USERNAME", textBoxKorisnickoIme.Text);
             pipManager.unosSkrivenog("EMAIL_PASSWORD", textBoxLoznika.Text);
-            emailPostavkeSpremljene = true;
+            return true;
         }
 
         /// <summary>
