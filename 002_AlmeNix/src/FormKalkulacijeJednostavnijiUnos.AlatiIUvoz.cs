@@ -157,7 +157,7 @@ namespace AlmeNix
                 // Upload runs only after the file is fully written and closed, because it reads
                 // the file from filePath.
                 Utils.FTPutils u = new Utils.FTPutils();
-                u.Upload(filePath, file, false, "ftp://files.example/", "exchange@files.example", "FTP_PASSWORD_PLACEHOLDER");
+                u.Upload(filePath, file, false, "ftp://files.example/", System.Configuration.ConfigurationManager.AppSettings["FTP_EXCHANGE_USER"], System.Configuration.ConfigurationManager.AppSettings["FTP_UPLOAD_PASSWORD"]);
 
 
                 this.Cursor = Cursors.Default;

@@ -1698,7 +1698,7 @@ namespace AlmeNix
         public static string bazaAbsPath = ConfigurationManager.AppSettings["Baza2"];
         public static string ONU = ConfigurationManager.AppSettings["ONU"];
         public static string BazeUMrezi = ConfigurationManager.AppSettings["BazeUMrezi"];
-        public static string connString = bazaAbsPath + ";Password=manager";
+        public static string connString = bazaAbsPath;
         public static int BROJ_DECIMALA = 2;
         public const int BROJ_DECIMALA_NEMA_ZAOKRUZIVANJA = -1;
         public static int BROJ_DECIMALA_KOLICINA = 4;

@@ -14,6 +14,7 @@ using System.Collections;
 using System.Xml;
 using System.Xml.Serialization;
 using System.Net;
+using System.Configuration;
 
 namespace AlmeNix
 {
@@ -795,14 +796,14 @@ namespace AlmeNix
         }
         public class FTPutils
         {
-            public bool UploadCopra(string filePath, string FileName, bool silentMode = false, string ftpServerURL = "ftp://files.example/", string ftpUserName = "import@files.example", string ftpPassword = "<FTP_IMPORT_PASSWORD>")
+            public bool UploadCopra(string filePath, string FileName, bool silentMode = false, string ftpServerURL = "ftp://files.example/", string ftpUserName = null, string ftpPassword = null)
             {
                 try
                 {
                     FtpWebRequest request = (FtpWebRequest)WebRequest.Create(ftpServerURL + FileName);
                     request.Method = WebRequestMethods.Ftp.UploadFile;
 
-                    request.Credentials = new NetworkCredential(ftpUserName, ftpPassword);
+                    request.Credentials = new NetworkCredential(ftpUserName ?? ConfigurationManager.AppSettings["FTP_IMPORT_USER"], ftpPassword ?? ConfigurationManager.AppSettings["FTP_IMPORT_PASSWORD"]);
 
                     byte[] fileContents = File.ReadAllBytes(filePath);
                     request.ContentLength = fileContents.Length;
@@ -825,14 +826,14 @@ namespace AlmeNix
                 }
             }
 
-            public bool Upload(string filePath, string FileName, bool silentMode = false, string ftpServerURL = "ftp://files.example/", string ftpUserName = "exchange@files.example", string ftpPassword = "<FTP_EXCHANGE_PASSWORD>")
+            public bool Upload(string filePath, string FileName, bool silentMode = false, string ftpServerURL = "ftp://files.example/", string ftpUserName = null, string ftpPassword = null)
             {
                 try
                 {
                     FtpWebRequest request = (FtpWebRequest)WebRequest.Create(ftpServerURL + FileName);
                     request.Method = WebRequestMethods.Ftp.UploadFile;
 
-                    request.Credentials = new NetworkCredential(ftpUserName, ftpPassword);
+                    request.Credentials = new NetworkCredential(ftpUserName ?? ConfigurationManager.AppSettings["FTP_EXCHANGE_USER"], ftpPassword ?? ConfigurationManager.AppSettings["FTP_EXCHANGE_PASSWORD"]);
 
                     byte[] fileContents = File.ReadAllBytes(filePath);
                     request.ContentLength = fileContents.Length;
@@ -861,7 +862,7 @@ namespace AlmeNix
                 {
                     FtpWebRequest request = (FtpWebRequest)WebRequest.Create(serverURL + FileName);
                     request.Method = WebRequestMethods.Ftp.DownloadFile;
-                    request.Credentials = new NetworkCredential("exchange@files.example", "<FTP_EXCHANGE_PASSWORD>");
+                    request.Credentials = new NetworkCredential(ConfigurationManager.AppSettings["FTP_EXCHANGE_USER"], ConfigurationManager.AppSettings["FTP_EXCHANGE_PASSWORD"]);
                     FtpWebResponse response = (FtpWebResponse)request.GetResponse();
                     Stream responseStream = response.GetResponseStream();
                     Konstante.porukaUpozorenja(String.Format("Download završen, status {0}", response.StatusDescription));

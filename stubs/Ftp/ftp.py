@@ -1,5 +1,5 @@
 # Stand-in for the document-exchange FTP server (Utils.FTPutils, XMLDocExchange): Debian's pyftpdlib on 127.0.0.1,
-# with the accounts the program's code logs in with; what is uploaded is kept under the data folder.
+# with the accounts the program logs in with (App.config's FTP_*_USER and FTP_*_PASSWORD); what is uploaded is kept under the data folder.
 import os
 import sys
 from pyftpdlib.authorizers import DummyAuthorizer

@@ -16,7 +16,8 @@ namespace AlmeNix.Tests
             string lokalna = Path.Combine(Path.GetTempPath(), naziv);
             File.WriteAllText(lokalna, "<PROMET>1</PROMET>");
             var ftp = new Utils.FTPutils();
-            Assert.True(ftp.Upload(lokalna, naziv, true, ConfigurationManager.AppSettings["FTP_URL"], "upload@files.example", "FTP_PASSWORD_PLACEHOLDER"));
+            Assert.True(ftp.Upload(lokalna, naziv, true, ConfigurationManager.AppSettings["FTP_URL"],
+                ConfigurationManager.AppSettings["FTP_UPLOAD_USER"], ConfigurationManager.AppSettings["FTP_UPLOAD_PASSWORD"]));
             string podaci = Environment.GetEnvironmentVariable("STUB_SERVERS_DATA") ?? Path.Combine(Path.GetTempPath(), "almenix-servers");
             Assert.Equal("<PROMET>1</PROMET>", File.ReadAllText(Path.Combine(podaci, "ftp", naziv)));
         }
