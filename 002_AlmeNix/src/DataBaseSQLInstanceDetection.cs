@@ -97,9 +97,9 @@ namespace AlmeNix
                     Konstante.loggerAlmeNix.Debug("DetectSQLExpressInstanceIsRunning(): Starting the service...");
                     sqlExpressInstanceNamedService.Start();
 
-                    // No timeout is given, so this blocks the UI thread until the service is
-                    // running.
-                    sqlExpressInstanceNamedService.WaitForStatus(ServiceControllerStatus.Running);
+                    // A service that falls back to stopped never reaches running, so the wait
+                    // ends after a minute with a TimeoutException, caught below.
+                    sqlExpressInstanceNamedService.WaitForStatus(ServiceControllerStatus.Running, TimeSpan.FromMinutes(1));
                     Konstante.loggerAlmeNix.Debug("DetectSQLExpressInstanceIsRunning(): The service is now " + sqlExpressInstanceNamedService.Status.ToString());
                     return true;
                 }

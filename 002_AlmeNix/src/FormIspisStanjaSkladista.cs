@@ -26,7 +26,7 @@ namespace AlmeNix
 
             StanjeSkladistaManager stanjeSkladistaManager = new StanjeSkladistaManager();
             
-            double brMatpn = stanjeSkladistaManager.VratiBrojMaterijalaSPovratnimNaknada();
+            double brMatpn = stanjeSkladistaManager.VratiBrojMaterijalaSPovratnimNaknada(skladId);
             double[] stanje = stanjeSkladistaManager.VratiUkupnoStanjeSkladistaNabavneIProdajneCijene(skladId);
 
             String povrat = "";

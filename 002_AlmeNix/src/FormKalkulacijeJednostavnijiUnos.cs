@@ -571,8 +571,8 @@ namespace AlmeNix
             for (int i = 0; i < almeNixBazaDataSet.PRIMKA_KALKULACIJE_DETALJI.Rows.Count; i++)
             {
                 cekaj.napraviKorak();
-                // A row whose id or quantity cannot be read or converted is skipped without a
-                // message, and the loop goes on with the next row.
+                // A row deleted on the form is skipped. Any other row whose id or quantity cannot
+                // be read or converted stops the synchronization, and the caller reports it.
                 try
                 {
                     idMaterijala = almeNixBazaDataSet.PRIMKA_KALKULACIJE_DETALJI.Rows[i]["ID_MATERIJALA"].ToString();
@@ -604,6 +604,8 @@ namespace AlmeNix
                 }
                 catch (Exception)
                 {
+                    if (almeNixBazaDataSet.PRIMKA_KALKULACIJE_DETALJI.Rows[i].RowState != System.Data.DataRowState.Deleted)
+                        throw;
                 }
             }
             cekaj.Dispose();

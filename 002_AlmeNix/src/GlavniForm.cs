@@ -1570,7 +1570,7 @@ namespace AlmeNix
             FormStranka Form1 = new FormStranka(true);
             if (Form1.ShowDialog() == DialogResult.OK)
             {
-                if (string.IsNullOrEmpty(Posrednik.fizicka.OIB))//ovdje može biti ili OIB ili VAT ID - tako stoji u napomeni za izbor!
+                if (Posrednik.fizicka.Pravna && string.IsNullOrEmpty(Posrednik.fizicka.OIB) && string.IsNullOrEmpty(Posrednik.fizicka.VAT_ID))//ovdje može biti ili OIB ili VAT ID - tako stoji u napomeni za izbor!
                 {
                     Konstante.porukaUpozorenja(Konstante.GetTranslation("PartyYouChoseDontHaveAValidVatIdNumberAndTheBillWouldNotBeValid"));
 
@@ -1737,9 +1737,9 @@ namespace AlmeNix
                 brojRacuna = brojRacuna + brojPonuda;
                 brojRacunaFiskaliziranih = brojRacunaFiskaliziranih + brojPonudaFiskaliziranih;
 
-                // Checked first: zero fiscalised is reported as "nothing to fiscalise", even when
-                // brojRacuna is not zero.
-                if (brojRacunaFiskaliziranih == 0)
+                // Nothing fiscalised and nothing left over means there was nothing to fiscalise;
+                // failed documents are counted in brojRacuna and reported below.
+                if (brojRacunaFiskaliziranih == 0 && brojRacuna == 0)
                 {
                     //nema nefiskaliziranih dokumenata
                     Konstante.porukaUpozorenja(Konstante.GetTranslation("UnfiscalizedBillsDontExists"));

@@ -92,9 +92,9 @@ namespace AlmeNix
         /// <summary>
         /// Ukupna količina materijala s povratnom naknadom na zadanom skladištu (za obračun ambalaže).
         /// </summary>
-        public double VratiBrojMaterijalaSPovratnimNaknada()
+        public double VratiBrojMaterijalaSPovratnimNaknada(int brojSkladista)
         {
-            List<SqlParameter> parametri = new List<SqlParameter> { new SqlParameter("@SKLADISTE", PodaciOTvrtci.DEFAULT_SKLADISTE) };
+            List<SqlParameter> parametri = new List<SqlParameter> { new SqlParameter("@SKLADISTE", brojSkladista) };
             DataTable dt = DataManager.ExecuteQueryParam(Konstante.connString,
                 "SELECT SUM(S.BROJ_KOMADA) FROM " + tableName + " S INNER JOIN MATERIJALI M ON M.MaterijalID = S.SIFRA " +
                 "WHERE M.PovratnaNaknada = 1 AND S.BROJ_KOMADA > 0 AND S.SKLADISTE = @SKLADISTE", tableName, parametri);

@@ -108,7 +108,7 @@ namespace AlmeNix
                 // ne slat schemu
                 return true;
             }
-            return ftp.Upload(fillename, nazivDatoteke, true, ftpURL, "upload@files.example", "FTP_PASSWORD_PLACEHOLDER");
+            return ftp.Upload(fillename, nazivDatoteke, true, ftpURL, System.Configuration.ConfigurationManager.AppSettings["FTP_UPLOAD_USER"], System.Configuration.ConfigurationManager.AppSettings["FTP_UPLOAD_PASSWORD"]);
             #endregion
         }
 
@@ -132,7 +132,7 @@ namespace AlmeNix
                 //ne saljem prazno
                 return true;
             }
-            return ftp.Upload(fillename, nazivDatoteke, true, ftpURL, "upload@files.example", "FTP_PASSWORD_PLACEHOLDER");
+            return ftp.Upload(fillename, nazivDatoteke, true, ftpURL, System.Configuration.ConfigurationManager.AppSettings["FTP_UPLOAD_USER"], System.Configuration.ConfigurationManager.AppSettings["FTP_UPLOAD_PASSWORD"]);
         }
 
         public bool PosaljiStrankeUXML()
@@ -152,7 +152,7 @@ namespace AlmeNix
                 //ne saljem prazno
                 return true;
             }
-            return ftp.Upload(fillename, nazivDatoteke, true, ftpURL, "upload@files.example", "FTP_PASSWORD_PLACEHOLDER");
+            return ftp.Upload(fillename, nazivDatoteke, true, ftpURL, System.Configuration.ConfigurationManager.AppSettings["FTP_UPLOAD_USER"], System.Configuration.ConfigurationManager.AppSettings["FTP_UPLOAD_PASSWORD"]);
         }
 
         public bool PosaljiZapisnikeUXML(DateTime datumOd, DateTime datumDo)
@@ -173,7 +173,7 @@ namespace AlmeNix
                 //ne saljem prazno
                 return true;
             }
-            return ftp.Upload(fillename, nazivDatoteke, true, ftpURL, "upload@files.example", "FTP_PASSWORD_PLACEHOLDER");
+            return ftp.Upload(fillename, nazivDatoteke, true, ftpURL, System.Configuration.ConfigurationManager.AppSettings["FTP_UPLOAD_USER"], System.Configuration.ConfigurationManager.AppSettings["FTP_UPLOAD_PASSWORD"]);
         }
 
         public bool PosaljiVPRacuneUXML(DateTime datumOd, DateTime datumDo)
@@ -193,7 +193,7 @@ namespace AlmeNix
                 //ne saljem prazno
                 return true;
             }
-            return ftp.Upload(fillename, nazivDatoteke, true, ftpURL, "upload@files.example", "FTP_PASSWORD_PLACEHOLDER");
+            return ftp.Upload(fillename, nazivDatoteke, true, ftpURL, System.Configuration.ConfigurationManager.AppSettings["FTP_UPLOAD_USER"], System.Configuration.ConfigurationManager.AppSettings["FTP_UPLOAD_PASSWORD"]);
         }
 
         public bool PosaljiUlaznoIzlazneDokumenteUXML(DateTime datum)
@@ -215,7 +215,7 @@ namespace AlmeNix
                 //ne saljem prazno
                 return true;
             }
-            return ftp.Upload(fillename, nazivDatoteke, true, ftpURL, "upload@files.example", "FTP_PASSWORD_PLACEHOLDER");
+            return ftp.Upload(fillename, nazivDatoteke, true, ftpURL, System.Configuration.ConfigurationManager.AppSettings["FTP_UPLOAD_USER"], System.Configuration.ConfigurationManager.AppSettings["FTP_UPLOAD_PASSWORD"]);
         }
 
         public bool PosaljiUlaznoIzlazneDokumenteSaDetaljimaUXML(DateTime datum)
@@ -259,7 +259,7 @@ namespace AlmeNix
             Utils.FTPutils ftp = new Utils.FTPutils();
             // Unlike the other senders there is no empty check here, because the caller only
             // passes loaded documents.
-            return ftp.Upload(fillename, nazivDatoteke, true, ftpURL, "upload@files.example", "FTP_PASSWORD_PLACEHOLDER");
+            return ftp.Upload(fillename, nazivDatoteke, true, ftpURL, System.Configuration.ConfigurationManager.AppSettings["FTP_UPLOAD_USER"], System.Configuration.ConfigurationManager.AppSettings["FTP_UPLOAD_PASSWORD"]);
         }
 
         private string getFileName(string nazivPodvrsteDokumenta, DateTime datumOd, DateTime datumDo)
@@ -298,8 +298,8 @@ namespace AlmeNix
                 for (; tempD <= f.datumDo; tempD = tempD.AddDays(1))
                 {
                     // An exception stops only the remaining sends for that day. The warning is
-                    // shown, and the loop goes on to the next day, so one bad day does not block
-                    // the rest.
+                    // shown and kept for the summary, and the loop goes on to the next day, so one
+                    // bad day does not block the rest.
                     try
                     {
                         if (doc.PosaljiPrometUXML(tempD, tempD))
@@ -351,26 +351,35 @@ namespace AlmeNix
                     {
                         Konstante.porukaUpozorenja("XML razmjena: " + ex.Message);
                         Konstante.loggerAlmeNix.Debug("XML razmjena: ", ex);
+                        poruka += "\nXML razmjena: " + ex.Message;
                     }
                 }
 
                 // Customers and suppliers are not tied to a date, so they go once after the daily
-                // loop. They are outside the try, so an exception here is not caught by this
-                // method.
-                if (doc.PosaljiStrankeUXML())
+                // loop. An exception is handled like one of a day's, and the summary still follows.
+                try
                 {
-                }
-                else
-                {
-                    poruka += "\nSTRANKE  nije uspješno poslan!";
-                }
+                    if (doc.PosaljiStrankeUXML())
+                    {
+                    }
+                    else
+                    {
+                        poruka += "\nSTRANKE  nije uspješno poslan!";
+                    }
 
-                if (doc.PosaljiDobavljaceUXML())
-                {
+                    if (doc.PosaljiDobavljaceUXML())
+                    {
+                    }
+                    else
+                    {
+                        poruka += "\nDOBAVLJAČI nije uspješno poslan!";
+                    }
                 }
-                else
+                catch (Exception ex)
                 {
-                    poruka += "\nDOBAVLJAČI nije uspješno poslan!";
+                    Konstante.porukaUpozorenja("XML razmjena: " + ex.Message);
+                    Konstante.loggerAlmeNix.Debug("XML razmjena: ", ex);
+                    poruka += "\nXML razmjena: " + ex.Message;
                 }
 
                 // Every failure appends text to poruka, so an empty poruka means all sends

@@ -56,9 +56,9 @@ namespace AlmeNix.Adminstracija
 
         /// <summary>
         /// Saves every tab in a fixed order, then reloads all controls from the stored settings and
-        /// closes the dialog. Some keys are shared between tabs, so the later save wins. For
-        /// example, the e-invoice save runs after the company-data save and overwrites Tel, Mob,
-        /// ZIRO_RACUN, Email and both contact-name keys with the e-invoice tab's values.
+        /// closes the dialog. Tel, Mob, ZIRO_RACUN, Email and the contact name are on both the
+        /// company-data and the e-invoice tab; the e-invoice save writes only those changed on its
+        /// own tab.
         /// </summary>
         private void buttonOK_Click(object sender, EventArgs e)
         {
@@ -309,13 +309,15 @@ namespace AlmeNix.Adminstracija
             pipManager.unosPodatka("eRacunMerUsername", textBoxMerUsername.Text);
             pipManager.unosPodatka("eRacunMerBusinessUnit", textBoxMerBu.Text);
             
-            pipManager.unosPodatka("Tel", textBoxTelEracun.Text);
-            pipManager.unosPodatka("Mob", textBoxMobEracun.Text);
-            pipManager.unosPodatka("ZIRO_RACUN", textBoxIbanEracun.Text);
+            // The company-data tab stores these keys and the contact name too. This tab stores only
+            // those changed here, so a save of all tabs keeps what was edited on the company-data tab.
+            if (textBoxTelEracun.Text != PodaciOTvrtci.Tel) pipManager.unosPodatka("Tel", textBoxTelEracun.Text);
+            if (textBoxMobEracun.Text != PodaciOTvrtci.Mob) pipManager.unosPodatka("Mob", textBoxMobEracun.Text);
+            if (textBoxIbanEracun.Text != PodaciOTvrtci.ZiroRacun) pipManager.unosPodatka("ZIRO_RACUN", textBoxIbanEracun.Text);
             
-            pipManager.unosPodatka("Email", textBoxEmailTabEracuni.Text);
-            pipManager.unosPodatka("KontaktOsobaIme", textBoxKontaktIme.Text);
-            pipManager.unosPodatka("KontaktOsobaPrezime", textBoxKontaktPrezime.Text);
+            if (textBoxEmailTabEracuni.Text != PodaciOTvrtci.Email) pipManager.unosPodatka("Email", textBoxEmailTabEracuni.Text);
+            if (textBoxKontaktIme.Text != PodaciOTvrtci.KontaktOsobaIme) pipManager.unosPodatka("KontaktOsobaIme", textBoxKontaktIme.Text);
+            if (textBoxKontaktPrezime.Text != PodaciOTvrtci.KontaktOsobaPrezime) pipManager.unosPodatka("KontaktOsobaPrezime", textBoxKontaktPrezime.Text);
 
             // The three intermediary choices are stored as separate booleans, one per radio.
             pipManager.unosPodatka("eRacunSaljiRacunePutemEposlovanjeHr", rbEposlovanje.Checked.ToString());

@@ -47,10 +47,10 @@ namespace AlmeNix.eRacunB2G
                 {
                     sifraPoslovneJedinice = dataGridView1[3, rowIndex].Value.ToString();
                 }
+                // OK only with a chosen row, so the fields hold that row's values. Setting
+                // DialogResult closes a modal dialog.
+                DialogResult = System.Windows.Forms.DialogResult.OK;
             }
-            // OK is set even when no row is selected, so the fields may still be null. Setting
-            // DialogResult closes a modal dialog.
-            DialogResult = System.Windows.Forms.DialogResult.OK;
         }
 
         private void buttonEracunPretragaRegistraJavnihNarucitelja_Click(object sender, System.EventArgs e)

@@ -176,14 +176,14 @@ namespace AlmeNix.eRacunB2G
                 {
                     Porez p = porUListiPorezi[i];
                     // The rounding difference is added only to the first (lowest-rate) tax entry
-                    // and then reset, so it lands in ukupniPorez once. It never reaches the
-                    // per-rate TaxAmount or ukupnoIznosPorezaZaokruzeno.
+                    // and then reset, so it lands once in that TaxAmount and in
+                    // ukupnoIznosPorezaZaokruzeno, and net plus VAT equals the stored total.
                     ukupniPorez = ukupniPorez + p.iznos + diferenciaRacunPorezi;
                     ukupnaOsnovica += p.osnovica;
-                    diferenciaRacunPorezi = 0;
 
                     decimal iznosZaRacunIspis = Math.Round(p.osnovica, 2, MidpointRounding.AwayFromZero);
-                    decimal iznosZaPorez = Math.Round(p.iznos, 2, MidpointRounding.AwayFromZero);
+                    decimal iznosZaPorez = Math.Round(p.iznos, 2, MidpointRounding.AwayFromZero) + diferenciaRacunPorezi;
+                    diferenciaRacunPorezi = 0;
 
 
                     ukupnoIznosPorezaZaokruzeno += iznosZaPorez;
@@ -193,8 +193,8 @@ namespace AlmeNix.eRacunB2G
                         TaxableAmount = new TaxableAmountType() { Value = Konstante.zaokruziEracun(iznosZaRacunIspis), currencyID = CurrencyID(odobrenje.datum) },
                         TaxAmount = new TaxAmountType() { Value = Konstante.zaokruziEracun(iznosZaPorez), currencyID = CurrencyID(odobrenje.datum) }
                     };
-                    // A zero rate gets its category from the EU invoice type or the tax label.
-                    // Entries with other labels keep no TaxCategory.
+                    // A zero rate gets its category from the EU invoice type or the tax label;
+                    // under another label, the standard category at 0 % that its lines carry.
                     if (p.stopa == 0)
                     {
                         if (!PodaciOTvrtci.objektUSustavuPDVa)
@@ -213,6 +213,10 @@ namespace AlmeNix.eRacunB2G
                                 {
                                     // dodatno ne treba jer se samo mogu materijali staviti kao reverse charge i vjerojatno da ce se raditi o tom poreznoj grupi
                                     taxSubT.TaxCategory = taxCatZeroRateVanSustavaPDVa(napomenaZaMaterijale, "");
+                                }
+                                else
+                                {
+                                    taxSubT.TaxCategory = taxCatStandard(p.stopa);
                                 }
                             }
 
@@ -541,7 +545,7 @@ namespace AlmeNix.eRacunB2G
             #region taxTotal
             TaxTotalType taxTotal = new TaxTotalType();
             // Subtotals include the fee entry. TaxAmount uses the sum of taxes rounded per rate,
-            // without the rounding difference.
+            // with the rounding difference in the first.
             taxTotal.TaxSubtotal = sveStopePorezaZaOvajDokument.ToArray();
             taxTotal.TaxAmount = new TaxAmountType()
             {

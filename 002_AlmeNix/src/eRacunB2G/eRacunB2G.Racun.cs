@@ -187,8 +187,9 @@ namespace AlmeNix.eRacunB2G
             //zatvaranje popusta 1k\mora se spustiti ukupna vrijednost
             if (ukupnaKalkuliranaVrijednostSaPdv + (decimal)povratnaNaknada != racun.Ukupno)
             {
-                // Example: a stored total of 12.49 against 12.50 computed gives -0.01 to absorb.
-                vrijednostZaSpustiti = racun.Ukupno - ukupnaKalkuliranaVrijednostSaPdv;
+                // Like the comparison, the difference leaves out the deposit. Example: a stored
+                // total of 12.49 against 12.50 computed gives -0.01 to absorb.
+                vrijednostZaSpustiti = racun.Ukupno - (decimal)povratnaNaknada - ukupnaKalkuliranaVrijednostSaPdv;
             }
 
             var brojDecimalaZaZaokruzivanje = 2;
@@ -207,15 +208,16 @@ namespace AlmeNix.eRacunB2G
                 for (int i = 0; i < _poreziKojiNisuNulaLista.Count; i++)
                 {
                     var porez = _poreziKojiNisuNulaLista[i];
-                    // The rounding difference is added only on the first rate, and then cleared on
-                    // the next line. tmpTaxInclusiveAmount is not read again after this loop.
+                    // The rounding difference is added only to the first rate's tax, so net plus
+                    // VAT equals the stored total. tmpTaxInclusiveAmount is not read again after
+                    // this loop.
                     tmpTaxInclusiveAmount += porez.iznos + vrijednostZaSpustiti;
                     tmpLEAmount += porez.osnovica;
-                    // Cleared so that no later rate absorbs the difference a second time.
-                    vrijednostZaSpustiti = 0;
 
                     var osnovica = Math.Round(porez.osnovica, 2, MidpointRounding.AwayFromZero);
-                    var iznos = Math.Round(porez.iznos, 2, MidpointRounding.AwayFromZero);
+                    var iznos = Math.Round(porez.iznos, 2, MidpointRounding.AwayFromZero) + vrijednostZaSpustiti;
+                    // Cleared so that no later rate absorbs the difference a second time.
+                    vrijednostZaSpustiti = 0;
 
                     // The document VAT total is the sum of the per-rate amounts rounded to cents,
                     // so it matches the subtotals exactly.
@@ -246,12 +248,16 @@ namespace AlmeNix.eRacunB2G
                             }
                             else
                             {
-                                // A zero rate whose name matches neither label gets no
-                                // TaxCategory. Later code that reads TaxCategory.TaxScheme on
-                                // every subtotal depends on this category being present.
+                                // A zero rate whose name matches neither label gets the category
+                                // its lines carry. Later code reads TaxCategory.TaxScheme on every
+                                // subtotal.
                                 if (porez.naziv == Konstante.GetTranslation("VAT_LABEL_DEDUCTIBLE") || porez.naziv == Konstante.GetTranslation("VAT_LABEL_VAT_RELEASED"))
                                 {
                                     TaxSubtotalItem.TaxCategory = taxCatZeroRateVanSustavaPDVa(napomena, "");
+                                }
+                                else
+                                {
+                                    TaxSubtotalItem.TaxCategory = taxCatStandard(porez.stopa);
                                 }
                             }
                         }

@@ -110,8 +110,8 @@ namespace AlmeNix.eRacunB2G {
 				}
 			}
 
-			// Any exception while building amounts or lines is only logged. Attachments are still
-			// added and the invoice is still saved or sent with whatever was filled in so far.
+			// Any exception while building amounts or lines is logged and shown, and the invoice
+			// is neither saved nor sent.
 			try {
 				var pnpBezDepozita = 0d;
 				var p = IspisUgostiteljstvo.vratiPoreze(sop, out pnpBezDepozita);
@@ -173,9 +173,7 @@ namespace AlmeNix.eRacunB2G {
 
 							// The zero-rate category is chosen in priority order: EU invoice type
 							// note, then an untaxed tax-group note, then the deductible or
-							// released labels. A zero-rate entry matching none of these is added
-							// with no tax category, and the HR loops below then dereference
-							// TaxCategory.
+							// released labels, else the standard category at 0 %.
 							if (porez.stopa == decimal.Zero) {
 								if (!PodaciOTvrtci.objektUSustavuPDVa) {
 									TaxSubtotal1.TaxCategory = taxCatZeroRateVanSustavaPDVa(PodaciOTvrtci.R2oznakaText, "");
@@ -193,6 +191,9 @@ namespace AlmeNix.eRacunB2G {
 													Value = Konstante.HR_N_BORAVISNA_hast_tag_sa_opisom
 												} };
 											}
+										} else {
+											// A zero rate under any other label gets the category its lines carry.
+											TaxSubtotal1.TaxCategory = taxCatStandard(porez.stopa);
 										}
 									}
 								}
@@ -514,7 +515,7 @@ namespace AlmeNix.eRacunB2G {
 					// Discount amount is the corrected net total minus the undiscounted net (unit
 					// price times quantity), sign-flipped so a discount comes out positive.
 					// Example: undiscounted 10.00 and discounted 9.00 give 1.00.
-					var finaImaGledatDaLiIzacucatU4Oznaku_razlika = -1 * (cijenaZaJedinicuBezPorezaIPovratneNaknade - cijenaBezPreracuna);
+					var finaImaGledatDaLiIzacucatU4Oznaku_razlika = -1 * (cijenaBezPreracuna - cijenaZaJedinicuBezPorezaIPovratneNaknade);
 					var finaImaGledatDaLiIzacucatU4Oznaku_osnovica = cijenaZaJedinicuBezPorezaIPovratneNaknade;
 
 					// Zero quantity yields a zero unit base instead of dividing by zero; the
@@ -645,10 +646,8 @@ namespace AlmeNix.eRacunB2G {
 
 				foreach (var il in ils) {
 					// This overwrites the unit price set above with line total over quantity using
-					// zaokruzi rather than zaokruziEracun. Unlike the earlier calculation it has
-					// no zero-quantity guard, so a zero-quantity line throws here and the catch
-					// drops the remaining line building.
-					il.Price.PriceAmount.Value = ((il.LineExtensionAmount.Value / il.InvoicedQuantity.Value)).zaokruzi();
+					// zaokruzi rather than zaokruziEracun, with the same zero-quantity guard.
+					il.Price.PriceAmount.Value = il.InvoicedQuantity.Value == decimal.Zero ? decimal.Zero : ((il.LineExtensionAmount.Value / il.InvoicedQuantity.Value)).zaokruzi();
 				}
 
 				// The deposit fee is split off the product lines, so it gets its own extra line
@@ -720,6 +719,8 @@ namespace AlmeNix.eRacunB2G {
 				invoice.InvoiceLine = ils.ToArray();
 			} catch (Exception ex) {
 				Konstante.loggerAlmeNix.Error("Posalji e racun ug error: ", ex);
+				Konstante.porukaUpozorenja("eRačun nije izrađen: " + ex.Message);
+				return;
 			}
 
 			DodajPriloge(invoice, pathDoOriginalnogRacunaIzReportViewera, form);

@@ -55,6 +55,14 @@ namespace AlmeNix.Tests
             Otvori(new FormIzborDatumaUniverzalniOdDo());
             Otvori(new FormIzborVrstePrimke());
             Otvori(new FormUnosPodatka("Unesite broj", "", false, false));
+
+            // the register of public buyers answers OK only with a row chosen
+            using (var registar = new AlmeNix.eRacunB2G.FormPregledRegistraJavnihNarucitelja(""))
+            {
+                registar.Show();
+                Klik.Gumb(registar, "buttonChoose");
+                Assert.NotEqual(DialogResult.OK, registar.DialogResult);
+            }
         }
     }
 }

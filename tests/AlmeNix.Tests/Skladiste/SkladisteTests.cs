@@ -243,6 +243,12 @@ namespace AlmeNix.Tests
                 Assert.StartsWith(Konstante.vratiStringSDvijeDecimale(2.5, true), Parametar(r, "prethodnaBilanca"));
                 Assert.Equal(0, Zbroj(r, "BlagajnickiDnevnik", "PRIMICI"));
             }
+            // the stock print counts the deposit items of its own warehouse only
+            Izvrsi("UPDATE MATERIJALI SET PovratnaNaknada = 1 WHERE MaterijalID = 'M1'", "UPDATE STANJE_SKLADISTA SET BROJ_KOMADA = 3 WHERE SIFRA = 'M1'");
+            using (var f = new FormIspisStanjaSkladista(PodaciOTvrtci.DEFAULT_SKLADISTE))
+                Assert.StartsWith(Konstante.vratiStringSDvijeDecimale(3.0, false) + " x ", Parametar(Izvjestaj(f), "povratnaNaknada"));
+            using (var f = new FormIspisStanjaSkladista(PodaciOTvrtci.DEFAULT_SKLADISTE + 1))
+                Assert.Equal("", Parametar(Izvjestaj(f), "povratnaNaknada"));
         }
     }
 }

@@ -167,6 +167,17 @@ namespace AlmeNix.Tests
                 Assert.Equal("Zagreb", Klik.Kontrola<TextBox>(postavke, "textBoxPostaNazivGradPogon").Text);
                 Assert.True(Klik.Kontrola<RadioButton>(postavke, "radioButtonPdvPoNaplatiDa").Checked);
             }
+
+            // OK saves all tabs: the phone typed on the company tab outlives the e-invoice tab's copy of it
+            Action<Form> telefon = f =>
+            {
+                Klik.Kontrola<TextBox>(f, "textBoxTel").Text = "01 2345 678";
+                Klik.Gumb(Klik.Kontrola<Control>(f, "userControlButtonOK1"), "buttonOK");
+            };
+            using (var admin = OtvoriAdmin())
+                Klik.Modalni(() => Prozori.Klik(admin, "buttonPostavke_Click"),
+                    ("FormAdministrcijaPodaciOTvtrciPostavke", telefon), ("FormPorukeUpozorenjaUpit", f => Klik.Gumb(f, "buttonOK")));
+            Assert.Equal("01 2345 678", pip.procitajPodatak("Tel"));
         }
     }
 }
