@@ -86,6 +86,37 @@ namespace AlmeNix.Tests
             Assert.Contains("ZKI: " + spremljen.ZKI, ispis);
         }
 
+        /// <summary>The e-invoice of a hospitality bill: a discounted line, a line of no quantity and a product at 0 % VAT.</summary>
+        [Fact]
+        public void ERacunUgostiteljstvaImaPopustKaoUmanjenjeISveStavke()
+        {
+            Postavi("AlmeNixTestUgEracun");
+            Izvrsi("INSERT INTO FIZICKA (ID, IME_PREZIME_NAZIV, NAZIV, PRAVNA, OIB, ULICA, KUCNI_BROJ, POSTA, DRZAVA, B2B) "
+                + "VALUES (5, 'Kupac d.o.o.', 'Kupac d.o.o.', 1, '69435151530', 'Ilica', '1', 10000, 'Hrvatska', 1)",
+                "UPDATE NORMATIVI SET KPD_SIFRA = '56.30.10' WHERE ID = 1");
+            DateTime sad = DateTime.Now;
+            var ru = new RacunUgostiteljstvo { ID = 1, redniBroj = 1, StrankaID = 5, ZaposleniID = 1, datum = sad, DatumIspisa = sad, DatumDospijeca = sad, vrijeme = sad.TimeOfDay,
+                NacinPlacanja = Konstante.nacinaPlacanjaVIRMAN, ukupno = 5.6, oznakaPoslovnogProstora = "POS1", oznakaNaplatnogUredjaja = "1" };
+            new RacunUgostiteljstvoManager().unosRacuna(ru, new[] {
+                new RacunUgostPostavkaNormativ { sifraNormativa = 1, cijena = 2, kolicina = 2, popust = 10, svota = 3.6, stopaPDV = 25 },
+                new RacunUgostPostavkaNormativ { sifraNormativa = 1, cijena = 2, kolicina = 0, svota = 0, stopaPDV = 25 },
+                new RacunUgostPostavkaNormativ { sifraNormativa = 1, cijena = 2, kolicina = 1, svota = 2, stopaPDV = 0 } }, null, false, null, null, null);
+
+            string xml;
+            Konstante.setLanguage();
+            // no PDF attachment: every question is refused
+            using (var f = new System.Windows.Forms.Form())
+            using (var o = new ProzoriSkladista.Odgovori(p => { p.DialogResult = System.Windows.Forms.DialogResult.Cancel; return true; }))
+                new AlmeNix.eRacunB2G.eRacunB2G().PosaljiRacunUg(1, f, out xml, out _, vratiSamoXmlRacun: true);
+            var d = System.Xml.Linq.XDocument.Parse(xml).Root;
+            var linije = d.Elements().Where(e => e.Name.LocalName == "InvoiceLine").ToList();
+            Assert.Equal(3, linije.Count);
+            // the discount is an allowance: 2 x 2.00 / 1.25 = 3.20 less 10 %
+            Assert.Equal("0.32", linije[0].Elements().Single(e => e.Name.LocalName == "AllowanceCharge").Elements().Single(e => e.Name.LocalName == "Amount").Value);
+            // every tax subtotal, the 0 % one too, has its category
+            Assert.All(d.Descendants().Where(e => e.Name.LocalName == "TaxSubtotal"), s => Assert.Contains(s.Elements(), e => e.Name.LocalName == "TaxCategory"));
+        }
+
         [Fact]
         public void KeubZbrajaProizvodnjuIPotrosnjuProdanihNormativa()
         {
