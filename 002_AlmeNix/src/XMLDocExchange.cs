@@ -11,6 +11,8 @@ namespace AlmeNix
     {
         PrometManagerMaliRacuni dnevniPrometManager = new PrometManagerMaliRacuni();
         static readonly string ftpURL = System.Configuration.ConfigurationManager.AppSettings["FTP_URL"];
+        static readonly string ftpKorisnik = System.Configuration.ConfigurationManager.AppSettings["FTP_UPLOAD_USER"];
+        static readonly string ftpLozinka = System.Configuration.ConfigurationManager.AppSettings["FTP_UPLOAD_PASSWORD"];
 
         /// <summary>
         /// Builds one turnover XML for the range, with totals by payment method, staff and tax
@@ -108,7 +110,7 @@ namespace AlmeNix
                 // ne slat schemu
                 return true;
             }
-            return ftp.Upload(fillename, nazivDatoteke, true, ftpURL, System.Configuration.ConfigurationManager.AppSettings["FTP_UPLOAD_USER"], System.Configuration.ConfigurationManager.AppSettings["FTP_UPLOAD_PASSWORD"]);
+            return ftp.Upload(fillename, nazivDatoteke, true, ftpURL, ftpKorisnik, ftpLozinka);
             #endregion
         }
 
@@ -132,7 +134,7 @@ namespace AlmeNix
                 //ne saljem prazno
                 return true;
             }
-            return ftp.Upload(fillename, nazivDatoteke, true, ftpURL, System.Configuration.ConfigurationManager.AppSettings["FTP_UPLOAD_USER"], System.Configuration.ConfigurationManager.AppSettings["FTP_UPLOAD_PASSWORD"]);
+            return ftp.Upload(fillename, nazivDatoteke, true, ftpURL, ftpKorisnik, ftpLozinka);
         }
 
         public bool PosaljiStrankeUXML()
@@ -152,7 +154,7 @@ namespace AlmeNix
                 //ne saljem prazno
                 return true;
             }
-            return ftp.Upload(fillename, nazivDatoteke, true, ftpURL, System.Configuration.ConfigurationManager.AppSettings["FTP_UPLOAD_USER"], System.Configuration.ConfigurationManager.AppSettings["FTP_UPLOAD_PASSWORD"]);
+            return ftp.Upload(fillename, nazivDatoteke, true, ftpURL, ftpKorisnik, ftpLozinka);
         }
 
         public bool PosaljiZapisnikeUXML(DateTime datumOd, DateTime datumDo)
@@ -173,7 +175,7 @@ namespace AlmeNix
                 //ne saljem prazno
                 return true;
             }
-            return ftp.Upload(fillename, nazivDatoteke, true, ftpURL, System.Configuration.ConfigurationManager.AppSettings["FTP_UPLOAD_USER"], System.Configuration.ConfigurationManager.AppSettings["FTP_UPLOAD_PASSWORD"]);
+            return ftp.Upload(fillename, nazivDatoteke, true, ftpURL, ftpKorisnik, ftpLozinka);
         }
 
         public bool PosaljiVPRacuneUXML(DateTime datumOd, DateTime datumDo)
@@ -193,7 +195,7 @@ namespace AlmeNix
                 //ne saljem prazno
                 return true;
             }
-            return ftp.Upload(fillename, nazivDatoteke, true, ftpURL, System.Configuration.ConfigurationManager.AppSettings["FTP_UPLOAD_USER"], System.Configuration.ConfigurationManager.AppSettings["FTP_UPLOAD_PASSWORD"]);
+            return ftp.Upload(fillename, nazivDatoteke, true, ftpURL, ftpKorisnik, ftpLozinka);
         }
 
         public bool PosaljiUlaznoIzlazneDokumenteUXML(DateTime datum)
@@ -215,7 +217,7 @@ namespace AlmeNix
                 //ne saljem prazno
                 return true;
             }
-            return ftp.Upload(fillename, nazivDatoteke, true, ftpURL, System.Configuration.ConfigurationManager.AppSettings["FTP_UPLOAD_USER"], System.Configuration.ConfigurationManager.AppSettings["FTP_UPLOAD_PASSWORD"]);
+            return ftp.Upload(fillename, nazivDatoteke, true, ftpURL, ftpKorisnik, ftpLozinka);
         }
 
         public bool PosaljiUlaznoIzlazneDokumenteSaDetaljimaUXML(DateTime datum)
@@ -259,7 +261,7 @@ namespace AlmeNix
             Utils.FTPutils ftp = new Utils.FTPutils();
             // Unlike the other senders there is no empty check here, because the caller only
             // passes loaded documents.
-            return ftp.Upload(fillename, nazivDatoteke, true, ftpURL, System.Configuration.ConfigurationManager.AppSettings["FTP_UPLOAD_USER"], System.Configuration.ConfigurationManager.AppSettings["FTP_UPLOAD_PASSWORD"]);
+            return ftp.Upload(fillename, nazivDatoteke, true, ftpURL, ftpKorisnik, ftpLozinka);
         }
 
         private string getFileName(string nazivPodvrsteDokumenta, DateTime datumOd, DateTime datumDo)
